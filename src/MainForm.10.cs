@@ -2,13 +2,10 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using Utilit = TelbeLia.Utilities.Tools;
 using Microsoft.Win32;
 using TelbeLia.Utilities;
 using TelbeLia.Utilities.Win32Api;
 using TelbeLia.Objects;
-using TelbeLia.Output.Labels;
-using TelbeLia.Forms;
 using LocalizedString = System.String;
 
 namespace TelbeLia.TemplateMaker

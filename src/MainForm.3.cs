@@ -7,18 +7,12 @@ using System.IO;
 using System.Text;
 using System.Globalization;
 
-using TelbeLia.Hasp;
-using TelbeLia.Shape;
 using TelbeLia.Objects;
-using TelbeLia.PageEdit;
-using TelbeLia.Bitmaps;
 using TelbeLia.Database;
 using TelbeLia.Files;
 using TelbeLia.Utilities;
-using TelbeLia.Constants;
+using TelbeLia.Utilities.Win32Api;
 using TelbeLia.HaspUtil;
-using TelbeLia.Exceptions;
-using TelbeLia.Common;
 
 namespace TelbeLia.TemplateMaker
 {

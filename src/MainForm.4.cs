@@ -217,7 +217,7 @@ namespace TelbeLia.TemplateMaker
                 this.m_builder.InitOrderSampleText(this._order_number == string.Empty ? "10023" : this._order_number, ApplicationTexts.Global.Text(323), ApplicationTexts.Global.Text(325));
                 this.m_builder.InitSegmentOrderSampleText(this.CreateSegmentOrderTmpFile());
 
-				string person_list = this.GetPersonList();
+				ArrayList person_list = this.GetPersonList();
 
                 // The DPI is rounded to the nearest whole number, e.g. 299.7 gives 300.
                 if (this.m_builder.CreateTemplate(tempalte_type, template_path, pck_path, tmp, (int)(this.m_visualEditor.m_dpi + 0.5),

@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using System.Text;
 using Microsoft.Win32;
 using TelbeLia.Database;
-using TelbeLia.EncryptionDecryption2;
 using TelbeLia.HaspUtil;
 using TelbeLia.Objects;
 using TelbeLia.Files;
 using TelbeLia.Utilities;
+using TelbeLia.Utilities.Win32Api;
 using TelbeLia.Utilities.ApplicationTexts;
 using System.Globalization;
 

@@ -6,12 +6,10 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Globalization;
-using VSM.PhotoGraphicsLib;
 using TelbeLia.Utilities;
 using TelbeLia.Objects;
 using TelbeLia.Files;
 using TelbeLia.HaspUtil;
-using TelbeLia.Classes;
 
 namespace TelbeLia.TemplateMaker
 {
@@ -399,7 +397,7 @@ namespace TelbeLia.TemplateMaker
 
 			for (int i = 0; i < m_visualEditor.m_elements.Count; i++)
 			{
-                if (m_visualEditor.m_elements[i].Type == TmplFileElement.ElTypes.Composite)
+                if (((TmplFileElement)m_visualEditor.m_elements[i]).Type == TmplFileElement.ElTypes.Composite)
 				{
                     if (fifo)
                     {
@@ -601,12 +599,12 @@ namespace TelbeLia.TemplateMaker
                 _rotationDlg.Icon = this.Icon;
 
                 bool _rel = _indecies.Length == 1;
-                int _r = m_visualEditor.m_elements[_indecies[0]].Rotate;
+                int _r = ((TmplFileElement)m_visualEditor.m_elements[_indecies[0]]).Rotate;
 
                 // The loop stops at the first element whose rotation differs, leaving _rel false.
                 for (int i = 1; i < _indecies.Length; i++)
                 {
-                    if (!(_rel = (m_visualEditor.m_elements[_indecies[i]].Rotate == _r)))
+                    if (!(_rel = (((TmplFileElement)m_visualEditor.m_elements[_indecies[i]]).Rotate == _r)))
                     {
                         break;
                     }

@@ -10,7 +10,6 @@ using System.IO;
 using System.Globalization;
 using System.Text;
 
-using DrawObjects;
 
 using TelbeLia.GUI;
 using TelbeLia.Utilities;

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+// SKELETON: members the callers use; the dialog is to be written.
+namespace TelbeLia.TemplateMaker
+{
+	internal class EditorOptionsDlg : Form
+	{
+		public string m_filename = string.Empty;
+	}
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+// SKELETON: members the callers use; the dialog is to be written.
+namespace TelbeLia.TemplateMaker
+{
+	internal class SetRotationDlg : Form
+	{
+		public bool Relative;
+		public int Rotation;
+	}
+}
