@@ -20,6 +20,14 @@ namespace TelbeLia.TemplateMaker
 		static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
+			Application.Run(CreateMainForm(args));
+		}
+
+		/// <summary>
+		/// The main window with the start properties the command line sets.
+		/// </summary>
+		internal static MainForm CreateMainForm(string[] args)
+		{
 			MainForm form = new MainForm();
 			foreach (string arg in args)
 			{
@@ -39,7 +47,7 @@ namespace TelbeLia.TemplateMaker
 					case "-nodb": form.ReadConfiguration = false; break;
 				}
 			}
-			Application.Run(form);
+			return form;
 		}
 	}
 }

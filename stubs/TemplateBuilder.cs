@@ -78,7 +78,7 @@ namespace TelbeLia.Files
 			{
 				return false;
 			}
-			using (Image image = Draw(file, samplePath, Path.GetDirectoryName(LocalPath(templatePath)), backgroundFolder, dpi, size))
+			using (Image image = Draw(file, samplePath, Path.GetDirectoryName(LocalPath(templatePath)), clipartFolder, backgroundFolder, dpi, size))
 			{
 				try
 				{
@@ -106,7 +106,7 @@ namespace TelbeLia.Files
 			{
 				File.WriteAllText(text, Encoding.Unicode.GetString(template), Encoding.Unicode);
 				TemplateFileSingle file = new TemplateFileSingle();
-				return file.ReadTemplate(text) ? Draw(file, samplePath, Path.GetDirectoryName(LocalPath(templatePath)), backgroundFolder, dpi, size) : null;
+				return file.ReadTemplate(text) ? Draw(file, samplePath, Path.GetDirectoryName(LocalPath(templatePath)), clipartFolder, backgroundFolder, dpi, size) : null;
 			}
 			finally
 			{
@@ -117,7 +117,7 @@ namespace TelbeLia.Files
 		/// <summary>
 		/// The page at dpi, or with its longer side size pixels long when size is given.
 		/// </summary>
-		static Image Draw(TemplateFile file, string samplePath, string folder, string backgroundFolder, int dpi, int size)
+		static Image Draw(TemplateFile file, string samplePath, string folder, string clipartFolder, string backgroundFolder, int dpi, int size)
 		{
 			double scale = size > 0 ? size / Math.Max(file.SizeX, file.SizeY) : dpi / MeasureUnit.CM_PER_INCH;
 			Bitmap page = new Bitmap(Math.Max(1, (int)(file.SizeX * scale)), Math.Max(1, (int)(file.SizeY * scale)));
@@ -127,14 +127,33 @@ namespace TelbeLia.Files
 				g.Clear(file.BgElement.Type == BgFileElement.BgType.COLOR ? file.BgElement.BgColor : Color.White);
 				string background = file.BgElement.Type == BgFileElement.BgType.PICTURE ? file.BgElement.BgPicture
 					: file.BgElement.Type == BgFileElement.BgType.FRAME ? file.BgElement.FrameFilename : string.Empty;
-				using (Image bg = LoadImage(Path.Combine(folder, background)) ?? LoadImage(Path.Combine(backgroundFolder ?? string.Empty, background)))
+				using (Image bg = LoadImage(folder, backgroundFolder, background))
 				{
 					if (bg != null)
 					{
 						g.DrawImage(bg, 0, 0, page.Width, page.Height);
 					}
 				}
-				foreach (TmplFileElement element in file.Elements)
+				ArrayList elements = new ArrayList();
+				if (file.BgElement.Type == BgFileElement.BgType.MULTIPLE)
+				{
+					BgFileElement.MultipleBgItem[] items = file.BgElement.Layout == BgFileElement.MultipleBgLayout.Single
+						? new BgFileElement.MultipleBgItem[] { file.BgElement.Center }
+						: new BgFileElement.MultipleBgItem[] { file.BgElement.Left, file.BgElement.Right };
+					for (int i = 0; i < items.Length; i++)
+					{
+						using (Brush back = new SolidBrush(items[i].BackColor))
+						{
+							g.FillRectangle(back, page.Width * i / items.Length, 0, page.Width / items.Length, page.Height);
+						}
+						if (items[i].Template != null)
+						{
+							elements.Add(items[i].Template);
+						}
+					}
+				}
+				elements.AddRange(file.Elements);
+				foreach (TmplFileElement element in elements)
 				{
 					RectangleF rect = new RectangleF((float)(element.LeftReal * scale), (float)(element.TopReal * scale),
 						(float)(element.WidthReal * scale), (float)(element.HeightReal * scale));
@@ -146,6 +165,16 @@ namespace TelbeLia.Files
 					if (photo && sample != null)
 					{
 						g.DrawImage(sample, rect);
+					}
+					else if (element is BmpInstance)
+					{
+						using (Image picture = LoadImage(folder, clipartFolder, ((BmpInstance)element).Path))
+						{
+							if (picture != null)
+							{
+								g.DrawImage(picture, rect);
+							}
+						}
 					}
 					g.DrawRectangle(Pens.Gray, rect.X, rect.Y, rect.Width, rect.Height);
 					g.Restore(state);
@@ -160,6 +189,14 @@ namespace TelbeLia.Files
 		static string LocalPath(string path)
 		{
 			return path.Replace('\\', Path.DirectorySeparatorChar);
+		}
+
+		/// <summary>
+		/// A picture named relative to the template's folder, else to the library folder.
+		/// </summary>
+		static Image LoadImage(string folder, string libraryFolder, string name)
+		{
+			return LoadImage(Path.Combine(folder, name)) ?? LoadImage(Path.Combine(libraryFolder ?? string.Empty, name));
 		}
 
 		static Image LoadImage(string path)
