@@ -1,0 +1,197 @@
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using TelbeLia.Files;
+using TelbeLia.Objects;
+using TelbeLia.TemplateMaker;
+using Xunit;
+using Global = TelbeLia.Utilities.ApplicationTexts.Global;
+
+namespace TemplateMaker.Tests
+{
+	/// <summary>
+	/// The start, its flags, the ini file, the texts and the sample pictures.
+	/// </summary>
+	public class StartTests
+	{
+		static string Frames
+		{
+			get { return Path.Combine(Application.StartupPath, "Data", "Frames"); }
+		}
+
+		/// <summary>
+		/// Writes a frame template with its frame picture and one photo place into folder.
+		/// </summary>
+		static string MakeFrame(string folder, string name)
+		{
+			Directory.CreateDirectory(folder);
+			using (Bitmap frame = new Bitmap(40, 60))
+			{
+				frame.Save(Path.Combine(folder, "frame.png"));
+			}
+			TemplateFileSingle file = new TemplateFileSingle { TemplateType = TemplateSingleTypes.FRAME };
+			file.BgElement.Type = BgFileElement.BgType.FRAME;
+			file.BgElement.FrameFilename = "frame.png";
+			file.Elements.Add(new PicInstance { LeftReal = 2, TopReal = 3, WidthReal = 8, HeightReal = 10 });
+			string path = Path.Combine(folder, name + ".pck");
+			Assert.True(file.SaveTemplate(path, string.Empty));
+			return path;
+		}
+
+		[Fact]
+		public void StartsOnANewFrameWithTheLicensedMenusLocked()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start(f => f.ReadConfiguration = false);
+				Assert.Equal(Global.Text(8515) + " - [" + Global.Text(8516) + "]", form.Text);
+				Assert.Equal(TemplateSingleTypes.FRAME, App.Get<TemplateFileSingle>(form, "_template_file").TemplateType);
+				Assert.False(App.Get<MenuItem>(form, "newPackageMnu").Enabled);
+				Assert.False(App.Get<MenuItem>(form, "newCompositeItem").Enabled);
+				Assert.Empty(Ui.Unexpected);
+				form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void StartFlagsOpenTheNamedTemplate()
+		{
+			Ui.Run(() =>
+			{
+				App.Reset();
+				MakeFrame(Path.Combine(Frames, "Flags"), "Flags");
+				MainForm form = Program.CreateMainForm(new[] { "-type:FRAME", "-name:Flags", "-nodb" });
+				form.Show();
+				Assert.Equal(Global.Text(8515) + " - [Flags]", form.Text);
+				Assert.Single(App.Get<TelbeLia.Utilities.TemplateVisualEditor>(form, "m_visualEditor").m_elements);
+				Assert.NotNull(App.Get<Image>(form, "m_realModeImage"));
+				Assert.Empty(Ui.Unexpected);
+				form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void ALicensedTypeAtTheStartIsRefused()
+		{
+			Ui.Run(() =>
+			{
+				App.Reset();
+				MainForm form = Program.CreateMainForm(new[] { "-type:composite", "-order:1002", "-class:5A", "-content:School", "-sample:x.jpg", "-nodb" });
+				Assert.Equal(new object[] { "1002", "5A", Composite_Content.School, "x.jpg", false },
+					new object[] { form.OrderNumber, form.ClassName, form.CompositeContent, form.SampleImage, form.ReadConfiguration });
+				Ui.AnswerMessage(DialogResult.OK);
+				form.Show();
+				Application.DoEvents();
+				Assert.Equal(new[] { Global.Text(939) }, Ui.Messages);
+				Assert.Equal(DialogResult.Abort, form.DialogResult);
+				form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void GridSpacingComesBackFromTheIniFile()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start(f => f.ReadConfiguration = false);
+				App.Get<NumericUpDown>(form, "gridHCtl").Value = 1.25m;
+				App.Get<NumericUpDown>(form, "gridWCtl").Value = 0.75m;
+				form.Close();
+				Assert.True(form.IsDisposed);
+
+				form = new MainForm { ReadConfiguration = false };
+				form.Show();
+				Assert.Equal(1.25m, App.Get<NumericUpDown>(form, "gridHCtl").Value);
+				Assert.Equal(0.75m, App.Get<NumericUpDown>(form, "gridWCtl").Value);
+				form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void AMessageShowsTheTextTablesText()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start(f => f.ReadConfiguration = false);
+				Ui.AnswerMessage(DialogResult.OK);
+				App.Click(form, "fileSaveAsMnu_Click");
+				Assert.Equal(new[] { "Choose the frame picture first." }, Ui.Messages);
+				form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void ExitAsksToSaveChangedWork()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start(f => f.ReadConfiguration = false);
+				App.Call(form, "CreateCentralPicture");
+				Ui.AnswerMessage(DialogResult.Cancel);
+				form.Close();
+				Assert.False(form.IsDisposed);
+				Ui.AnswerMessage(DialogResult.No);
+				form.Close();
+				Assert.True(form.IsDisposed);
+				Assert.Equal(new[] { Global.Text(8022), Global.Text(8022) }, Ui.Messages);
+			});
+		}
+
+		[Fact]
+		public void TheStartMovesLooseTemplatesIntoFoldersAndMakesTheirSamples()
+		{
+			Ui.Run(() =>
+			{
+				App.Reset();
+				MakeFrame(Frames, "Old");
+				Ui.AnswerMessage(DialogResult.Yes);
+				Ui.AnswerMessage(DialogResult.OK);
+				Ui.AnswerMessage(DialogResult.Yes);
+				Ui.AnswerMessage(DialogResult.OK);
+				MainForm form = new MainForm { ReadConfiguration = false };
+				form.Show();
+				Assert.Equal(new[] { Global.Text(8036), Global.Text(8038), Global.Text(8040), Global.Text(8020) }, Ui.Messages);
+				Assert.True(File.Exists(Path.Combine(Frames, "Old", "Old.pck")));
+				Assert.True(File.Exists(Path.Combine(Frames, "Old", "SampleImage.jpg")));
+				form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void CreateSamplesDrawsEachTemplate()
+		{
+			Ui.Run(() =>
+			{
+				App.Reset();
+				MakeFrame(Path.Combine(Frames, "One"), "One");
+				Ui.AnswerMessage(DialogResult.No);
+				MainForm form = new MainForm { ReadConfiguration = false };
+				form.Show();
+				Ui.AnswerMessage(DialogResult.OK);
+				Ui.AnswerMessage(DialogResult.OK);
+				App.Click(form, "fileCreateSamplesMnu_Click");
+				using (Image sample = Image.FromStream(new MemoryStream(File.ReadAllBytes(Path.Combine(Frames, "One", "SampleImage.jpg")))))
+				{
+					// 250 pixels on the longer side of a 12.7 x 17.78 cm page
+					Assert.Equal(new Size(178, 250), sample.Size);
+				}
+				form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void ThePreviewFollowsEachChange()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start(f => f.ReadConfiguration = false);
+				App.Call(form, "TemplateTypeChanged", TemplateSingleTypes.COMPANION);
+				App.Get<NumericUpDown>(form, "paperWCtl").Value = 20;
+				App.Get<NumericUpDown>(form, "paperHCtl").Value = 10;
+				Image preview = App.Get<Image>(form, "m_realModeImage");
+				Assert.Equal(2.0, (double)preview.Width / preview.Height, 1);
+				form.Dispose();
+			});
+		}
+	}
+}
