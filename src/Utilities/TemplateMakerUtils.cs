@@ -1,18 +1,117 @@
 using System;
+using System.Collections;
 using System.Data;
+using System.IO;
+using System.Text;
+using TelbeLia.Database;
 using TelbeLia.Files;
 using TelbeLia.Objects;
 
-// SKELETON: signatures the callers use; the bodies are to be written.
 namespace TelbeLia.Utilities
 {
 	public class TemplateMakerUtils
 	{
-		public static void ReadActions(IDbConnection handle, string picturesFolder, TemplateFile file) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Puts the pictures the database assigns to a job page's photo elements into the file: each
+		/// such PicInstance becomes a BmpInstance of the picture in picturesFolder, at the same
+		/// place, size, rotation, order, lock and opacity. The job is the folder holding
+		/// picturesFolder.
+		/// </summary>
+		public static void ReadActions(IDbConnection handle, string picturesFolder, TemplateFile file)
+		{
+			Hashtable pictures = new DBJobPicture(handle).ReadPictures(Path.GetDirectoryName(picturesFolder));
+			for (int i = 0; i < file.Elements.Count; i++)
+			{
+				PicInstance pic = file.Elements[i] as PicInstance;
+				if (pic != null && pictures.ContainsKey(pic.Order))
+				{
+					BmpInstance bmp = new BmpInstance();
+					bmp.LeftReal = pic.LeftReal;
+					bmp.TopReal = pic.TopReal;
+					bmp.WidthReal = pic.WidthReal;
+					bmp.HeightReal = pic.HeightReal;
+					bmp.Rotate = pic.Rotate;
+					bmp.Order = pic.Order;
+					bmp.EditType = pic.EditType;
+					bmp.Opacity = pic.Opacity;
+					bmp.Path = Path.Combine(picturesFolder, (string)pictures[pic.Order]);
+					file.Elements[i] = bmp;
+				}
+			}
+		}
 	}
 
 	public class SegmentOrderFileWriter
 	{
-		public static bool WriteSegmentOrderFile(string path, SegmentOrderData order) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Writes the order, its principals, classes and their persons as "key=value" lines in
+		/// UTF-8, for the builder's sample texts; false when the file can't be written.
+		/// </summary>
+		public static bool WriteSegmentOrderFile(string path, SegmentOrderData order)
+		{
+			StringBuilder text = new StringBuilder();
+			Line(text, "Order.ID", order.ID);
+			Line(text, "Order.Number", order.OrderDataObject.OrderNumber);
+			Line(text, "Order.Folder", order.OrderDataObject.Folder);
+			Line(text, "Order.Name", order.GeneralName);
+			Line(text, "Order.SegmentType", order.SegmentType);
+			Custom(text, "Order", order.CustomData);
+			Persons(text, "Principal", order.Principals);
+			for (int i = 0; i < order.Classes.Count; i++)
+			{
+				SegmentClassData segmentClass = (SegmentClassData)order.Classes[i];
+				string key = "Class." + (i + 1);
+				Line(text, key + ".ID", segmentClass.ID);
+				Line(text, key + ".Name", segmentClass.Name);
+				Line(text, key + ".SubFolder", segmentClass.SubFolder);
+				Custom(text, key, segmentClass.CustomData);
+				Persons(text, key + ".Student", segmentClass.Persons);
+				Persons(text, key + ".Teacher", segmentClass.Teachers);
+			}
+			try
+			{
+				File.WriteAllText(path, text.ToString(), Encoding.UTF8);
+				return true;
+			}
+			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Writes each person under prefix.1, prefix.2, ...
+		/// </summary>
+		static void Persons(StringBuilder text, string prefix, ArrayList persons)
+		{
+			for (int i = 0; i < persons.Count; i++)
+			{
+				SegmentPersonData person = (SegmentPersonData)persons[i];
+				string key = prefix + "." + (i + 1);
+				Line(text, key + ".ID", person.ID);
+				Line(text, key + ".FirstName", person.FirstName);
+				Line(text, key + ".LastName", person.LastName);
+				Line(text, key + ".ExternalID", person.ExternalID);
+				Line(text, key + ".Filename", person.Filename);
+				Line(text, key + ".Comment", person.Comment);
+				Custom(text, key, person.CustomData);
+			}
+		}
+
+		/// <summary>
+		/// Writes each custom field as prefix.Custom.name.
+		/// </summary>
+		static void Custom(StringBuilder text, string prefix, CustomData data)
+		{
+			foreach (DictionaryEntry item in data)
+			{
+				Line(text, prefix + ".Custom." + item.Key, item.Value);
+			}
+		}
+
+		static void Line(StringBuilder text, string key, object value)
+		{
+			text.Append(key).Append('=').Append(value).Append('\n');
+		}
 	}
 }
