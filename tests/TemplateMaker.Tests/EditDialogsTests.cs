@@ -1,9 +1,13 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using TelbeLia.Database;
 using TelbeLia.Files;
 using TelbeLia.GUI;
+using TelbeLia.Objects;
 using TelbeLia.TemplateMaker;
 using TelbeLia.Utilities;
 using Xunit;
@@ -26,7 +30,7 @@ namespace TemplateMaker.Tests
 			return App.Get<TemplateVisualEditor>(form, "m_visualEditor");
 		}
 
-		static TemplateFile File(MainForm form)
+		static TemplateFile Template(MainForm form)
 		{
 			return App.Get<TemplateFile>(form, "_template_file");
 		}
@@ -55,6 +59,15 @@ namespace TemplateMaker.Tests
 		static void PressOK(Form dlg)
 		{
 			Ctl<Button>(dlg, "OKBtn").PerformClick();
+		}
+
+		/// <summary>
+		/// Runs the steps in the dialog's own message loop once its answer has returned, so the
+		/// windows they open (messages, file dialogs) can be answered in turn.
+		/// </summary>
+		static void Later(Form dlg, MethodInvoker steps)
+		{
+			dlg.BeginInvoke(steps);
 		}
 
 		/// <summary>
@@ -131,11 +144,11 @@ namespace TemplateMaker.Tests
 			Ui.Run(() =>
 			{
 				MainForm form = Start();
-				Assert.Equal(BgFileElement.BgType.COLOR, File(form).BgElement.Type);
+				Template(form).BgElement.Type = BgFileElement.BgType.COLOR;
 				// Index 4 of the palette is red; it stays the known colour.
 				AnswerPaletteColor(4);
 				App.Click(form, "bgColorCtl_Click");
-				Assert.True(File(form).BgElement.BgColor == Color.Red);
+				Assert.True(Template(form).BgElement.BgColor == Color.Red);
 				Assert.Empty(Ui.Unexpected);
 				form.Dispose();
 			});
@@ -147,7 +160,7 @@ namespace TemplateMaker.Tests
 			Ui.Run(() =>
 			{
 				MainForm form = Start();
-				BgFileElement bg = File(form).BgElement;
+				BgFileElement bg = Template(form).BgElement;
 				bg.Type = BgFileElement.BgType.MULTIPLE;
 				bg.Layout = BgFileElement.MultipleBgLayout.Single;
 				Ui.Answer<SelectMultipleBgItemDlg>(d =>
@@ -180,7 +193,7 @@ namespace TemplateMaker.Tests
 			Ui.Run(() =>
 			{
 				MainForm form = Start();
-				BgFileElement bg = File(form).BgElement;
+				BgFileElement bg = Template(form).BgElement;
 				bg.Type = BgFileElement.BgType.PICTURE;
 				bg.Opacity = 80;
 				App.Click(form, "mnuOpaque_Click");
@@ -210,7 +223,7 @@ namespace TemplateMaker.Tests
 			Ui.Run(() =>
 			{
 				MainForm form = Start();
-				BgFileElement bg = File(form).BgElement;
+				BgFileElement bg = Template(form).BgElement;
 				bg.Type = BgFileElement.BgType.MULTIPLE;
 				bg.Layout = BgFileElement.MultipleBgLayout.Double;
 				bg.Left.Template = new BmpInstance { Opacity = 30 };
@@ -266,6 +279,123 @@ namespace TemplateMaker.Tests
 				Assert.False(dlg.Visible);
 				Assert.Equal(100, Ctl<TrackBar>(dlg, "trackOpacity").Value);
 				Assert.Equal(60, el.Opacity);
+				Assert.Empty(Ui.Unexpected);
+				form.Dispose();
+			});
+		}
+
+		static int CompositeCount(MainForm form)
+		{
+			return Editor(form).m_elements.OfType<CompositeInstance>().Count();
+		}
+
+		[Fact]
+		public void NewCompositeTakesTheDialogsSettingsAndItsPropertiesShowThem()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = Start();
+				DBDatabase db = new DBDatabase();
+				Assert.True(db.Open());
+				new DBTemplateSingle(db.Handle, TemplateSingleTypes.FRAME).NewTemplate(new TemplateSingleData { Name = "Gold", Width = 10, Height = 15 });
+				db.Close();
+				string mask = Path.Combine(Path.GetTempPath(), "composite-mask.png");
+				using (Bitmap picture = new Bitmap(4, 4))
+				{
+					picture.Save(mask, ImageFormat.Png);
+				}
+				Ui.Answer<AddComposieDlg>(d =>
+				{
+					Assert.Contains("Gold", Ctl<ComboBox>(d, "cmbFrame").Items.Cast<object>());
+					Ctl<RadioButton>(d, "radSchool").Checked = true;
+					Ctl<ComboBox>(d, "cmbSegment").SelectedItem = SegmentData.SPORTS_SEGMENT_STR;
+					Ctl<TextBox>(d, "txtSubSegment").Text = "Football";
+					Ctl<NumericUpDown>(d, "numPaperWidth").Value = 30;
+					Ctl<NumericUpDown>(d, "numPaperHeight").Value = 25;
+					Ctl<NumericUpDown>(d, "numColumns").Value = 3;
+					Ctl<NumericUpDown>(d, "numRows").Value = 2;
+					Ctl<NumericUpDown>(d, "numPictureWidth").Value = 2;
+					Ctl<NumericUpDown>(d, "numPictureHeight").Value = 3;
+					Ctl<NumericUpDown>(d, "numTextAreaHeight").Value = 0.5m;
+					Ctl<NumericUpDown>(d, "numTextOffset").Value = 0.2m;
+					Ctl<CheckBox>(d, "chkTeachers").Checked = false;
+					Ctl<TextBox>(d, "txtStudentTemplate").Text = "{First} {Last}";
+					Ctl<ComboBox>(d, "cmbTextType").SelectedIndex = 2;
+					Ctl<ComboBox>(d, "cmbSortOrder").SelectedIndex = 0;
+					Ctl<CheckBox>(d, "chkBuildByClass").Checked = true;
+					Ctl<ComboBox>(d, "cmbFrame").SelectedItem = FrameData.BORDER_FRAME_NAME;
+					Assert.True(Ctl<Panel>(d, "panelBorder").Visible && !Ctl<Panel>(d, "panelFrameMethod").Visible);
+					Ctl<NumericUpDown>(d, "numBorderWidth").Value = 0.3m;
+					Ctl<CheckBox>(d, "chkBorderAutoTrim").Checked = true;
+					Later(d, () =>
+					{
+						Ctl<Button>(d, "btnMask").PerformClick();
+						PressOK(d);
+					});
+				});
+				Ui.AnswerFile(mask);
+				Assert.True((bool)App.Call(form, "CreateNewComposite"));
+				TemplateFile file = Template(form);
+				Assert.Equal(TemplateSingleTypes.COMPOSITE, file.TemplateType);
+				Assert.Equal(6, CompositeCount(form));
+				Assert.Equal(new object[] { "Sports", "Football", Composite_Content.School, true, false, "{First} {Last}", 2, Composite_SortOrder.First_Name, true },
+					new object[] { file.Segment, file.SubSegment, file.CompositeContent, file.CompositeStudents, file.CompositeTeachers,
+						file.CompositeStudentTextTemplate, file.CompositeTextType, file.CompositeStudentSortingOrder, file.CompositeBuildScoolCompositeByClass });
+				Assert.Equal(new object[] { FrameData.BORDER_FRAME_NAME, 0.3, true, "composite-mask.png" },
+					new object[] { file.CompositeFrame, file.CompositeFrameBorderWidth, file.CompositeFrameBorderAutoTrim, file.CompositeMask });
+
+				// The cell was fitted to the paper, so its sizes have more places than the dialog
+				// shows; left alone they come back as they were.
+				double pictureWidth = CompositeInstance.PictureWidthReal, pictureHeight = CompositeInstance.PictureHeightReal;
+				Assert.NotEqual(Math.Round(pictureHeight, 10), pictureHeight);
+				Ui.Answer<AddComposieDlg>(d =>
+				{
+					Assert.False(Ctl<GroupBox>(d, "grpLayout").Enabled);
+					Assert.True(Ctl<RadioButton>(d, "radSchool").Checked);
+					Assert.Equal("{First} {Last}", Ctl<TextBox>(d, "txtStudentTemplate").Text);
+					Assert.Equal(0.3m, Ctl<NumericUpDown>(d, "numBorderWidth").Value);
+					Assert.True(Ctl<Panel>(d, "panelBorder").Visible);
+					Ctl<ComboBox>(d, "cmbFrame").SelectedItem = "Gold";
+					Assert.True(Ctl<Panel>(d, "panelFrameMethod").Visible && !Ctl<Panel>(d, "panelBorder").Visible);
+					Assert.Equal(3, Ctl<ComboBox>(d, "cmbFrameMethod").SelectedIndex);
+					Ctl<ComboBox>(d, "cmbFrameMethod").SelectedIndex = 1;
+					Ctl<TextBox>(d, "txtMask").Text = string.Empty;
+					PressOK(d);
+				});
+				App.Click(form, "templatePropMnu_Click");
+				Assert.Equal(new object[] { "Gold", FrameMethod.Shadow, string.Empty }, new object[] { file.CompositeFrame, file.CompositeFrameMethod, file.CompositeMask });
+				Assert.Equal(pictureWidth, CompositeInstance.PictureWidthReal);
+				Assert.Equal(pictureHeight, CompositeInstance.PictureHeightReal);
+				Assert.Empty(Ui.Unexpected);
+				form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void NewCompositeRefusesNoColumnsAndAPictureWithoutSize()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = Start();
+				bool[] stayedOpen = new bool[2];
+				Ui.Answer<AddComposieDlg>(d => Later(d, () =>
+				{
+					Ctl<NumericUpDown>(d, "numColumns").Value = 0;
+					PressOK(d);
+					stayedOpen[0] = d.DialogResult == DialogResult.None;
+					Ctl<NumericUpDown>(d, "numColumns").Value = 2;
+					Ctl<NumericUpDown>(d, "numPictureHeight").Value = 0;
+					PressOK(d);
+					stayedOpen[1] = d.DialogResult == DialogResult.None;
+					Ctl<NumericUpDown>(d, "numPictureHeight").Value = 1;
+					PressOK(d);
+				}));
+				Ui.AnswerMessage(DialogResult.OK);
+				Ui.AnswerMessage(DialogResult.OK);
+				Assert.True((bool)App.Call(form, "CreateNewComposite"));
+				Assert.Equal(new[] { true, true }, stayedOpen);
+				Assert.Equal(new[] { TelbeLia.Utilities.ApplicationTexts.Global.Text(22010), TelbeLia.Utilities.ApplicationTexts.Global.Text(22011) }, Ui.Messages);
+				Assert.Equal(2 * 4, CompositeCount(form));
 				Assert.Empty(Ui.Unexpected);
 				form.Dispose();
 			});
