@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using TelbeLia.Files;
-using TelbeLia.Objects;
 
 namespace TelbeLia.Utilities
 {

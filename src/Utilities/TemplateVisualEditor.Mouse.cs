@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using TelbeLia.Files;
-using TelbeLia.Objects;
 
 namespace TelbeLia.Utilities
 {
@@ -36,7 +35,7 @@ namespace TelbeLia.Utilities
 		/// <summary>
 		/// The dragged elements and their pixel rectangles (Rectangle) when the drag began.
 		/// </summary>
-		ArrayList m_dragged = new ArrayList();
+		ArrayList m_dragged;
 		ArrayList m_dragFrom = new ArrayList();
 
 		void SetMode(EditMode mode)
@@ -187,6 +186,9 @@ namespace TelbeLia.Utilities
 
 		void previewPicture_MouseDown(object sender, MouseEventArgs e)
 		{
+			// The preview takes no focus; the select button takes it from a field, so the keys move
+			// the selection.
+			m_selButton.Focus();
 			if (e.Button == MouseButtons.Right)
 			{
 				int hit = ElementAt(e.Location);

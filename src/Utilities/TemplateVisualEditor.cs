@@ -323,7 +323,7 @@ namespace TelbeLia.Utilities
 		public int AddElement(TmplFileElement el, bool selected, bool keepSelection)
 		{
 			ArrayList order = SortByOrder(m_elements);
-			order.Insert(Math.Min(Math.Max(el.Order, 0), order.Count), el);
+			order.Insert(Math.Min(el.Order, order.Count), el);
 			Renumber(order);
 			if (!keepSelection)
 			{
