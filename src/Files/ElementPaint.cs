@@ -14,7 +14,7 @@ namespace TelbeLia.Files
 		/// <summary>
 		/// Side of a corner handle, in pixels.
 		/// </summary>
-		public const int HANDLE_SIZE = 7;
+		const int HANDLE_SIZE = 7;
 
 		static readonly Pen s_framePen = new Pen(Color.Blue, 1) { DashStyle = DashStyle.Dash };
 		static readonly Pen s_firstFramePen = new Pen(Color.Blue, 2);
