@@ -418,8 +418,8 @@ namespace TelbeLia.TemplateMaker
 
             m_visualEditor.ReadOutputSets();
 
-            // The trim index is set to 0 before the paper and grid controls change, and then to 1
-            // before the controls are read back.
+            // The trim index is set to 0 before the paper controls change, and then to 1 before
+            // the controls are read back. The grid spacing is the user's, kept in the ini file.
             autoTrimCtl.SelectedIndex = 0;
             // The first output set supplies the default paper size; without one, the built-in
             // defaults are used.
@@ -434,8 +434,6 @@ namespace TelbeLia.TemplateMaker
                 paperHCtl.Text = m_visualEditor.CmToCurrentUnit( def_height ).ToString();
                 paperWCtl.Text = m_visualEditor.CmToCurrentUnit( def_width ).ToString();
             }
-            gridHCtl.Text = CmToCurrentUnit( 0.5 ).ToString();
-            gridWCtl.Text = CmToCurrentUnit( 0.5 ).ToString();
 
             bgColorCtl.BackColor = Color.White;
 

@@ -60,6 +60,7 @@ namespace TemplateMaker.Tests
 			{
 				App.Reset();
 				MakeFrame(Path.Combine(Frames, "Flags"), "Flags");
+				Ui.AnswerMessage(DialogResult.No);
 				MainForm form = Program.CreateMainForm(new[] { "-type:FRAME", "-name:Flags", "-nodb" });
 				form.Show();
 				Assert.Equal(Global.Text(8515) + " - [Flags]", form.Text);
