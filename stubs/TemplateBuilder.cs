@@ -1,8 +1,9 @@
 // STAND-IN for the template renderer: the lab's rendering engine, which draws a template with
 // its frames, masks, effects and texts at print quality, can't be had here. This stand-in draws
 // a plain picture of the template from the same input: the page at the template's size, its
-// background colour or picture, each element's rectangle, and the sample picture in every
-// photo element. It fails (false or null) where the template can't be read.
+// background colour or pictures, each element's rectangle, the sample picture in every photo
+// element, clipart pictures and the samples of template elements. It fails (false or null)
+// where the template can't be read.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -165,6 +166,10 @@ namespace TelbeLia.Files
 					if (photo && sample != null)
 					{
 						g.DrawImage(sample, rect);
+					}
+					else if (element is TemplateInstance && ElementPaint.GetSharedImage((TemplateInstance)element) != null)
+					{
+						g.DrawImage(ElementPaint.GetSharedImage((TemplateInstance)element), rect);
 					}
 					else if (element is BmpInstance)
 					{
