@@ -163,23 +163,16 @@ namespace TelbeLia.Files
 					g.RotateTransform(element.Rotate);
 					rect.Offset(-rect.X - rect.Width / 2, -rect.Y - rect.Height / 2);
 					bool photo = element.Type == TmplFileElement.ElTypes.Pic || element.Type == TmplFileElement.ElTypes.Composite || element.Type == TmplFileElement.ElTypes.LargeImage;
-					if (photo && sample != null)
+					Image loaded = element is PicInstance && ((PicInstance)element).Picture != string.Empty ? LoadImage(folder, backgroundFolder, ((PicInstance)element).Picture)
+						: element is BmpInstance ? LoadImage(folder, clipartFolder, ((BmpInstance)element).Path) : null;
+					Image picture = loaded ?? (element is TemplateInstance ? ElementPaint.GetSharedImage((TemplateInstance)element) : photo ? sample : null);
+					if (picture != null)
 					{
-						g.DrawImage(sample, rect);
+						g.DrawImage(picture, rect);
 					}
-					else if (element is TemplateInstance && ElementPaint.GetSharedImage((TemplateInstance)element) != null)
+					if (loaded != null)
 					{
-						g.DrawImage(ElementPaint.GetSharedImage((TemplateInstance)element), rect);
-					}
-					else if (element is BmpInstance)
-					{
-						using (Image picture = LoadImage(folder, clipartFolder, ((BmpInstance)element).Path))
-						{
-							if (picture != null)
-							{
-								g.DrawImage(picture, rect);
-							}
-						}
+						loaded.Dispose();
 					}
 					g.DrawRectangle(Pens.Gray, rect.X, rect.Y, rect.Width, rect.Height);
 					g.Restore(state);

@@ -77,6 +77,12 @@ namespace TelbeLia.Files
 		public PicInstance() : base(ElTypes.Pic) { }
 
 		/// <summary>
+		/// The picture the place shows: a background's picture, or the one a job gives it; empty for
+		/// the customer's photo (the sample picture while editing).
+		/// </summary>
+		public string Picture { get; set; } = string.Empty;
+
+		/// <summary>
 		/// Width of the frame border around the photo, in real units.
 		/// </summary>
 		public double FrameBorder { get; set; }

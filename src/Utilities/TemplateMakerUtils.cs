@@ -12,30 +12,18 @@ namespace TelbeLia.Utilities
 	public class TemplateMakerUtils
 	{
 		/// <summary>
-		/// Puts the pictures the database assigns to a job page's photo elements into the file: each
-		/// such PicInstance becomes a BmpInstance of the picture in picturesFolder, at the same
-		/// place, size, rotation, order, lock and opacity. The job is the folder holding
-		/// picturesFolder.
+		/// Puts the pictures the database assigns to a job page's photo elements, from
+		/// picturesFolder, into the file. The job is the folder holding picturesFolder.
 		/// </summary>
 		public static void ReadActions(IDbConnection handle, string picturesFolder, TemplateFile file)
 		{
 			Hashtable pictures = new DBJobPicture(handle).ReadPictures(Path.GetDirectoryName(picturesFolder));
-			for (int i = 0; i < file.Elements.Count; i++)
+			foreach (TmplFileElement element in file.Elements)
 			{
-				PicInstance pic = file.Elements[i] as PicInstance;
+				PicInstance pic = element as PicInstance;
 				if (pic != null && pictures.ContainsKey(pic.Order))
 				{
-					BmpInstance bmp = new BmpInstance();
-					bmp.LeftReal = pic.LeftReal;
-					bmp.TopReal = pic.TopReal;
-					bmp.WidthReal = pic.WidthReal;
-					bmp.HeightReal = pic.HeightReal;
-					bmp.Rotate = pic.Rotate;
-					bmp.Order = pic.Order;
-					bmp.EditType = pic.EditType;
-					bmp.Opacity = pic.Opacity;
-					bmp.Path = Path.Combine(picturesFolder, (string)pictures[pic.Order]);
-					file.Elements[i] = bmp;
+					pic.Picture = Path.Combine(picturesFolder, (string)pictures[pic.Order]);
 				}
 			}
 		}

@@ -65,8 +65,8 @@ namespace TelbeLia.Utilities
 		{
 			foreach (BgFileElement.MultipleBgItem item in items)
 			{
-				BmpInstance picture = new BmpInstance();
-				picture.Path = imagePath;
+				PicInstance picture = new PicInstance();
+				picture.Picture = imagePath;
 				picture.LeftReal = item == file.BgElement.Right ? file.SizeX / 2 : 0;
 				picture.WidthReal = item == file.BgElement.Center ? file.SizeX : file.SizeX / 2;
 				picture.HeightReal = file.SizeY;

@@ -618,7 +618,7 @@ namespace TemplateMaker.Tests
 			BgFileElement bg = file.BgElement;
 			Assert.Equal(BgFileElement.BgType.MULTIPLE, bg.Type);
 			Assert.Equal(BgFileElement.MultipleBgLayout.Single, bg.Layout);
-			Assert.Equal("sky.jpg", ((BmpInstance)bg.Center.Template).Path);
+			Assert.Equal("sky.jpg", ((PicInstance)bg.Center.Template).Picture);
 			Assert.Equal(Color.Red, bg.Center.BackColor);
 			Assert.Equal(20, bg.Center.Template.WidthReal);
 
