@@ -1,8 +1,9 @@
 // STAND-IN for the template renderer: the lab's rendering engine, which draws a template with
 // its frames, masks, effects and texts at print quality, can't be had here. This stand-in draws
 // a plain picture of the template from the same input: the page at the template's size, its
-// background colour or picture, each element's rectangle, and the sample picture in every
-// photo element. It fails (false or null) where the template can't be read.
+// background colour or pictures, each element's rectangle, the sample picture in every photo
+// element, clipart pictures and the samples of template elements. It fails (false or null)
+// where the template can't be read.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -162,19 +163,16 @@ namespace TelbeLia.Files
 					g.RotateTransform(element.Rotate);
 					rect.Offset(-rect.X - rect.Width / 2, -rect.Y - rect.Height / 2);
 					bool photo = element.Type == TmplFileElement.ElTypes.Pic || element.Type == TmplFileElement.ElTypes.Composite || element.Type == TmplFileElement.ElTypes.LargeImage;
-					if (photo && sample != null)
+					Image loaded = element is PicInstance && ((PicInstance)element).Picture != string.Empty ? LoadImage(folder, backgroundFolder, ((PicInstance)element).Picture)
+						: element is BmpInstance ? LoadImage(folder, clipartFolder, ((BmpInstance)element).Path) : null;
+					Image picture = loaded ?? (element is TemplateInstance ? ElementPaint.GetSharedImage((TemplateInstance)element) : photo ? sample : null);
+					if (picture != null)
 					{
-						g.DrawImage(sample, rect);
+						g.DrawImage(picture, rect);
 					}
-					else if (element is BmpInstance)
+					if (loaded != null)
 					{
-						using (Image picture = LoadImage(folder, clipartFolder, ((BmpInstance)element).Path))
-						{
-							if (picture != null)
-							{
-								g.DrawImage(picture, rect);
-							}
-						}
+						loaded.Dispose();
 					}
 					g.DrawRectangle(Pens.Gray, rect.X, rect.Y, rect.Width, rect.Height);
 					g.Restore(state);
