@@ -62,15 +62,6 @@ namespace TemplateMaker.Tests
 		}
 
 		/// <summary>
-		/// Runs the steps in the dialog's own message loop once its answer has returned, so the
-		/// windows they open (messages, file dialogs) can be answered in turn.
-		/// </summary>
-		static void Later(Form dlg, MethodInvoker steps)
-		{
-			dlg.BeginInvoke(steps);
-		}
-
-		/// <summary>
 		/// Answers the next colour dialog with the palette colour at the index.
 		/// </summary>
 		static void AnswerPaletteColor(int index)
@@ -327,11 +318,8 @@ namespace TemplateMaker.Tests
 					Assert.True(Ctl<Panel>(d, "panelBorder").Visible && !Ctl<Panel>(d, "panelFrameMethod").Visible);
 					Ctl<NumericUpDown>(d, "numBorderWidth").Value = 0.3m;
 					Ctl<CheckBox>(d, "chkBorderAutoTrim").Checked = true;
-					Later(d, () =>
-					{
-						Ctl<Button>(d, "btnMask").PerformClick();
-						PressOK(d);
-					});
+					Ctl<Button>(d, "btnMask").PerformClick();
+					PressOK(d);
 				});
 				Ui.AnswerFile(mask);
 				Assert.True((bool)App.Call(form, "CreateNewComposite"));
@@ -378,7 +366,7 @@ namespace TemplateMaker.Tests
 			{
 				MainForm form = Start();
 				bool[] stayedOpen = new bool[2];
-				Ui.Answer<AddComposieDlg>(d => Later(d, () =>
+				Ui.Answer<AddComposieDlg>(d =>
 				{
 					Ctl<NumericUpDown>(d, "numColumns").Value = 0;
 					PressOK(d);
@@ -389,7 +377,7 @@ namespace TemplateMaker.Tests
 					stayedOpen[1] = d.DialogResult == DialogResult.None;
 					Ctl<NumericUpDown>(d, "numPictureHeight").Value = 1;
 					PressOK(d);
-				}));
+				});
 				Ui.AnswerMessage(DialogResult.OK);
 				Ui.AnswerMessage(DialogResult.OK);
 				Assert.True((bool)App.Call(form, "CreateNewComposite"));

@@ -152,6 +152,7 @@ namespace TemplateMaker.Tests
 
 		static void AnswerOpenWindow()
 		{
+			_answered.RemoveWhere(f => !f.Visible);
 			Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !_answered.Contains(f));
 			if (open != _open)
 			{
@@ -167,8 +168,11 @@ namespace TemplateMaker.Tests
 			}
 			if (_answers.Count > 0)
 			{
+				// Run from the message loop, not from this tick: Mono fires no timer while its tick
+				// runs, and the answer may open a window of its own.
 				_answered.Add(open);
-				_answers.Dequeue()(open);
+				Action<Form> answer = _answers.Dequeue();
+				open.BeginInvoke((MethodInvoker)(() => answer(open)));
 			}
 			else if (seconds > 3)
 			{
