@@ -2,8 +2,8 @@
 // its frames, masks, effects and texts at print quality, can't be had here. This stand-in draws
 // a plain picture of the template from the same input: the page at the template's size, its
 // background colour or pictures, each element's rectangle, the sample picture in every photo
-// element, clipart pictures and the samples of template elements. It fails (false or null)
-// where the template can't be read.
+// element, clipart pictures and the samples of template elements, and a frame's built mask from
+// its photo places. It fails (false or null) where the template can't be read.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -79,6 +79,7 @@ namespace TelbeLia.Files
 			{
 				return false;
 			}
+			BuildMask(file, Path.GetDirectoryName(LocalPath(templatePath)), buildMask);
 			using (Image image = Draw(file, samplePath, Path.GetDirectoryName(LocalPath(templatePath)), clipartFolder, backgroundFolder, dpi, size))
 			{
 				try
@@ -107,7 +108,12 @@ namespace TelbeLia.Files
 			{
 				File.WriteAllText(text, Encoding.Unicode.GetString(template), Encoding.Unicode);
 				TemplateFileSingle file = new TemplateFileSingle();
-				return file.ReadTemplate(text) ? Draw(file, samplePath, Path.GetDirectoryName(LocalPath(templatePath)), clipartFolder, backgroundFolder, dpi, size) : null;
+				if (!file.ReadTemplate(text))
+				{
+					return null;
+				}
+				BuildMask(file, Path.GetDirectoryName(LocalPath(templatePath)), buildMask);
+				return Draw(file, samplePath, Path.GetDirectoryName(LocalPath(templatePath)), clipartFolder, backgroundFolder, dpi, size);
 			}
 			finally
 			{
@@ -128,12 +134,11 @@ namespace TelbeLia.Files
 				g.Clear(file.BgElement.Type == BgFileElement.BgType.COLOR ? file.BgElement.BgColor : Color.White);
 				string background = file.BgElement.Type == BgFileElement.BgType.PICTURE ? file.BgElement.BgPicture
 					: file.BgElement.Type == BgFileElement.BgType.FRAME ? file.BgElement.FrameFilename : string.Empty;
-				using (Image bg = LoadImage(folder, backgroundFolder, background))
+				Image bg = LoadImage(folder, backgroundFolder, background);
+				bool frame = file.BgElement.Type == BgFileElement.BgType.FRAME;
+				if (bg != null && !frame)
 				{
-					if (bg != null)
-					{
-						g.DrawImage(bg, 0, 0, page.Width, page.Height);
-					}
+					g.DrawImage(bg, 0, 0, page.Width, page.Height);
 				}
 				ArrayList elements = new ArrayList();
 				if (file.BgElement.Type == BgFileElement.BgType.MULTIPLE)
@@ -177,8 +182,42 @@ namespace TelbeLia.Files
 					g.DrawRectangle(Pens.Gray, rect.X, rect.Y, rect.Width, rect.Height);
 					g.Restore(state);
 				}
+				// A frame lies over the photos it holds.
+				if (bg != null)
+				{
+					if (frame)
+					{
+						g.DrawImage(bg, 0, 0, page.Width, page.Height);
+					}
+					bg.Dispose();
+				}
 			}
 			return page;
+		}
+
+		/// <summary>
+		/// Writes the mask a frame's photos are cut with beside the template, when it is to be
+		/// built: black where a photo place is, white elsewhere, in millimetres.
+		/// </summary>
+		static void BuildMask(TemplateFile file, string folder, bool buildMask)
+		{
+			if (!buildMask || file.BgElement.Type != BgFileElement.BgType.FRAME || file.BgElement.MaskFilename == string.Empty)
+			{
+				return;
+			}
+			using (Bitmap mask = new Bitmap(Math.Max(1, (int)(file.SizeX * 10)), Math.Max(1, (int)(file.SizeY * 10))))
+			using (Graphics g = Graphics.FromImage(mask))
+			{
+				g.Clear(Color.White);
+				foreach (TmplFileElement element in file.Elements)
+				{
+					if (element.Type == TmplFileElement.ElTypes.Pic)
+					{
+						g.FillRectangle(Brushes.Black, (float)element.LeftReal * 10, (float)element.TopReal * 10, (float)element.WidthReal * 10, (float)element.HeightReal * 10);
+					}
+				}
+				mask.Save(Path.Combine(folder, file.BgElement.MaskFilename), ImageFormat.Png);
+			}
 		}
 
 		/// <summary>

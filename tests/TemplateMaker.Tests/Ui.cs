@@ -152,7 +152,6 @@ namespace TemplateMaker.Tests
 
 		static void AnswerOpenWindow()
 		{
-			_answered.RemoveWhere(f => !f.Visible);
 			Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !_answered.Contains(f));
 			if (open != _open)
 			{
@@ -169,10 +168,26 @@ namespace TemplateMaker.Tests
 			if (_answers.Count > 0)
 			{
 				// Run from the message loop, not from this tick: Mono fires no timer while its tick
-				// runs, and the answer may open a window of its own.
+				// runs, and the answer may open a window of its own. A window that refused the
+				// answer and stays open takes the next one; one shown again is answered again.
 				_answered.Add(open);
+				_open = null;
 				Action<Form> answer = _answers.Dequeue();
-				open.BeginInvoke((MethodInvoker)(() => answer(open)));
+				EventHandler done = null;
+				done = (sender, e) =>
+				{
+					_answered.Remove(open);
+					open.VisibleChanged -= done;
+				};
+				open.VisibleChanged += done;
+				open.BeginInvoke((MethodInvoker)(() =>
+				{
+					answer(open);
+					if (open.Visible && open.DialogResult == DialogResult.None)
+					{
+						done(open, EventArgs.Empty);
+					}
+				}));
 			}
 			else if (seconds > 3)
 			{
