@@ -1,0 +1,393 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TelbeLia.Database;
+using TelbeLia.Files;
+using TelbeLia.Objects;
+using TelbeLia.TemplateMaker;
+using TelbeLia.Utilities;
+using TelbeLia.Utilities.ApplicationTexts;
+using Xunit;
+
+namespace TemplateMaker.Tests
+{
+	/// <summary>
+	/// The dialogs for opening, saving and describing templates, answered as a user would.
+	/// </summary>
+	public class FileDialogsTests
+	{
+		static readonly List<Form> _dialogs = new List<Form>();
+		static readonly List<string> _failures = new List<string>();
+
+		[Fact]
+		public void SaveAsOfANewFrameRefusesAnEmptyNameCreatesItsOutputSetAndOpenFindsIt()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start();
+				CommonConfigData config = App.Get<CommonConfigData>(form, "_commonConfigData");
+				NewFrameWithPicture(form);
+				string proposedCm = null, proposedInch = null;
+				Answer<SaveAsDlg>(d => Later(d, () =>
+				{
+					// no name yet: refused, the dialog stays
+					Click(d, "OKBtn");
+					proposedCm = Ctl<TextBox>(d, "txtCmDisplay").Text;
+					proposedInch = Ctl<TextBox>(d, "txtInchDisplay").Text;
+					Ctl<TextBox>(d, "txtName").Text = "Wedding";
+					Ctl<TextBox>(d, "txtCmDisplay").Text = "Wedding 15x10";
+					Click(d, "OKBtn");
+				}));
+				Ui.AnswerMessage(DialogResult.OK);
+				App.Click(form, "fileSaveAsMnu_Click");
+
+				string path = Path.Combine(config.FrameFolder, "Wedding", "Wedding.pck");
+				Assert.Equal(new[] { Global.Text(21000) }, Ui.Messages);
+				Assert.Equal("15.24x10.16 cm|6.00x4.00 in", proposedCm + "|" + proposedInch);
+				Assert.Equal(path, App.Get<string>(form, "_template_path"));
+				Assert.True(File.Exists(path));
+				IDbConnection db = App.Get<DBDatabase>(form, "_database").Handle;
+				Assert.Equal("Wedding 15x10|6.00x4.00 in", Sql(db, "SELECT CmDisplay || '|' || InchDisplay FROM OutputSets WHERE TemplateID = (SELECT ID FROM Templates WHERE Name = 'Wedding')"));
+
+				App.Click(form, "newFrameMnu_Click");
+				Assert.Equal(string.Empty, App.Get<string>(form, "_template_path"));
+				string listed = null;
+				Answer<TemplateSingleDataDlg>(d => Later(d, () =>
+				{
+					ListBox list = Ctl<ListBox>(d, "lstTemplates");
+					listed = string.Join(",", list.Items.Cast<object>());
+					list.SelectedIndex = 0;
+					Click(d, "OKBtn");
+				}));
+				App.Click(form, "fileOpenFrameMnu_Click");
+				Assert.Equal("Wedding", listed);
+				Assert.Equal(path, App.Get<string>(form, "_template_path"));
+				Assert.Equal("frame.jpg", App.Get<TemplateFileSingle>(form, "_template_file").BgElement.FrameFilename);
+				Assert.Empty(Ui.Unexpected);
+				Dispose(form);
+			});
+		}
+
+		[Fact]
+		public void CancelledSaveAsAndOpenChangeNothing()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start();
+				CommonConfigData config = App.Get<CommonConfigData>(form, "_commonConfigData");
+				NewFrameWithPicture(form);
+				TemplateFileSingle file = App.Get<TemplateFileSingle>(form, "_template_file");
+				Answer<SaveAsDlg>(d =>
+				{
+					Ctl<TextBox>(d, "txtName").Text = "Gone";
+					Click(d, "CancelBtn");
+				});
+				App.Click(form, "fileSaveAsMnu_Click");
+				Assert.Empty(Directory.GetFileSystemEntries(config.FrameFolder).Where(f => Path.GetFileName(f) != ".keep"));
+				Assert.Equal("0", Sql(App.Get<DBDatabase>(form, "_database").Handle, "SELECT COUNT(*) FROM Templates"));
+
+				// the changed frame is kept (No), then the list is cancelled
+				Ui.AnswerMessage(DialogResult.No);
+				Answer<TemplateSingleDataDlg>(d => Click(d, "CancelBtn"));
+				App.Click(form, "fileOpenFrameMnu_Click");
+				Assert.Same(file, App.Get<TemplateFileSingle>(form, "_template_file"));
+				Assert.Equal("frame.jpg", file.BgElement.FrameFilename);
+				Assert.Equal(string.Empty, App.Get<string>(form, "_template_path"));
+				Assert.Empty(Ui.Unexpected);
+				Dispose(form);
+			});
+		}
+
+		[Fact]
+		public void SpecialDetailsOfferTheDatabasesChoicesAndNeedASegmentForDynamicTexts()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start();
+				Sql(App.Get<DBDatabase>(form, "_database").Handle, "INSERT INTO SubSegments (SegmentID, Name) VALUES (1, 'Prom'), (2, 'Soccer')");
+				App.Call(form, "TemplateTypeChanged", TemplateSingleTypes.SPECIAL);
+				TemplateVisualEditor editor = App.Get<TemplateVisualEditor>(form, "m_visualEditor");
+				editor.AddElement(new TxtInstance { Text = "{Person.FirstName}", WidthReal = 5, HeightReal = 1, Width = editor.ToPixelW(5), Height = editor.ToPixelH(1) });
+				TemplateFileSingle file = App.Get<TemplateFileSingle>(form, "_template_file");
+				string segments = null, subSegments = null, types = null;
+				Answer<TemplateDetailsDlg>(d => Later(d, () =>
+				{
+					// a dynamic text and no segment: refused
+					Click(d, "OKBtn");
+					ComboBox segment = Ctl<ComboBox>(d, "cmbSegment");
+					segments = Items(segment);
+					types = Items(Ctl<ComboBox>(d, "cmbSpecialType"));
+					segment.SelectedIndex = segment.FindStringExact(SegmentData.SPORTS_SEGMENT_STR);
+					subSegments = Items(Ctl<ComboBox>(d, "cmbSubSegment"));
+					Ctl<ComboBox>(d, "cmbSubSegment").SelectedIndex = 0;
+					Ctl<ComboBox>(d, "cmbSpecialType").Text = "Team Photo";
+					Click(d, "OKBtn");
+				}));
+				Ui.AnswerMessage(DialogResult.OK);
+				Assert.True((bool)App.Call(form, "SetSpecialProperies"));
+				Assert.Equal(new[] { Global.Text(21001) }, Ui.Messages);
+				Assert.Equal("School,Sports|Soccer|Class Composite,School Composite", segments + "|" + subSegments + "|" + types);
+				Assert.Equal("Sports|Soccer|Team Photo", file.Segment + "|" + file.SubSegment + "|" + file.SpecialType);
+
+				Answer<TemplateDetailsDlg>(d =>
+				{
+					Ctl<ComboBox>(d, "cmbSegment").Text = SegmentData.SCHOOL_SEGMENT_STR;
+					Click(d, "CancelBtn");
+				});
+				Assert.False((bool)App.Call(form, "SetSpecialProperies"));
+				Assert.Equal("Sports", file.Segment);
+				Assert.Empty(Ui.Unexpected);
+				Dispose(form);
+
+				// without a database the segment is school, sports or typed, the rest typed
+				form = App.Start(f => f.ReadConfiguration = false);
+				file = App.Get<TemplateFileSingle>(form, "_template_file");
+				Answer<TemplateDetailsDlg>(d =>
+				{
+					segments = Items(Ctl<ComboBox>(d, "cmbSegment"));
+					Ctl<ComboBox>(d, "cmbSegment").Text = "Wedding";
+					Ctl<ComboBox>(d, "cmbSubSegment").Text = "Church";
+					Click(d, "OKBtn");
+				});
+				Assert.True((bool)App.Call(form, "SetSpecialProperies"));
+				Assert.Equal("School,Sports", segments);
+				Assert.Equal("Wedding|Church|", file.Segment + "|" + file.SubSegment + "|" + file.SpecialType);
+				Assert.Empty(Ui.Unexpected);
+				Dispose(form);
+			});
+		}
+
+		[Fact]
+		public void MaskDialogAddsAPictureWithADatabaseAndListsTheMasksFolder()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start();
+				string oval = Picture(Path.Combine(Path.GetTempPath(), "oval.png"), 20, 10, ImageFormat.Png);
+				bool previewed = false;
+				Answer<SelectMaskDlg>(d => Later(d, () =>
+				{
+					Click(d, "AddBtn");
+					previewed = Ctl<PictureBox>(d, "picPreview").Image.Width == 20;
+					Click(d, "OKBtn");
+				}));
+				Ui.AnswerFile(oval);
+				App.Click(form, "txtMask_Click");
+				string mask = Path.Combine(App.Get<CommonConfigData>(form, "_commonConfigData").MaskFolder, "oval.png");
+				Assert.True(previewed);
+				Assert.True(File.Exists(mask));
+				Assert.Equal(mask, ((TmplFileElement)App.Get<TemplateVisualEditor>(form, "m_visualEditor").m_elements[0]).Mask);
+				Assert.Empty(Ui.Unexpected);
+				Dispose(form);
+
+				// without a database nothing can be added; the folder's masks are listed
+				form = App.Start(f => f.ReadConfiguration = false);
+				string folder = App.Get<CommonConfigData>(form, "_commonConfigData").MaskFolder;
+				Picture(Path.Combine(folder, "heart.png"), 8, 8, ImageFormat.Png);
+				Picture(Path.Combine(folder, "star.png"), 8, 8, ImageFormat.Png);
+				bool addOffered = true;
+				string listed = null;
+				Answer<SelectMaskDlg>(d =>
+				{
+					addOffered = Ctl<Button>(d, "AddBtn").Visible;
+					ListBox list = Ctl<ListBox>(d, "lstMasks");
+					listed = string.Join(",", list.Items.Cast<object>());
+					list.SelectedItem = "star.png";
+					Click(d, "OKBtn");
+				});
+				App.Click(form, "txtMask_Click");
+				Assert.False(addOffered);
+				Assert.Equal("heart.png,star.png", listed);
+				Assert.Equal(Path.Combine(folder, "star.png"), App.Get<TextBox>(form, "txtMask").Text);
+				Assert.Empty(Ui.Unexpected);
+				Dispose(form);
+			});
+		}
+
+		[Fact]
+		public void EditorOptionsReplaceTheDefaultSampleAndAboutShowsTheProgram()
+		{
+			Ui.Run(() =>
+			{
+				MainForm form = App.Start();
+				string sample = Path.Combine(Application.StartupPath, TemplateBuilder.TEMPLATE_BUILDER_SAMPLE);
+				byte[] original = File.ReadAllBytes(sample);
+				try
+				{
+					string other = Picture(Path.Combine(Path.GetTempPath(), "other.jpg"), 30, 20, ImageFormat.Jpeg);
+					Size before = Size.Empty, after = Size.Empty;
+					Answer<EditorOptionsDlg>(d => Later(d, () =>
+					{
+						before = Ctl<PictureBox>(d, "picSample").Image.Size;
+						Click(d, "ChangeBtn");
+						after = Ctl<PictureBox>(d, "picSample").Image.Size;
+						Click(d, "CloseBtn");
+					}));
+					Ui.AnswerFile(other);
+					App.Click(form, "menuItemEditorOptions_Click");
+					Assert.Equal(Image.FromStream(new MemoryStream(original)).Size, before);
+					Assert.Equal(new Size(30, 20), after);
+					Assert.Equal(File.ReadAllBytes(other), File.ReadAllBytes(sample));
+				}
+				finally
+				{
+					File.WriteAllBytes(sample, original);
+				}
+
+				string texts = null;
+				Answer<AboutDlg>(d =>
+				{
+					texts = string.Join("|", Ui.All(d).Select(c => c.Text));
+					Click(d, "OKBtn");
+				});
+				App.Click(form, "AboutMnu_Click");
+				Assert.Contains(Application.ProductName + "|", texts);
+				Assert.Contains("|" + Application.ProductVersion + "|", texts);
+				Assert.Empty(Ui.Unexpected);
+				Dispose(form);
+			});
+		}
+
+		[Fact]
+		public void ClosingAnAlbumPageAsksToSaveItAndAsATemplateSet()
+		{
+			Ui.Run(() =>
+			{
+				string page = Path.Combine(Application.StartupPath, "Data", "Albums", "Job1", "Page", "Page.pck");
+				MainForm form = App.Start(f =>
+				{
+					TemplateFileSingle file = new TemplateFileSingle { TemplateType = TemplateSingleTypes.JOB, SizeX = 10, SizeY = 10 };
+					file.BgElement.Type = BgFileElement.BgType.COLOR;
+					Directory.CreateDirectory(Path.GetDirectoryName(page));
+					Assert.True(file.SaveTemplate(page, string.Empty));
+					f.TemplateType = TemplateSingleTypes.JOB;
+					f.TemplateName = page;
+					f.AllowChangeTemplateType = false;
+					f.ShowSaveAsTemplateDialog = true;
+				});
+				DateTime saved = new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+				File.SetLastWriteTimeUtc(page, saved);
+
+				Answer<SaveRealAlbumPageDlg>(d => Click(d, "CancelBtn"));
+				form.Close();
+				Assert.True(form.Visible);
+				Assert.Equal(saved, File.GetLastWriteTimeUtc(page));
+
+				Answer<SaveRealAlbumPageDlg>(d =>
+				{
+					Ctl<CheckBox>(d, "chkSaveAsTemplateSet").Checked = true;
+					Click(d, "SaveBtn");
+				});
+				form.Close();
+				Assert.False(form.Visible);
+				Assert.True(form.SaveAlbumPageAsTemplate);
+				Assert.NotEqual(saved, File.GetLastWriteTimeUtc(page));
+				Assert.Empty(Ui.Unexpected);
+				Dispose(form);
+			});
+		}
+
+		/// <summary>
+		/// A new frame whose frame picture (frame.jpg) the user chose, ready to be saved. The
+		/// renderer stand-in builds no mask, so the built mask is left in the temp folder as the
+		/// renderer would.
+		/// </summary>
+		static void NewFrameWithPicture(MainForm form)
+		{
+			App.Click(form, "newFrameMnu_Click");
+			Ui.AnswerFile(Picture(Path.Combine(Path.GetTempPath(), "frame.jpg"), 40, 60, ImageFormat.Jpeg));
+			App.Click(form, "frameFileBtn_Click");
+			Picture(Path.Combine(App.Get<CommonConfigData>(form, "_commonConfigData").TempFolder, "mask.png"), 40, 60, ImageFormat.Png);
+		}
+
+		static string Picture(string path, int width, int height, ImageFormat format)
+		{
+			using (Bitmap picture = new Bitmap(width, height))
+			{
+				Graphics.FromImage(picture).Clear(Color.Teal);
+				picture.Save(path, format);
+			}
+			return path;
+		}
+
+		/// <summary>
+		/// Queues the answer to the next dialog, a T, and keeps the dialog to dispose it.
+		/// </summary>
+		static void Answer<T>(Action<T> answer) where T : Form
+		{
+			Ui.Answer<T>(d =>
+			{
+				_dialogs.Add(d);
+				answer(d);
+			});
+		}
+
+		/// <summary>
+		/// Disposes the answered dialogs while their owner lives (Mono's finalizer of a dialog
+		/// whose owner is gone crashes the process), then the main window; fails on a failed
+		/// step.
+		/// </summary>
+		static void Dispose(MainForm form)
+		{
+			_dialogs.ForEach(d => d.Dispose());
+			_dialogs.Clear();
+			form.Dispose();
+			string[] failures = _failures.ToArray();
+			_failures.Clear();
+			Assert.Empty(failures);
+		}
+
+		static T Ctl<T>(Form form, string name) where T : Control
+		{
+			return Ui.All(form).OfType<T>().First(c => c.Name == name);
+		}
+
+		static void Click(Form form, string button)
+		{
+			Ctl<Button>(form, button).PerformClick();
+		}
+
+		static string Items(ComboBox combo)
+		{
+			return string.Join(",", combo.Items.Cast<object>());
+		}
+
+		/// <summary>
+		/// Runs the user's steps after the answer, from the dialog's own message loop, so the
+		/// modal windows they open (messages, file dialogs) are answered too. A step that fails
+		/// cancels the dialog and fails the test in Dispose.
+		/// </summary>
+		static void Later(Form form, Action steps)
+		{
+			form.BeginInvoke((MethodInvoker)(() =>
+			{
+				try
+				{
+					steps();
+				}
+				catch (Exception e)
+				{
+					_failures.Add(e.Message);
+					form.DialogResult = DialogResult.Cancel;
+				}
+			}));
+		}
+
+		/// <summary>
+		/// The first column of the first row as text.
+		/// </summary>
+		static string Sql(IDbConnection db, string sql)
+		{
+			using (IDbCommand command = db.CreateCommand())
+			{
+				command.CommandText = sql;
+				return Convert.ToString(command.ExecuteScalar());
+			}
+		}
+	}
+}
