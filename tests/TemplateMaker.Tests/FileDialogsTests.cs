@@ -33,7 +33,7 @@ namespace TemplateMaker.Tests
 				CommonConfigData config = App.Get<CommonConfigData>(form, "_commonConfigData");
 				NewFrameWithPicture(form);
 				string proposedCm = null, proposedInch = null;
-				Answer<SaveAsDlg>(d => Later(d, () =>
+				Answer<SaveAsDlg>(d =>
 				{
 					// no name yet: refused, the dialog stays
 					Click(d, "OKBtn");
@@ -42,7 +42,7 @@ namespace TemplateMaker.Tests
 					Ctl<TextBox>(d, "txtName").Text = "Wedding";
 					Ctl<TextBox>(d, "txtCmDisplay").Text = "Wedding 15x10";
 					Click(d, "OKBtn");
-				}));
+				});
 				Ui.AnswerMessage(DialogResult.OK);
 				App.Click(form, "fileSaveAsMnu_Click");
 
@@ -57,13 +57,13 @@ namespace TemplateMaker.Tests
 				App.Click(form, "newFrameMnu_Click");
 				Assert.Equal(string.Empty, App.Get<string>(form, "_template_path"));
 				string listed = null;
-				Answer<TemplateSingleDataDlg>(d => Later(d, () =>
+				Answer<TemplateSingleDataDlg>(d =>
 				{
 					ListBox list = Ctl<ListBox>(d, "lstTemplates");
 					listed = string.Join(",", list.Items.Cast<object>());
 					list.SelectedIndex = 0;
 					Click(d, "OKBtn");
-				}));
+				});
 				App.Click(form, "fileOpenFrameMnu_Click");
 				Assert.Equal("Wedding", listed);
 				Assert.Equal(path, App.Get<string>(form, "_template_path"));
@@ -115,7 +115,7 @@ namespace TemplateMaker.Tests
 				editor.AddElement(new TxtInstance { Text = "{Person.FirstName}", WidthReal = 5, HeightReal = 1, Width = editor.ToPixelW(5), Height = editor.ToPixelH(1) });
 				TemplateFileSingle file = App.Get<TemplateFileSingle>(form, "_template_file");
 				string segments = null, subSegments = null, types = null;
-				Answer<TemplateDetailsDlg>(d => Later(d, () =>
+				Answer<TemplateDetailsDlg>(d =>
 				{
 					// a dynamic text and no segment: refused
 					Click(d, "OKBtn");
@@ -127,7 +127,7 @@ namespace TemplateMaker.Tests
 					Ctl<ComboBox>(d, "cmbSubSegment").SelectedIndex = 0;
 					Ctl<ComboBox>(d, "cmbSpecialType").Text = "Team Photo";
 					Click(d, "OKBtn");
-				}));
+				});
 				Ui.AnswerMessage(DialogResult.OK);
 				Assert.True((bool)App.Call(form, "SetSpecialProperies"));
 				Assert.Equal(new[] { Global.Text(21001) }, Ui.Messages);
@@ -170,12 +170,12 @@ namespace TemplateMaker.Tests
 				MainForm form = App.Start();
 				string oval = Picture(Path.Combine(Path.GetTempPath(), "oval.png"), 20, 10, ImageFormat.Png);
 				bool previewed = false;
-				Answer<SelectMaskDlg>(d => Later(d, () =>
+				Answer<SelectMaskDlg>(d =>
 				{
 					Click(d, "AddBtn");
 					previewed = Ctl<PictureBox>(d, "picPreview").Image.Width == 20;
 					Click(d, "OKBtn");
-				}));
+				});
 				Ui.AnswerFile(oval);
 				App.Click(form, "txtMask_Click");
 				string mask = Path.Combine(App.Get<CommonConfigData>(form, "_commonConfigData").MaskFolder, "oval.png");
@@ -221,13 +221,13 @@ namespace TemplateMaker.Tests
 				{
 					string other = Picture(Path.Combine(Path.GetTempPath(), "other.jpg"), 30, 20, ImageFormat.Jpeg);
 					Size before = Size.Empty, after = Size.Empty;
-					Answer<EditorOptionsDlg>(d => Later(d, () =>
+					Answer<EditorOptionsDlg>(d =>
 					{
 						before = Ctl<PictureBox>(d, "picSample").Image.Size;
 						Click(d, "ChangeBtn");
 						after = Ctl<PictureBox>(d, "picSample").Image.Size;
 						Click(d, "CloseBtn");
-					}));
+					});
 					Ui.AnswerFile(other);
 					App.Click(form, "menuItemEditorOptions_Click");
 					Assert.Equal(Image.FromStream(new MemoryStream(original)).Size, before);
@@ -316,21 +316,30 @@ namespace TemplateMaker.Tests
 		}
 
 		/// <summary>
-		/// Queues the answer to the next dialog, a T, and keeps the dialog to dispose it.
+		/// Queues the answer to the next dialog, a T, and keeps the dialog to dispose it. An
+		/// answer that fails cancels the dialog and fails the test in Dispose.
 		/// </summary>
 		static void Answer<T>(Action<T> answer) where T : Form
 		{
 			Ui.Answer<T>(d =>
 			{
 				_dialogs.Add(d);
-				answer(d);
+				try
+				{
+					answer(d);
+				}
+				catch (Exception e)
+				{
+					_failures.Add(e.Message);
+					d.DialogResult = DialogResult.Cancel;
+				}
 			});
 		}
 
 		/// <summary>
 		/// Disposes the answered dialogs while their owner lives (Mono's finalizer of a dialog
 		/// whose owner is gone crashes the process), then the main window; fails on a failed
-		/// step.
+		/// answer.
 		/// </summary>
 		static void Dispose(MainForm form)
 		{
@@ -355,27 +364,6 @@ namespace TemplateMaker.Tests
 		static string Items(ComboBox combo)
 		{
 			return string.Join(",", combo.Items.Cast<object>());
-		}
-
-		/// <summary>
-		/// Runs the user's steps after the answer, from the dialog's own message loop, so the
-		/// modal windows they open (messages, file dialogs) are answered too. A step that fails
-		/// cancels the dialog and fails the test in Dispose.
-		/// </summary>
-		static void Later(Form form, Action steps)
-		{
-			form.BeginInvoke((MethodInvoker)(() =>
-			{
-				try
-				{
-					steps();
-				}
-				catch (Exception e)
-				{
-					_failures.Add(e.Message);
-					form.DialogResult = DialogResult.Cancel;
-				}
-			}));
 		}
 
 		/// <summary>
