@@ -96,7 +96,7 @@ namespace TemplateMaker.Tests
 				Preview.Refresh();
 				Assert.False(Form.IsDisposed);
 				Assert.Empty(Ui.Unexpected);
-				Form.Dispose();
+				Ui.Close(Form);
 			}
 		}
 
@@ -122,7 +122,7 @@ namespace TemplateMaker.Tests
 				Assert.Equal(12.7 / 17.78, (double)preview.Width / preview.Height, 2);
 				Assert.Empty(editor.m_elements);
 				Assert.Empty(Ui.Unexpected);
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 

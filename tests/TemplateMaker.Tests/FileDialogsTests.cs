@@ -21,9 +21,6 @@ namespace TemplateMaker.Tests
 	/// </summary>
 	public class FileDialogsTests
 	{
-		static readonly List<Form> _dialogs = new List<Form>();
-		static readonly List<string> _failures = new List<string>();
-
 		[Fact]
 		public void SaveAsOfANewFrameRefusesAnEmptyNameCreatesItsOutputSetAndOpenFindsIt()
 		{
@@ -33,7 +30,7 @@ namespace TemplateMaker.Tests
 				CommonConfigData config = App.Get<CommonConfigData>(form, "_commonConfigData");
 				NewFrameWithPicture(form);
 				string proposedCm = null, proposedInch = null;
-				Answer<SaveAsDlg>(d =>
+				Ui.Answer<SaveAsDlg>(d =>
 				{
 					// no name yet: refused, the dialog stays
 					Click(d, "OKBtn");
@@ -57,7 +54,7 @@ namespace TemplateMaker.Tests
 				App.Click(form, "newFrameMnu_Click");
 				Assert.Equal(string.Empty, App.Get<string>(form, "_template_path"));
 				string listed = null;
-				Answer<TemplateSingleDataDlg>(d =>
+				Ui.Answer<TemplateSingleDataDlg>(d =>
 				{
 					ListBox list = Ctl<ListBox>(d, "lstTemplates");
 					listed = string.Join(",", list.Items.Cast<object>());
@@ -69,7 +66,7 @@ namespace TemplateMaker.Tests
 				Assert.Equal(path, App.Get<string>(form, "_template_path"));
 				Assert.Equal("frame.jpg", App.Get<TemplateFileSingle>(form, "_template_file").BgElement.FrameFilename);
 				Assert.Empty(Ui.Unexpected);
-				Dispose(form);
+				Ui.Close(form);
 			});
 		}
 
@@ -82,7 +79,7 @@ namespace TemplateMaker.Tests
 				CommonConfigData config = App.Get<CommonConfigData>(form, "_commonConfigData");
 				NewFrameWithPicture(form);
 				TemplateFileSingle file = App.Get<TemplateFileSingle>(form, "_template_file");
-				Answer<SaveAsDlg>(d =>
+				Ui.Answer<SaveAsDlg>(d =>
 				{
 					Ctl<TextBox>(d, "txtName").Text = "Gone";
 					Click(d, "CancelBtn");
@@ -93,13 +90,13 @@ namespace TemplateMaker.Tests
 
 				// the changed frame is kept (No), then the list is cancelled
 				Ui.AnswerMessage(DialogResult.No);
-				Answer<TemplateSingleDataDlg>(d => Click(d, "CancelBtn"));
+				Ui.Answer<TemplateSingleDataDlg>(d => Click(d, "CancelBtn"));
 				App.Click(form, "fileOpenFrameMnu_Click");
 				Assert.Same(file, App.Get<TemplateFileSingle>(form, "_template_file"));
 				Assert.Equal("frame.jpg", file.BgElement.FrameFilename);
 				Assert.Equal(string.Empty, App.Get<string>(form, "_template_path"));
 				Assert.Empty(Ui.Unexpected);
-				Dispose(form);
+				Ui.Close(form);
 			});
 		}
 
@@ -115,7 +112,7 @@ namespace TemplateMaker.Tests
 				editor.AddElement(new TxtInstance { Text = "{Person.FirstName}", WidthReal = 5, HeightReal = 1, Width = editor.ToPixelW(5), Height = editor.ToPixelH(1) });
 				TemplateFileSingle file = App.Get<TemplateFileSingle>(form, "_template_file");
 				string segments = null, subSegments = null, types = null;
-				Answer<TemplateDetailsDlg>(d =>
+				Ui.Answer<TemplateDetailsDlg>(d =>
 				{
 					// a dynamic text and no segment: refused
 					Click(d, "OKBtn");
@@ -134,7 +131,7 @@ namespace TemplateMaker.Tests
 				Assert.Equal("School,Sports|Soccer|Class Composite,School Composite", segments + "|" + subSegments + "|" + types);
 				Assert.Equal("Sports|Soccer|Team Photo", file.Segment + "|" + file.SubSegment + "|" + file.SpecialType);
 
-				Answer<TemplateDetailsDlg>(d =>
+				Ui.Answer<TemplateDetailsDlg>(d =>
 				{
 					Ctl<ComboBox>(d, "cmbSegment").Text = SegmentData.SCHOOL_SEGMENT_STR;
 					Click(d, "CancelBtn");
@@ -142,12 +139,12 @@ namespace TemplateMaker.Tests
 				Assert.False((bool)App.Call(form, "SetSpecialProperies"));
 				Assert.Equal("Sports", file.Segment);
 				Assert.Empty(Ui.Unexpected);
-				Dispose(form);
+				Ui.Close(form);
 
 				// without a database the segment is school, sports or typed, the rest typed
 				form = App.Start(f => f.ReadConfiguration = false);
 				file = App.Get<TemplateFileSingle>(form, "_template_file");
-				Answer<TemplateDetailsDlg>(d =>
+				Ui.Answer<TemplateDetailsDlg>(d =>
 				{
 					segments = Items(Ctl<ComboBox>(d, "cmbSegment"));
 					Ctl<ComboBox>(d, "cmbSegment").Text = "Wedding";
@@ -158,7 +155,7 @@ namespace TemplateMaker.Tests
 				Assert.Equal("School,Sports", segments);
 				Assert.Equal("Wedding|Church|", file.Segment + "|" + file.SubSegment + "|" + file.SpecialType);
 				Assert.Empty(Ui.Unexpected);
-				Dispose(form);
+				Ui.Close(form);
 			});
 		}
 
@@ -170,7 +167,7 @@ namespace TemplateMaker.Tests
 				MainForm form = App.Start();
 				string oval = Picture(Path.Combine(Path.GetTempPath(), "oval.png"), 20, 10, ImageFormat.Png);
 				bool previewed = false;
-				Answer<SelectMaskDlg>(d =>
+				Ui.Answer<SelectMaskDlg>(d =>
 				{
 					Click(d, "AddBtn");
 					previewed = Ctl<PictureBox>(d, "picPreview").Image.Width == 20;
@@ -183,7 +180,7 @@ namespace TemplateMaker.Tests
 				Assert.True(File.Exists(mask));
 				Assert.Equal(mask, ((TmplFileElement)App.Get<TemplateVisualEditor>(form, "m_visualEditor").m_elements[0]).Mask);
 				Assert.Empty(Ui.Unexpected);
-				Dispose(form);
+				Ui.Close(form);
 
 				// without a database nothing can be added; the folder's masks are listed
 				form = App.Start(f => f.ReadConfiguration = false);
@@ -192,7 +189,7 @@ namespace TemplateMaker.Tests
 				Picture(Path.Combine(folder, "star.png"), 8, 8, ImageFormat.Png);
 				bool addOffered = true;
 				string listed = null;
-				Answer<SelectMaskDlg>(d =>
+				Ui.Answer<SelectMaskDlg>(d =>
 				{
 					addOffered = Ctl<Button>(d, "AddBtn").Visible;
 					ListBox list = Ctl<ListBox>(d, "lstMasks");
@@ -205,7 +202,7 @@ namespace TemplateMaker.Tests
 				Assert.Equal("heart.png,star.png", listed);
 				Assert.Equal(Path.Combine(folder, "star.png"), App.Get<TextBox>(form, "txtMask").Text);
 				Assert.Empty(Ui.Unexpected);
-				Dispose(form);
+				Ui.Close(form);
 			});
 		}
 
@@ -221,7 +218,7 @@ namespace TemplateMaker.Tests
 				{
 					string other = Picture(Path.Combine(Path.GetTempPath(), "other.jpg"), 30, 20, ImageFormat.Jpeg);
 					Size before = Size.Empty, after = Size.Empty;
-					Answer<EditorOptionsDlg>(d =>
+					Ui.Answer<EditorOptionsDlg>(d =>
 					{
 						before = Ctl<PictureBox>(d, "picSample").Image.Size;
 						Click(d, "ChangeBtn");
@@ -240,7 +237,7 @@ namespace TemplateMaker.Tests
 				}
 
 				string texts = null;
-				Answer<AboutDlg>(d =>
+				Ui.Answer<AboutDlg>(d =>
 				{
 					texts = string.Join("|", Ui.All(d).Select(c => c.Text));
 					Click(d, "OKBtn");
@@ -249,7 +246,7 @@ namespace TemplateMaker.Tests
 				Assert.Contains(Application.ProductName + "|", texts);
 				Assert.Contains("|" + Application.ProductVersion + "|", texts);
 				Assert.Empty(Ui.Unexpected);
-				Dispose(form);
+				Ui.Close(form);
 			});
 		}
 
@@ -273,12 +270,12 @@ namespace TemplateMaker.Tests
 				DateTime saved = new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 				File.SetLastWriteTimeUtc(page, saved);
 
-				Answer<SaveRealAlbumPageDlg>(d => Click(d, "CancelBtn"));
+				Ui.Answer<SaveRealAlbumPageDlg>(d => Click(d, "CancelBtn"));
 				form.Close();
 				Assert.True(form.Visible);
 				Assert.Equal(saved, File.GetLastWriteTimeUtc(page));
 
-				Answer<SaveRealAlbumPageDlg>(d =>
+				Ui.Answer<SaveRealAlbumPageDlg>(d =>
 				{
 					Ctl<CheckBox>(d, "chkSaveAsTemplateSet").Checked = true;
 					Click(d, "SaveBtn");
@@ -288,7 +285,7 @@ namespace TemplateMaker.Tests
 				Assert.True(form.SaveAlbumPageAsTemplate);
 				Assert.NotEqual(saved, File.GetLastWriteTimeUtc(page));
 				Assert.Empty(Ui.Unexpected);
-				Dispose(form);
+				Ui.Close(form);
 			});
 		}
 
@@ -313,42 +310,6 @@ namespace TemplateMaker.Tests
 				picture.Save(path, format);
 			}
 			return path;
-		}
-
-		/// <summary>
-		/// Queues the answer to the next dialog, a T, and keeps the dialog to dispose it. An
-		/// answer that fails cancels the dialog and fails the test in Dispose.
-		/// </summary>
-		static void Answer<T>(Action<T> answer) where T : Form
-		{
-			Ui.Answer<T>(d =>
-			{
-				_dialogs.Add(d);
-				try
-				{
-					answer(d);
-				}
-				catch (Exception e)
-				{
-					_failures.Add(e.Message);
-					d.DialogResult = DialogResult.Cancel;
-				}
-			});
-		}
-
-		/// <summary>
-		/// Disposes the answered dialogs while their owner lives (Mono's finalizer of a dialog
-		/// whose owner is gone crashes the process), then the main window; fails on a failed
-		/// answer.
-		/// </summary>
-		static void Dispose(MainForm form)
-		{
-			_dialogs.ForEach(d => d.Dispose());
-			_dialogs.Clear();
-			form.Dispose();
-			string[] failures = _failures.ToArray();
-			_failures.Clear();
-			Assert.Empty(failures);
 		}
 
 		static T Ctl<T>(Form form, string name) where T : Control

@@ -49,7 +49,7 @@ namespace TemplateMaker.Tests
 				Assert.False(App.Get<MenuItem>(form, "newPackageMnu").Enabled);
 				Assert.False(App.Get<MenuItem>(form, "newCompositeItem").Enabled);
 				Assert.Empty(Ui.Unexpected);
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 
@@ -67,7 +67,7 @@ namespace TemplateMaker.Tests
 				Assert.Single(App.Get<TelbeLia.Utilities.TemplateVisualEditor>(form, "m_visualEditor").m_elements);
 				Assert.NotNull(App.Get<Image>(form, "m_realModeImage"));
 				Assert.Empty(Ui.Unexpected);
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 
@@ -85,7 +85,7 @@ namespace TemplateMaker.Tests
 				Application.DoEvents();
 				Assert.Equal(new[] { Global.Text(939) }, Ui.Messages);
 				Assert.Equal(DialogResult.Abort, form.DialogResult);
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 
@@ -104,7 +104,7 @@ namespace TemplateMaker.Tests
 				form.Show();
 				Assert.Equal(1.25m, App.Get<NumericUpDown>(form, "gridHCtl").Value);
 				Assert.Equal(0.75m, App.Get<NumericUpDown>(form, "gridWCtl").Value);
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 
@@ -117,7 +117,7 @@ namespace TemplateMaker.Tests
 				Ui.AnswerMessage(DialogResult.OK);
 				App.Click(form, "fileSaveAsMnu_Click");
 				Assert.Equal(new[] { "Choose the frame picture first." }, Ui.Messages);
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 
@@ -154,7 +154,7 @@ namespace TemplateMaker.Tests
 				Assert.Equal(new[] { Global.Text(8036), Global.Text(8038), Global.Text(8040), Global.Text(8020) }, Ui.Messages);
 				Assert.True(File.Exists(Path.Combine(Frames, "Old", "Old.pck")));
 				Assert.True(File.Exists(Path.Combine(Frames, "Old", "SampleImage.jpg")));
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 
@@ -176,7 +176,7 @@ namespace TemplateMaker.Tests
 					// 250 pixels on the longer side of a 12.7 x 17.78 cm page
 					Assert.Equal(new Size(178, 250), sample.Size);
 				}
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 
@@ -191,7 +191,7 @@ namespace TemplateMaker.Tests
 				App.Get<NumericUpDown>(form, "paperHCtl").Value = 10;
 				Image preview = App.Get<Image>(form, "m_realModeImage");
 				Assert.Equal(2.0, (double)preview.Width / preview.Height, 1);
-				form.Dispose();
+				Ui.Close(form);
 			});
 		}
 	}

@@ -31,6 +31,8 @@ namespace TemplateMaker.Tests
 		/// The titles of modal windows no answer was queued for; each was cancelled.
 		/// </summary>
 		public static readonly List<string> Unexpected = new List<string>();
+		static readonly List<Exception> _failures = new List<Exception>();
+		static readonly List<Form> _shown = new List<Form>();
 
 		public static void Run(Action action)
 		{
@@ -58,6 +60,7 @@ namespace TemplateMaker.Tests
 				_answers.Clear();
 				Messages.Clear();
 				Unexpected.Clear();
+				_failures.Clear();
 				try
 				{
 					action();
@@ -66,11 +69,23 @@ namespace TemplateMaker.Tests
 				{
 					failure = e;
 				}
+				failure = failure ?? _failures.FirstOrDefault();
 			});
 			if (failure != null)
 			{
 				throw new Exception(failure.Message, failure);
 			}
+		}
+
+		/// <summary>
+		/// Disposes the windows answered since the start and then the main window (Mono's
+		/// finalizer of a dialog whose owner is gone crashes the process at exit).
+		/// </summary>
+		public static void Close(Form main)
+		{
+			_shown.ForEach(f => f.Dispose());
+			_shown.Clear();
+			main.Dispose();
 		}
 
 		/// <summary>
@@ -171,6 +186,7 @@ namespace TemplateMaker.Tests
 				// runs, and the answer may open a window of its own. A window that refused the
 				// answer and stays open takes the next one; one shown again is answered again.
 				_answered.Add(open);
+				_shown.Add(open);
 				_open = null;
 				Action<Form> answer = _answers.Dequeue();
 				EventHandler done = null;
@@ -182,7 +198,16 @@ namespace TemplateMaker.Tests
 				open.VisibleChanged += done;
 				open.BeginInvoke((MethodInvoker)(() =>
 				{
-					answer(open);
+					try
+					{
+						answer(open);
+					}
+					catch (Exception e)
+					{
+						// A failed answer fails the test and cancels the window.
+						_failures.Add(e);
+						open.DialogResult = DialogResult.Cancel;
+					}
 					if (open.Visible && open.DialogResult == DialogResult.None)
 					{
 						done(open, EventArgs.Empty);
