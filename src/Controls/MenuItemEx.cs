@@ -32,12 +32,7 @@ namespace TelbeLia.Controls
 
 		string ShortcutText
 		{
-			get { return ShowShortcut && Shortcut != Shortcut.None ? TypeDescriptorShortcut() : string.Empty; }
-		}
-
-		string TypeDescriptorShortcut()
-		{
-			return System.ComponentModel.TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString((Keys)Shortcut);
+			get { return ShowShortcut && Shortcut != Shortcut.None ? System.ComponentModel.TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString((Keys)Shortcut) : string.Empty; }
 		}
 
 		protected override void OnMeasureItem(MeasureItemEventArgs e)

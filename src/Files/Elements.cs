@@ -157,7 +157,7 @@ namespace TelbeLia.Files
 		public static double TextYOffsetReal;
 		public static Font Font = new Font("Arial", 10);
 		public static Color ForeColor = Color.Black;
-		public static Color BackColor = Color.Transparent;
+		public static new Color BackColor = Color.Transparent;
 
 		/// <summary>
 		/// Scales a cell of the given picture, text offset and text area to fit the bound, keeping

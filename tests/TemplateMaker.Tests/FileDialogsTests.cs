@@ -85,7 +85,7 @@ namespace TemplateMaker.Tests
 					Click(d, "CancelBtn");
 				});
 				App.Click(form, "fileSaveAsMnu_Click");
-				Assert.Empty(Directory.GetFileSystemEntries(config.FrameFolder).Where(f => Path.GetFileName(f) != ".keep"));
+				Assert.DoesNotContain(Directory.GetFileSystemEntries(config.FrameFolder), f => Path.GetFileName(f) != ".keep");
 				Assert.Equal("0", Sql(App.Get<DBDatabase>(form, "_database").Handle, "SELECT COUNT(*) FROM Templates"));
 
 				// the changed frame is kept (No), then the list is cancelled

@@ -33,7 +33,7 @@ namespace TemplateMaker.Tests
 				App.Click(form, "fileNewCtl_Click");
 				Assert.Equal(new[] { Global.Text(8022) }, Ui.Messages);
 				Assert.Empty(Editor(form).m_elements);
-				Assert.Equal(0, Editor(form).m_listElements.Items.Count);
+				Assert.Empty(Editor(form).m_listElements.Items);
 				Assert.Equal(Global.Text(8515) + " - [" + Global.Text(8516) + "]", form.Text);
 				Ui.Close(form);
 			});
