@@ -86,10 +86,6 @@ namespace TelbeLia.TemplateMaker
 		private System.Windows.Forms.Button btnMask;
 		private System.Windows.Forms.Button OKBtn;
 		private System.Windows.Forms.Button CancelBtn;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		public Font TextFont = CompositeInstance.Font;
 		public Color TextForeColor = Color.Black;
@@ -294,21 +290,6 @@ namespace TelbeLia.TemplateMaker
 		{
 			get { return txtMask.Text; }
 			set { txtMask.Text = value; }
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
 		}
 
 		#region Windows Form Designer generated code

@@ -16,10 +16,6 @@ namespace TelbeLia.TemplateMaker
 		private System.Windows.Forms.Label lblRotation;
 		private System.Windows.Forms.NumericUpDown numRotation;
 		private System.Windows.Forms.CheckBox chkRelative;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		public SetRotationDlg()
 		{
@@ -47,21 +43,6 @@ namespace TelbeLia.TemplateMaker
 		{
 			get { return (int)numRotation.Value; }
 			set { numRotation.Value = value; }
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
 		}
 
 		#region Windows Form Designer generated code

@@ -14,10 +14,6 @@ namespace TelbeLia.TemplateMaker
 		private System.Windows.Forms.Button CancelBtn;
 		private System.Windows.Forms.Label lblSpace;
 		private System.Windows.Forms.NumericUpDown numSpace;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		/// <summary>
 		/// The title names the direction, horizontal or vertical.
@@ -39,21 +35,6 @@ namespace TelbeLia.TemplateMaker
 		public int Space
 		{
 			get { return (int)numSpace.Value; }
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
 		}
 
 		#region Windows Form Designer generated code

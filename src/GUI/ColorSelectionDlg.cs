@@ -32,10 +32,6 @@ namespace TelbeLia.GUI
 		private System.Windows.Forms.NumericUpDown numBlue;
 		private System.Windows.Forms.Label lblAlpha;
 		private System.Windows.Forms.NumericUpDown numAlpha;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		private Color _selectedColor = Color.White;
 		private bool _showAdvancedMode;
@@ -119,21 +115,6 @@ namespace TelbeLia.GUI
 			{
 				e.Graphics.FillRectangle(brush, sample.ClientRectangle);
 			}
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
 		}
 
 		#region Windows Form Designer generated code

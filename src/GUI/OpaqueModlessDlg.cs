@@ -26,10 +26,6 @@ namespace TelbeLia.GUI
 		private System.Windows.Forms.Panel panelBackColor;
 		private System.Windows.Forms.Button btnBackColor;
 		private System.Windows.Forms.CheckBox chkTransparent;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		private Color _backColor = Color.Transparent;
 		private bool _allowTransparentBackColor;
@@ -75,21 +71,6 @@ namespace TelbeLia.GUI
 		{
 			get { return _allowTransparentBackColor; }
 			set { chkTransparent.Visible = _allowTransparentBackColor = value; }
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
 		}
 
 		#region Windows Form Designer generated code

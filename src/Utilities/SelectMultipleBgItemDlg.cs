@@ -17,10 +17,6 @@ namespace TelbeLia.Utilities
 		private System.Windows.Forms.RadioButton radLeft;
 		private System.Windows.Forms.RadioButton radRight;
 		private System.Windows.Forms.RadioButton radBoth;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		/// <summary>
 		/// Both is offered only for the two-sided layout, which starts on the left side; the single
@@ -62,21 +58,6 @@ namespace TelbeLia.Utilities
 				}
 				return BgFileElement.MultipleBgItemType.Center;
 			}
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
 		}
 
 		#region Windows Form Designer generated code
