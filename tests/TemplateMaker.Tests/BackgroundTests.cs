@@ -79,7 +79,6 @@ namespace TemplateMaker.Tests
 				Assert.True(App.Get<RadioButton>(form, "radExtenalMask").Checked);
 				Assert.Equal(Global.Text(480), method.Text);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -96,7 +95,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(new object[] { BgFileElement.BgType.PICTURE, "sea.jpg" }, new object[] { File(form).BgElement.Type, File(form).BgElement.BgPicture });
 				Assert.True(System.IO.File.Exists(Path.Combine(Application.StartupPath, "Data", "Temp", "sea.jpg")));
 				Assert.Equal(Color.Navy.ToArgb(), Middle(form), new ColorNear());
-				Ui.Close(form);
 			});
 		}
 
@@ -117,7 +115,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(new[] { Global.Text(8051) }, Ui.Messages);
 				Assert.Equal(standard, ((PicInstance)File(form).BgElement.Center.Template).Picture);
 				Assert.Equal(Color.Green.ToArgb(), Middle(form), new ColorNear());
-				Ui.Close(form);
 			});
 		}
 

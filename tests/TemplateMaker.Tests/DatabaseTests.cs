@@ -31,7 +31,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal("Photo Lab", App.Get<PhotoLabData>(form, "_photoLabData").Company);
 				CommonConfigData config = App.Get<CommonConfigData>(form, "_commonConfigData");
 				Assert.Equal(Path.Combine(Application.StartupPath, "Data", "Packages"), config.PackageFolder);
-				Ui.Close(form);
 			});
 		}
 
@@ -44,7 +43,6 @@ namespace TemplateMaker.Tests
 				Ui.AnswerMessage(DialogResult.OK);
 				MainForm form = App.Start(f => File.WriteAllText(db, "not a database, not a database, not a database, not a database, not a database"));
 				Assert.Equal(new[] { Global.Text(904) }, Ui.Messages);
-				Ui.Close(form);
 
 				Ui.Messages.Clear();
 				Ui.AnswerMessage(DialogResult.OK);
@@ -57,7 +55,6 @@ namespace TemplateMaker.Tests
 				});
 				Assert.Equal(new[] { Global.Text(904) }, Ui.Messages);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -95,7 +92,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal("Pic_30.00x20.00|0|0,Team 20x30|1|0", Sql(db, "SELECT GROUP_CONCAT(CmDisplay || '|' || (TemplateID = (SELECT ID FROM Templates)) || '|' || OutputType) FROM OutputSets WHERE Width = 30 AND Height = 20"));
 				Assert.Equal("6", Sql(db, "SELECT SUM(Available) FROM OutputSetPapers p JOIN OutputSets o ON o.ID = p.OutputSetID WHERE Width = 30"));
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -139,7 +135,6 @@ namespace TemplateMaker.Tests
 				Assert.Contains("Class.1.Teacher.1.LastName=Falk", lines);
 				Assert.Contains("Principal.1.FirstName=Gus", lines);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -178,7 +173,6 @@ namespace TemplateMaker.Tests
 				Assert.NotEqual(Color.Red.ToArgb(), preview.GetPixel(preview.Width * 75 / 100, preview.Height * 75 / 100).ToArgb());
 				Assert.All(App.Get<TemplateFileSingle>(form, "_template_file").Elements.ToArray(), e => Assert.IsType<PicInstance>(e));
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 

@@ -91,7 +91,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(3 + Editor(form).ToRealW(25), b.LeftReal, 6);
 				Assert.Equal(1, a.LeftReal);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -125,7 +124,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(350, a.Rotate);
 				Assert.Equal(320, b.Rotate);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -141,7 +139,6 @@ namespace TemplateMaker.Tests
 				App.Click(form, "bgColorCtl_Click");
 				Assert.True(Template(form).BgElement.BgColor == Color.Red);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -174,7 +171,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(Color.FromArgb(255, 0, 128, 0), bg.Right.BackColor);
 				Assert.Equal(Color.Transparent, bg.Left.BackColor);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -200,7 +196,6 @@ namespace TemplateMaker.Tests
 				Assert.False(dlg.Visible);
 				Assert.False(dlg.IsDisposed);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -238,7 +233,6 @@ namespace TemplateMaker.Tests
 				Ctl<TrackBar>(dlg, "trackOpacity").Value = 10;
 				Assert.Equal(new[] { 10, 50 }, new[] { bg.Left.Template.Opacity, bg.Right.Template.Opacity });
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -271,7 +265,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(100, Ctl<TrackBar>(dlg, "trackOpacity").Value);
 				Assert.Equal(60, el.Opacity);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -355,7 +348,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(pictureWidth, CompositeInstance.PictureWidthReal);
 				Assert.Equal(pictureHeight, CompositeInstance.PictureHeightReal);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -385,7 +377,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(new[] { TelbeLia.Utilities.ApplicationTexts.Global.Text(22010), TelbeLia.Utilities.ApplicationTexts.Global.Text(22011) }, Ui.Messages);
 				Assert.Equal(2 * 4, CompositeCount(form));
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 	}

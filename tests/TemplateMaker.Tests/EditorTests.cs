@@ -96,7 +96,6 @@ namespace TemplateMaker.Tests
 				Preview.Refresh();
 				Assert.False(Form.IsDisposed);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(Form);
 			}
 		}
 
@@ -122,7 +121,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(12.7 / 17.78, (double)preview.Width / preview.Height, 2);
 				Assert.Empty(editor.m_elements);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 

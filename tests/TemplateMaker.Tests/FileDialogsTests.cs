@@ -66,7 +66,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(path, App.Get<string>(form, "_template_path"));
 				Assert.Equal("frame.jpg", App.Get<TemplateFileSingle>(form, "_template_file").BgElement.FrameFilename);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -96,7 +95,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal("frame.jpg", file.BgElement.FrameFilename);
 				Assert.Equal(string.Empty, App.Get<string>(form, "_template_path"));
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -139,7 +137,6 @@ namespace TemplateMaker.Tests
 				Assert.False((bool)App.Call(form, "SetSpecialProperies"));
 				Assert.Equal("Sports", file.Segment);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 
 				// without a database the segment is school, sports or typed, the rest typed
 				form = App.Start(f => f.ReadConfiguration = false);
@@ -155,7 +152,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal("School,Sports", segments);
 				Assert.Equal("Wedding|Church|", file.Segment + "|" + file.SubSegment + "|" + file.SpecialType);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -180,7 +176,6 @@ namespace TemplateMaker.Tests
 				Assert.True(File.Exists(mask));
 				Assert.Equal(mask, ((TmplFileElement)App.Get<TemplateVisualEditor>(form, "m_visualEditor").m_elements[0]).Mask);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 
 				// without a database nothing can be added; the folder's masks are listed
 				form = App.Start(f => f.ReadConfiguration = false);
@@ -202,7 +197,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal("heart.png,star.png", listed);
 				Assert.Equal(Path.Combine(folder, "star.png"), App.Get<TextBox>(form, "txtMask").Text);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -246,7 +240,6 @@ namespace TemplateMaker.Tests
 				Assert.Contains(Application.ProductName + "|", texts);
 				Assert.Contains("|" + Application.ProductVersion + "|", texts);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -285,7 +278,6 @@ namespace TemplateMaker.Tests
 				Assert.True(form.SaveAlbumPageAsTemplate);
 				Assert.NotEqual(saved, File.GetLastWriteTimeUtc(page));
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 

@@ -35,7 +35,6 @@ namespace TemplateMaker.Tests
 				Assert.Empty(Editor(form).m_elements);
 				Assert.Empty(Editor(form).m_listElements.Items);
 				Assert.Equal(Global.Text(8515) + " - [" + Global.Text(8516) + "]", form.Text);
-				Ui.Close(form);
 			});
 		}
 
@@ -52,7 +51,6 @@ namespace TemplateMaker.Tests
 				Assert.False(App.Get<NumericUpDown>(form, "paperWCtl").Enabled);
 				Assert.Equal(1, App.Get<ComboBox>(form, "autoTrimCtl").SelectedIndex);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -71,7 +69,6 @@ namespace TemplateMaker.Tests
 				Assert.Same(App.Get<MenuItemEx>(form, "menuItemAlignLeft").Image, alignLeft.Image);
 				context.MenuItems[edit.IndexOf(App.Get<MenuItem>(form, "selectAllMnu"))].PerformClick();
 				Assert.Equal(new[] { 0 }, Editor(form).GetSelectedElementIndices());
-				Ui.Close(form);
 			});
 		}
 
@@ -92,7 +89,6 @@ namespace TemplateMaker.Tests
 				Assert.True(locks.MenuItems[0].Checked);
 				locks.MenuItems[1].PerformClick();
 				Assert.Equal(EditTypes.FixedSize, file.BgElement.Center.Template.EditType);
-				Ui.Close(form);
 			});
 		}
 
@@ -117,7 +113,6 @@ namespace TemplateMaker.Tests
 				oneLarge.Checked = true;
 				Assert.Same(large, Editor(form).m_elements.OfType<LargeInstance>().Single());
 				Assert.Equal(5, large.LeftReal);
-				Ui.Close(form);
 			});
 		}
 	}

@@ -49,7 +49,6 @@ namespace TemplateMaker.Tests
 				Assert.False(App.Get<MenuItem>(form, "newPackageMnu").Enabled);
 				Assert.False(App.Get<MenuItem>(form, "newCompositeItem").Enabled);
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -67,7 +66,6 @@ namespace TemplateMaker.Tests
 				Assert.Single(App.Get<TelbeLia.Utilities.TemplateVisualEditor>(form, "m_visualEditor").m_elements);
 				Assert.NotNull(App.Get<Image>(form, "m_realModeImage"));
 				Assert.Empty(Ui.Unexpected);
-				Ui.Close(form);
 			});
 		}
 
@@ -85,7 +83,6 @@ namespace TemplateMaker.Tests
 				Application.DoEvents();
 				Assert.Equal(new[] { Global.Text(939) }, Ui.Messages);
 				Assert.Equal(DialogResult.Abort, form.DialogResult);
-				Ui.Close(form);
 			});
 		}
 
@@ -104,7 +101,6 @@ namespace TemplateMaker.Tests
 				form.Show();
 				Assert.Equal(1.25m, App.Get<NumericUpDown>(form, "gridHCtl").Value);
 				Assert.Equal(0.75m, App.Get<NumericUpDown>(form, "gridWCtl").Value);
-				Ui.Close(form);
 			});
 		}
 
@@ -117,7 +113,6 @@ namespace TemplateMaker.Tests
 				Ui.AnswerMessage(DialogResult.OK);
 				App.Click(form, "fileSaveAsMnu_Click");
 				Assert.Equal(new[] { "Choose the frame picture first." }, Ui.Messages);
-				Ui.Close(form);
 			});
 		}
 
@@ -154,7 +149,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(new[] { Global.Text(8036), Global.Text(8038), Global.Text(8040), Global.Text(8020) }, Ui.Messages);
 				Assert.True(File.Exists(Path.Combine(Frames, "Old", "Old.pck")));
 				Assert.True(File.Exists(Path.Combine(Frames, "Old", "SampleImage.jpg")));
-				Ui.Close(form);
 			});
 		}
 
@@ -176,7 +170,6 @@ namespace TemplateMaker.Tests
 					// 250 pixels on the longer side of a 12.7 x 17.78 cm page
 					Assert.Equal(new Size(178, 250), sample.Size);
 				}
-				Ui.Close(form);
 			});
 		}
 
@@ -191,7 +184,6 @@ namespace TemplateMaker.Tests
 				App.Get<NumericUpDown>(form, "paperHCtl").Value = 10;
 				Image preview = App.Get<Image>(form, "m_realModeImage");
 				Assert.Equal(2.0, (double)preview.Width / preview.Height, 1);
-				Ui.Close(form);
 			});
 		}
 	}

@@ -67,7 +67,6 @@ namespace TemplateMaker.Tests
 
 				((TmplFileElement)Editor(form).m_elements[0]).LeftReal += 1;
 				Assert.True((bool)App.Call(form, "TemplateIsChanged"));
-				Ui.Close(form);
 			});
 		}
 
@@ -85,7 +84,6 @@ namespace TemplateMaker.Tests
 				Assert.StartsWith(Path.Combine(folder, "Broken.pck"), Ui.Messages.Single());
 				Assert.Equal(Path.Combine(folder, "Broken.pck"), App.Get<string>(form, "_template_path"));
 				Assert.Empty(Editor(form).m_elements);
-				Ui.Close(form);
 			});
 		}
 
@@ -106,7 +104,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(Enumerable.Range(1, 8), cells.Select(c => c.Index));
 				Assert.Equal(new[] { gap, 2 * gap + width, gap, 4 * gap + 3 * width }, new[] { cells[0].LeftReal, cells[1].LeftReal, cells[4].LeftReal, cells[7].LeftReal }, new Tolerance());
 				Assert.Equal(new[] { 1 / 3.0, 4.5 + 2 / 3.0, 4.5 }, new[] { cells[0].TopReal, cells[4].TopReal, cells[4].HeightReal }, new Tolerance());
-				Ui.Close(form);
 			});
 		}
 

@@ -70,22 +70,15 @@ namespace TemplateMaker.Tests
 					failure = e;
 				}
 				failure = failure ?? _failures.FirstOrDefault();
+				// Dialogs first: Mono's finalizer of a dialog whose owner is gone crashes the
+				// process at exit. A window a failed test left open goes too.
+				_shown.Concat(Application.OpenForms.Cast<Form>().ToArray()).ToList().ForEach(f => f.Dispose());
+				_shown.Clear();
 			});
 			if (failure != null)
 			{
 				throw new Exception(failure.Message, failure);
 			}
-		}
-
-		/// <summary>
-		/// Disposes the windows answered since the start and then the main window (Mono's
-		/// finalizer of a dialog whose owner is gone crashes the process at exit).
-		/// </summary>
-		public static void Close(Form main)
-		{
-			_shown.ForEach(f => f.Dispose());
-			_shown.Clear();
-			main.Dispose();
 		}
 
 		/// <summary>
@@ -137,6 +130,11 @@ namespace TemplateMaker.Tests
 				{
 					form.DialogResult = DialogResult.Cancel;
 					return;
+				}
+				// With a folder selected in its list, Mono's file dialog opens that folder instead.
+				foreach (ListView list in All(form).OfType<ListView>())
+				{
+					list.SelectedItems.Clear();
 				}
 				ComboBox name = All(form).OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.Parent == form && c.DropDownStyle == ComboBoxStyle.DropDown);
 				name.Text = path;
@@ -217,6 +215,7 @@ namespace TemplateMaker.Tests
 			else if (seconds > 3)
 			{
 				_answered.Add(open);
+				_shown.Add(open);
 				Unexpected.Add(open.GetType().Name + ": " + MessageText(open));
 				open.DialogResult = DialogResult.Cancel;
 			}
