@@ -472,7 +472,7 @@ namespace TelbeLia.TemplateMaker
         /// </summary>
         public void UpgradeTemplates()
         {
-            if (_template_type == TemplateSingleTypes.SAMPLE) return;
+            if (_template_type == TemplateSingleTypes.SAMPLE || string.IsNullOrEmpty(m_baseFolder)) return;
 
             String[] files = Directory.GetFiles(m_baseFolder, "*.pck");
             if (files.Length == 0)
@@ -641,7 +641,7 @@ namespace TelbeLia.TemplateMaker
                             // The new sample name is saved into the template before the file is
                             // copied.
                             bgImage = Path.Combine(tDir, file.BgElement.SampleFilename = Path.GetFileName(samplePath));
-                            file.SaveTemplate();
+                            file.SaveTemplate(templatePath, _commonConfigData.ClipartFolder);
 
                             File.Copy(samplePath, bgImage, true);
                             File.SetAttributes(bgImage, FileAttributes.Normal);

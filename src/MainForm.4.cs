@@ -704,6 +704,8 @@ namespace TelbeLia.TemplateMaker
 			{
 				this.BgTypeChanged();
 			}
+			else
+				this.UpdateDisplayedTemplate();
 		}
 
 		private bool SetBackgroundImage()

@@ -568,7 +568,7 @@ namespace TelbeLia.TemplateMaker
             // The reverse mapping uses the enum value as the list index, so the item order has to
             // match the ids.
             autoTrimCtl.SelectedIndex = ( int )_template_file.AutoTrim;
-            bgColorCtl.BackColor = _template_file.BgElement.BgColor;
+            bgColorCtl.Tag = bgColorCtl.BackColor = _template_file.BgElement.BgColor;
             frameToImageCtl.Value = ( int )_template_file.BgElement.FrameToImage;
             imageToFrameCtl.Value = ( int )_template_file.BgElement.ImageToFrame;
         }

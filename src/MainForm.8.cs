@@ -159,7 +159,7 @@ namespace TelbeLia.TemplateMaker
 					_template_file.CompositeMask = string.Empty;
 				}
 
-                m_visualEditor.m_previewPicture.Refresh();
+                UpdateDisplayedTemplate();
 			}
 
 			return (res);
@@ -740,7 +740,7 @@ namespace TelbeLia.TemplateMaker
                     else if (_template_file.BgElement.Left.Template != null)
                     {
                         _opaque_dlg.BgOpacity = _template_file.BgElement.Left.Template.Opacity;
-                        _opaque_dlg.BgBackColor = _template_file.BgElement.Left.Template.BackColor;
+                        _opaque_dlg.BgBackColor = _template_file.BgElement.Left.BackColor;
                         m_items = new BgFileElement.MultipleBgItem[] { _template_file.BgElement.Left };
                         Result = true;
                     }
@@ -748,7 +748,7 @@ namespace TelbeLia.TemplateMaker
                     else if (_template_file.BgElement.Right.Template != null)
                     {
                         _opaque_dlg.BgOpacity = _template_file.BgElement.Right.Template.Opacity;
-                        _opaque_dlg.BgBackColor = _template_file.BgElement.Right.Template.BackColor;
+                        _opaque_dlg.BgBackColor = _template_file.BgElement.Right.BackColor;
                         m_items = new BgFileElement.MultipleBgItem[] { _template_file.BgElement.Right };
                         Result = true;
                     }

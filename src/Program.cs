@@ -12,15 +12,16 @@ namespace TelbeLia.TemplateMaker
 	{
 		/// <summary>
 		/// TemplateMaker [-type:&lt;template type&gt; [-name:&lt;template&gt;] [-order:&lt;order number&gt;]
-		/// [-class:&lt;class&gt;] [-content:Class|School]] [-sample:&lt;picture&gt;] [-nodb]
+		/// [-class:&lt;class&gt;] [-content:Class|School]] [-sample:&lt;picture&gt;] [-templateset] [-nodb]
 		/// A type starts on that type only: the named template opens, or a new one is made.
-		/// -nodb starts without the database.
+		/// -templateset asks on closing a JOB page whether to save it as a template set;
+		/// -nodb uses the default configuration instead of the database's.
 		/// </summary>
 		[STAThread]
 		static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
-			Application.Run(CreateMainForm(args));
+			CreateMainForm(args).ShowDialog();
 		}
 
 		/// <summary>
@@ -44,6 +45,7 @@ namespace TelbeLia.TemplateMaker
 					case "-class": form.ClassName = value; break;
 					case "-content": form.CompositeContent = (Composite_Content)Enum.Parse(typeof(Composite_Content), value, true); break;
 					case "-sample": form.SampleImage = value; break;
+					case "-templateset": form.ShowSaveAsTemplateDialog = true; break;
 					case "-nodb": form.ReadConfiguration = false; break;
 				}
 			}

@@ -197,11 +197,12 @@ namespace TelbeLia.Files
 
 		/// <summary>
 		/// Writes the mask a frame's photos are cut with beside the template, when it is to be
-		/// built: black where a photo place is, white elsewhere, in millimetres.
+		/// built and the template's mask is a built one (never over an external mask): black
+		/// where a photo place is, white elsewhere, in millimetres.
 		/// </summary>
 		static void BuildMask(TemplateFile file, string folder, bool buildMask)
 		{
-			if (!buildMask || file.BgElement.Type != BgFileElement.BgType.FRAME || file.BgElement.MaskFilename == string.Empty)
+			if (!buildMask || !file.BgElement.SupportEditor || file.BgElement.Type != BgFileElement.BgType.FRAME || file.BgElement.MaskFilename == string.Empty)
 			{
 				return;
 			}

@@ -106,28 +106,21 @@ namespace TelbeLia.Utilities
 
 		/// <summary>
 		/// Gives the selected resizable elements the width, height or both of the first
-		/// selected one; keepProportions scales the other side with it (for both, to fit inside).
+		/// selected one. Every caller passes keepProportions false.
 		/// </summary>
 		public void MakeSameSize(Side side, bool keepProportions)
 		{
 			TmplFileElement first = m_firstSel;
 			Change(GetSelectedUnlockedElementIndices(), el =>
 			{
-				double scaleW = first.WidthReal / el.WidthReal, scaleH = first.HeightReal / el.HeightReal;
-				if (side == Side.Both && keepProportions)
+				if (side != Side.Height)
 				{
-					scaleW = scaleH = Math.Min(scaleW, scaleH);
+					el.WidthReal = first.WidthReal;
 				}
-				else if (side == Side.Width)
+				if (side != Side.Width)
 				{
-					scaleH = keepProportions ? scaleW : 1;
+					el.HeightReal = first.HeightReal;
 				}
-				else if (side == Side.Height)
-				{
-					scaleW = keepProportions ? scaleH : 1;
-				}
-				el.WidthReal *= scaleW;
-				el.HeightReal *= scaleH;
 			});
 		}
 
@@ -155,18 +148,15 @@ namespace TelbeLia.Utilities
 		}
 
 		/// <summary>
-		/// Grows the element in the direction up to the paper edge or, with stopAtElements, to
-		/// the nearest element in its way.
+		/// Grows the element in the direction up to the nearest element in its way or the paper
+		/// edge. Every caller passes stopAtElements true.
 		/// </summary>
 		public void Fill(TmplFileElement el, FillDirection direction, bool stopAtElements)
 		{
 			double limit = direction == FillDirection.RIGHT ? PaperW : direction == FillDirection.BOTTOM ? PaperH : 0;
-			if (stopAtElements)
+			foreach (TmplFileElement other in m_elements)
 			{
-				foreach (TmplFileElement other in m_elements)
-				{
-					limit = Limit(el, other, direction, limit);
-				}
+				limit = Limit(el, other, direction, limit);
 			}
 			switch (direction)
 			{

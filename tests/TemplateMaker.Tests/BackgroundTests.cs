@@ -95,6 +95,10 @@ namespace TemplateMaker.Tests
 				Assert.Equal(new object[] { BgFileElement.BgType.PICTURE, "sea.jpg" }, new object[] { File(form).BgElement.Type, File(form).BgElement.BgPicture });
 				Assert.True(System.IO.File.Exists(Path.Combine(Application.StartupPath, "Data", "Temp", "sea.jpg")));
 				Assert.Equal(Color.Navy.ToArgb(), Middle(form), new ColorNear());
+
+				Ui.AnswerFile(Picture(Path.Combine(Path.GetTempPath(), "bg-test"), "sun.jpg", Color.Orange));
+				App.Click(form, "bgFileCtl_Click");
+				Assert.Equal(Color.Orange.ToArgb(), Middle(form), new ColorNear());
 			});
 		}
 

@@ -77,9 +77,10 @@ namespace TemplateMaker.Tests
 				{
 					Ui.Answer<SaveAsDlg>(d =>
 					{
-						d.m_path = path;
-						d.m_outputSet = new OutputSetData { CmDisplay = "Team 20x30", InchDisplay = "Team 8x12" };
-						d.DialogResult = DialogResult.OK;
+						App.Get<TextBox>(d, "txtName").Text = "Team";
+						App.Get<TextBox>(d, "txtCmDisplay").Text = "Team 20x30";
+						App.Get<TextBox>(d, "txtInchDisplay").Text = "Team 8x12";
+						App.Get<Button>(d, "OKBtn").PerformClick();
 					});
 					App.Click(form, "fileSaveAsMnu_Click");
 				}

@@ -232,6 +232,13 @@ namespace TemplateMaker.Tests
 				Assert.Equal(50, bg.Right.Template.Opacity);
 				Ctl<TrackBar>(dlg, "trackOpacity").Value = 10;
 				Assert.Equal(new[] { 10, 50 }, new[] { bg.Left.Template.Opacity, bg.Right.Template.Opacity });
+
+				// with one side's picture the window opens on that side without asking
+				Ctl<Button>(dlg, "CloseBtn").PerformClick();
+				bg.Right.Template = null;
+				bg.Left.BackColor = Color.Red;
+				App.Click(form, "mnuOpaque_Click");
+				Assert.Equal(Color.Red, dlg.BgBackColor);
 				Assert.Empty(Ui.Unexpected);
 			});
 		}
@@ -243,7 +250,7 @@ namespace TemplateMaker.Tests
 			{
 				MainForm form = Start();
 				PicInstance el = AddSelected(form, 1, 1, 2, 2);
-				App.Click(form, "mnuItmElementOpaque_Click");
+				App.Click(form, "mnuElementOpaque_Click");
 				OpaqueModlessDlg dlg = App.Get<OpaqueModlessDlg>(form, "_element_opaque_dlg");
 				Assert.True(dlg.Visible);
 				CheckBox transparent = Ctl<CheckBox>(dlg, "chkTransparent");
@@ -319,6 +326,11 @@ namespace TemplateMaker.Tests
 				TemplateFile file = Template(form);
 				Assert.Equal(TemplateSingleTypes.COMPOSITE, file.TemplateType);
 				Assert.Equal(6, CompositeCount(form));
+				// the preview shows the cells: a cell's outline crosses the row through its middle
+				Bitmap preview = App.Get<Bitmap>(form, "m_realModeImage");
+				CompositeInstance cell = Editor(form).m_elements.OfType<CompositeInstance>().First();
+				int row = (int)((cell.TopReal + cell.HeightReal / 2) * preview.Height / 25);
+				Assert.Contains(Color.Gray.ToArgb(), Enumerable.Range(0, preview.Width).Select(x => preview.GetPixel(x, row).ToArgb()));
 				Assert.Equal(new object[] { "Sports", "Football", Composite_Content.School, true, false, "{First} {Last}", 2, Composite_SortOrder.First_Name, true },
 					new object[] { file.Segment, file.SubSegment, file.CompositeContent, file.CompositeStudents, file.CompositeTeachers,
 						file.CompositeStudentTextTemplate, file.CompositeTextType, file.CompositeStudentSortingOrder, file.CompositeBuildScoolCompositeByClass });

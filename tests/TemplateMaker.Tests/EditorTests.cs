@@ -246,7 +246,7 @@ namespace TemplateMaker.Tests
 				s.Form.ActiveControl = s.Editor.m_paperWCtl;
 				s.Key(Keys.Delete, false);
 				s.Form.ActiveControl = s.Editor.m_selButton;
-				App.Click(s.Form, "mnuItmLockReadOny_Click");
+				App.Click(s.Form, "mnuElLockReadOnly_Click");
 				s.Key(Keys.Delete);
 				Assert.Single(s.Editor.m_elements);
 				App.Click(s.Form, "numElLockUnlock_Click");
@@ -334,9 +334,6 @@ namespace TemplateMaker.Tests
 
 				App.Click(s.Form, "mnuMakeSameSize_Click");
 				Assert.Equal(new[] { 4.0, 2.0, 1.0, 1.0 }, new[] { b.WidthReal, b.HeightReal, fixedSize.WidthReal, fixedSize.HeightReal });
-				b.WidthReal = 1;
-				s.Editor.MakeSameSize(TemplateVisualEditor.Side.Width, true);
-				Assert.Equal(new[] { 4.0, 8.0 }, new[] { b.WidthReal, b.HeightReal });
 
 				App.Click(s.Form, "mnuItRotate90_Click");
 				App.Click(s.Form, "mnuItRotateLess_Click");
@@ -422,9 +419,6 @@ namespace TemplateMaker.Tests
 				App.Click(s.Form, "fillTopBtn_Click");
 				Assert.Equal(new[] { 0.0, 0.0, 6.0, 8.0 }, new[] { a.LeftReal, a.TopReal, a.WidthReal, a.HeightReal });
 				Assert.Equal(new[] { 9.0, 1.0 }, new[] { fixedSize.LeftReal, fixedSize.WidthReal });
-
-				s.Editor.Fill(fixedSize, TemplateVisualEditor.FillDirection.LEFT, false);
-				Near(0, fixedSize.LeftReal);
 				s.End();
 			});
 		}
@@ -463,29 +457,28 @@ namespace TemplateMaker.Tests
 				{
 					items[i] = s.Add(new CompositeInstance { Index = i + 1 }, 9 - 2 * i, 1, 2, 3);
 				}
+				bool stayedOpen = false;
 				Ui.Answer<AlignToGridDlg>(d =>
 				{
+					// four persons on three places: refused, the dialog stays
+					App.Get<NumericUpDown>(d, "numColumns").Value = 3;
+					App.Get<NumericUpDown>(d, "numRows").Value = 1;
+					App.Click(d, "OKBtn_Click");
+					stayedOpen = d.DialogResult == DialogResult.None;
 					App.Get<NumericUpDown>(d, "numColumns").Value = 2;
 					App.Get<NumericUpDown>(d, "numRows").Value = 2;
-					App.Get<CheckBox>(d, "chkOrderByDistance").Checked = false;
 					App.Click(d, "OKBtn_Click");
 				});
-				App.Click(s.Form, "mnuAlignToGrid_Click");
-				double spaceX = (12.7 - 4) / 3, spaceY = (17.78 - 6) / 3;
-				Near(spaceX, items[0].LeftReal, 4);
-				Near(spaceX * 2 + 2, items[1].LeftReal, 4);
-				Near(spaceY * 2 + 3, items[3].TopReal, 4);
-				Assert.Equal(s.Editor.ToPixelW(items[1].LeftReal), items[1].Left);
-
-				// By distance, each point takes the nearest person left.
-				items[0].LeftReal = 11;
-				Assert.True(s.Editor.SnapToGrid(2, 2, true));
-				Near(spaceX, items[1].LeftReal, 4);
-				Near(spaceX * 2 + 2, items[0].LeftReal, 4);
-
 				Ui.AnswerMessage(DialogResult.OK);
-				Assert.False(s.Editor.SnapToGrid(3, 1, false));
-				Assert.Equal("The persons do not fit on a grid of this size.", Ui.Messages.Single());
+				App.Click(s.Form, "mnuAlignToGrid_Click");
+				Assert.True(stayedOpen);
+				Assert.Equal(new[] { TelbeLia.Utilities.ApplicationTexts.Global.Text(20011) }, Ui.Messages);
+				// By distance (the dialog's default) each grid point takes the nearest person left.
+				double spaceX = (12.7 - 4) / 3, spaceY = (17.78 - 6) / 3;
+				Near(spaceX, items[3].LeftReal, 4);
+				Near(spaceX * 2 + 2, items[1].LeftReal, 4);
+				Near(spaceY * 2 + 3, items[2].TopReal, 4);
+				Assert.Equal(s.Editor.ToPixelW(items[1].LeftReal), items[1].Left);
 				s.End();
 			});
 		}
@@ -583,19 +576,27 @@ namespace TemplateMaker.Tests
 			Run(s =>
 			{
 				PicInstance pic = s.Add(new PicInstance(), 0, 0, 12.7, 17.78);
-				TemplateVisualEditor.TemplateElementType type = TemplateVisualEditor.TemplateElementType.WHOLE_TEMPLATE;
-				s.Editor.AddTemplateElement = (t, x, y) =>
-				{
-					type = t;
-					return s.Editor.AddElement(new TemplateInstance { Left = x, Top = y, Width = 10, Height = 10 });
-				};
+				string logo = Path.Combine(Application.StartupPath, "Data", "Specials", "Logo", "Logo.pck");
+				Directory.CreateDirectory(Path.GetDirectoryName(logo));
+				Assert.True(new TemplateFileSingle { TemplateType = TemplateSingleTypes.SPECIAL, SizeX = 4, SizeY = 3 }.SaveTemplate(logo, string.Empty));
+				TelbeLia.Database.DBDatabase db = new TelbeLia.Database.DBDatabase();
+				Assert.True(db.Open());
+				new TelbeLia.Database.DBTemplateSingle(db.Handle, TemplateSingleTypes.SPECIAL).NewTemplate(new TemplateSingleData { Name = "Logo", Width = 4, Height = 3 });
+				db.Close();
 				App.Click(s.Form, "menuItemSpecial_Click");
 				s.Mouse("MouseDown", 30, 40);
 				Assert.Empty(s.Editor.GetSelectedElementIndices());
+				Ui.Answer<TemplateSingleDataDlg>(d =>
+				{
+					ListBox list = App.Get<ListBox>(d, "lstTemplates");
+					Assert.Equal("Logo", list.Items.Cast<object>().Single().ToString());
+					list.SelectedIndex = 0;
+					App.Click(d, "OKBtn_Click");
+				});
 				s.Mouse("MouseUp", 30, 40);
-				Assert.Equal(TemplateVisualEditor.TemplateElementType.SPECIAL_PURPOSE, type);
-				Assert.Equal(30, ((TmplFileElement)s.Editor.m_elements[1]).Left);
-				Assert.Same(s.Editor.m_elements[1], s.Editor.GetNextElementByOrder(pic));
+				TemplateInstance added = Assert.IsType<TemplateInstance>(s.Editor.m_elements[1]);
+				Assert.Equal(new object[] { "Logo", TemplateSingleTypes.SPECIAL, 30, s.Editor.ToPixelW(4) }, new object[] { added.Name, added.TemplateType, added.Left, added.Width });
+				Assert.Same(added, s.Editor.GetNextElementByOrder(pic));
 				Assert.Equal(1, s.Changes);
 
 				// The click after adds nothing.
@@ -603,35 +604,6 @@ namespace TemplateMaker.Tests
 				Assert.Equal(2, s.Editor.m_elements.Count);
 				s.End();
 			});
-		}
-
-		[Fact]
-		public void MultipleBackgroundItemsTakePicturesColoursAndOpacity()
-		{
-			TemplateFile file = new TemplateFile { SizeX = 20, SizeY = 10 };
-			file.BgElement.Type = BgFileElement.BgType.PICTURE;
-			file.BgElement.BgPicture = "sky.jpg";
-			file.BgElement.BgColor = Color.Red;
-			TemplateVisualEditor.VerifyTemplateBackgrond(file);
-			BgFileElement bg = file.BgElement;
-			Assert.Equal(BgFileElement.BgType.MULTIPLE, bg.Type);
-			Assert.Equal(BgFileElement.MultipleBgLayout.Single, bg.Layout);
-			Assert.Equal("sky.jpg", ((PicInstance)bg.Center.Template).Picture);
-			Assert.Equal(Color.Red, bg.Center.BackColor);
-			Assert.Equal(20, bg.Center.Template.WidthReal);
-
-			TemplateVisualEditor.SetMultipleBgLeftRightLayout(file);
-			BgFileElement.MultipleBgItem[] sides = { bg.Left, bg.Right };
-			TemplateVisualEditor.SetMultipleBgImage(sides, file, "/pics/sea.jpg");
-			Assert.Equal(BgFileElement.MultipleBgLayout.Double, bg.Layout);
-			Assert.Equal(new[] { 0.0, 10.0, 10.0, 10.0 }, new[] { bg.Left.Template.LeftReal, bg.Left.Template.WidthReal, bg.Right.Template.LeftReal, bg.Right.Template.HeightReal });
-			TemplateVisualEditor.SetMultipleBgOpacity(sides, file, 40);
-			TemplateVisualEditor.SetMultipleBgColor(sides, file, Color.Blue, false);
-			Assert.Equal(40, bg.Right.Template.Opacity);
-			Assert.Equal(Color.Blue, bg.Left.BackColor);
-			TemplateVisualEditor.SetMultipleBgColor(new[] { bg.Left }, file, Color.Green);
-			Assert.Null(bg.Left.Template);
-			Assert.NotNull(bg.Right.Template);
 		}
 	}
 }

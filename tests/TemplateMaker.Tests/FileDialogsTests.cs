@@ -48,6 +48,7 @@ namespace TemplateMaker.Tests
 				Assert.Equal("15.24x10.16 cm|6.00x4.00 in", proposedCm + "|" + proposedInch);
 				Assert.Equal(path, App.Get<string>(form, "_template_path"));
 				Assert.True(File.Exists(path));
+				Assert.True(File.Exists(Path.Combine(config.FrameFolder, "Wedding", "mask.png")));
 				IDbConnection db = App.Get<DBDatabase>(form, "_database").Handle;
 				Assert.Equal("Wedding 15x10|6.00x4.00 in", Sql(db, "SELECT CmDisplay || '|' || InchDisplay FROM OutputSets WHERE TemplateID = (SELECT ID FROM Templates WHERE Name = 'Wedding')"));
 
@@ -249,17 +250,13 @@ namespace TemplateMaker.Tests
 			Ui.Run(() =>
 			{
 				string page = Path.Combine(Application.StartupPath, "Data", "Albums", "Job1", "Page", "Page.pck");
-				MainForm form = App.Start(f =>
-				{
-					TemplateFileSingle file = new TemplateFileSingle { TemplateType = TemplateSingleTypes.JOB, SizeX = 10, SizeY = 10 };
-					file.BgElement.Type = BgFileElement.BgType.COLOR;
-					Directory.CreateDirectory(Path.GetDirectoryName(page));
-					Assert.True(file.SaveTemplate(page, string.Empty));
-					f.TemplateType = TemplateSingleTypes.JOB;
-					f.TemplateName = page;
-					f.AllowChangeTemplateType = false;
-					f.ShowSaveAsTemplateDialog = true;
-				});
+				App.Reset();
+				TemplateFileSingle file = new TemplateFileSingle { TemplateType = TemplateSingleTypes.JOB, SizeX = 10, SizeY = 10 };
+				file.BgElement.Type = BgFileElement.BgType.COLOR;
+				Directory.CreateDirectory(Path.GetDirectoryName(page));
+				Assert.True(file.SaveTemplate(page, string.Empty));
+				MainForm form = Program.CreateMainForm(new[] { "-type:JOB", "-name:" + page, "-templateset" });
+				form.Show();
 				DateTime saved = new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 				File.SetLastWriteTimeUtc(page, saved);
 
@@ -282,16 +279,14 @@ namespace TemplateMaker.Tests
 		}
 
 		/// <summary>
-		/// A new frame whose frame picture (frame.jpg) the user chose, ready to be saved. The
-		/// renderer stand-in builds no mask, so the built mask is left in the temp folder as the
-		/// renderer would.
+		/// A new frame whose frame picture (frame.jpg) the user chose, ready to be saved; the
+		/// preview built its mask.
 		/// </summary>
 		static void NewFrameWithPicture(MainForm form)
 		{
 			App.Click(form, "newFrameMnu_Click");
 			Ui.AnswerFile(Picture(Path.Combine(Path.GetTempPath(), "frame.jpg"), 40, 60, ImageFormat.Jpeg));
 			App.Click(form, "frameFileBtn_Click");
-			Picture(Path.Combine(App.Get<CommonConfigData>(form, "_commonConfigData").TempFolder, "mask.png"), 40, 60, ImageFormat.Png);
 		}
 
 		static string Picture(string path, int width, int height, ImageFormat format)

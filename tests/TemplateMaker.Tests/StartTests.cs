@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using TelbeLia.Files;
 using TelbeLia.Objects;
@@ -70,19 +71,60 @@ namespace TemplateMaker.Tests
 		}
 
 		[Fact]
-		public void ALicensedTypeAtTheStartIsRefused()
+		public void ALicensedTypeAtTheStartIsRefusedAndTheProgramEnds()
 		{
 			Ui.Run(() =>
 			{
 				App.Reset();
-				MainForm form = Program.CreateMainForm(new[] { "-type:composite", "-order:1002", "-class:5A", "-content:School", "-sample:x.jpg", "-nodb" });
-				Assert.Equal(new object[] { "1002", "5A", Composite_Content.School, "x.jpg", false },
-					new object[] { form.OrderNumber, form.ClassName, form.CompositeContent, form.SampleImage, form.ReadConfiguration });
-				Ui.AnswerMessage(DialogResult.OK);
-				form.Show();
-				Application.DoEvents();
+				string[] args = { "-type:composite", "-order:1002", "-class:5A", "-content:School", "-sample:x.jpg", "-nodb" };
+				using (MainForm form = Program.CreateMainForm(args))
+				{
+					Assert.Equal(new object[] { "1002", "5A", Composite_Content.School, "x.jpg", false },
+						new object[] { form.OrderNumber, form.ClassName, form.CompositeContent, form.SampleImage, form.ReadConfiguration });
+				}
+				MainForm shown = null;
+				Ui.Answer(box =>
+				{
+					shown = (MainForm)box.Owner;
+					Ui.Messages.Add(Ui.MessageText(box));
+					box.DialogResult = DialogResult.OK;
+				});
+				// Main returns once the window has ended; the harness cancels one that stays open.
+				typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
 				Assert.Equal(new[] { Global.Text(939) }, Ui.Messages);
-				Assert.Equal(DialogResult.Abort, form.DialogResult);
+				Assert.Equal(DialogResult.Abort, shown.DialogResult);
+				Assert.Empty(Ui.Unexpected);
+			});
+		}
+
+		[Fact]
+		public void AnAlbumPageOpensAtTheStartWithItsMultipleBackground()
+		{
+			Ui.Run(() =>
+			{
+				App.Reset();
+				string page = Path.Combine(Application.StartupPath, "Data", "Albums", "Job1", "Page", "Page.pck");
+				Directory.CreateDirectory(Path.GetDirectoryName(page));
+				using (Bitmap sky = new Bitmap(20, 10))
+				{
+					sky.Save(Path.Combine(Path.GetDirectoryName(page), "sky.jpg"));
+				}
+				TemplateFileSingle file = new TemplateFileSingle { TemplateType = TemplateSingleTypes.SPREADALBUMPAGE, SizeX = 20, SizeY = 10 };
+				file.BgElement.Type = BgFileElement.BgType.PICTURE;
+				file.BgElement.BgPicture = "sky.jpg";
+				Assert.True(file.SaveTemplate(page, string.Empty));
+				object[] opened = null;
+				Ui.Answer<MainForm>(form =>
+				{
+					BgFileElement bg = App.Get<TemplateFileSingle>(form, "_template_file").BgElement;
+					opened = new object[] { App.Get<string>(form, "_template_path"), bg.Type, ((PicInstance)bg.Center.Template).Picture, bg.Center.Template.WidthReal };
+					form.Close();
+				});
+				// the picture background became a multiple one: not saved
+				Ui.AnswerMessage(DialogResult.No);
+				typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "-type:SPREADALBUMPAGE", "-name:" + page, "-nodb" } });
+				Assert.Equal(new object[] { page, BgFileElement.BgType.MULTIPLE, "sky.jpg", 20.0 }, opened);
+				Assert.Empty(Ui.Unexpected);
 			});
 		}
 
@@ -101,18 +143,6 @@ namespace TemplateMaker.Tests
 				form.Show();
 				Assert.Equal(1.25m, App.Get<NumericUpDown>(form, "gridHCtl").Value);
 				Assert.Equal(0.75m, App.Get<NumericUpDown>(form, "gridWCtl").Value);
-			});
-		}
-
-		[Fact]
-		public void AMessageShowsTheTextTablesText()
-		{
-			Ui.Run(() =>
-			{
-				MainForm form = App.Start(f => f.ReadConfiguration = false);
-				Ui.AnswerMessage(DialogResult.OK);
-				App.Click(form, "fileSaveAsMnu_Click");
-				Assert.Equal(new[] { "Choose the frame picture first." }, Ui.Messages);
 			});
 		}
 
@@ -158,7 +188,17 @@ namespace TemplateMaker.Tests
 			Ui.Run(() =>
 			{
 				App.Reset();
-				MakeFrame(Path.Combine(Frames, "One"), "One");
+				string path = MakeFrame(Path.Combine(Frames, "One"), "One");
+				// a frame with its own (external) mask
+				TemplateFileSingle file = new TemplateFileSingle();
+				Assert.True(file.ReadTemplate(path));
+				file.BgElement.SupportEditor = false;
+				file.BgElement.MaskFilename = "mask.png";
+				Assert.True(file.SaveTemplate(path, string.Empty));
+				using (Bitmap mask = new Bitmap(5, 5))
+				{
+					mask.Save(Path.Combine(Frames, "One", "mask.png"));
+				}
 				Ui.AnswerMessage(DialogResult.No);
 				MainForm form = new MainForm { ReadConfiguration = false };
 				form.Show();
@@ -166,10 +206,13 @@ namespace TemplateMaker.Tests
 				Ui.AnswerMessage(DialogResult.OK);
 				App.Click(form, "fileCreateSamplesMnu_Click");
 				using (Image sample = Image.FromStream(new MemoryStream(File.ReadAllBytes(Path.Combine(Frames, "One", "SampleImage.jpg")))))
+				using (Image mask = Image.FromStream(new MemoryStream(File.ReadAllBytes(Path.Combine(Frames, "One", "mask.png")))))
 				{
-					// 250 pixels on the longer side of a 12.7 x 17.78 cm page
-					Assert.Equal(new Size(178, 250), sample.Size);
+					// 250 pixels on the longer side of a 12.7 x 17.78 cm page; the own mask stays
+					Assert.Equal(new[] { new Size(178, 250), new Size(5, 5) }, new[] { sample.Size, mask.Size });
 				}
+				Assert.True(file.ReadTemplate(path));
+				Assert.Equal(TemplateBuilder.TEMPLATE_BUILDER_SAMPLE, file.BgElement.SampleFilename);
 			});
 		}
 

@@ -157,7 +157,7 @@ namespace TemplateMaker.Tests
 		/// <summary>
 		/// A message box's text; any other window's title.
 		/// </summary>
-		static string MessageText(Form form)
+		public static string MessageText(Form form)
 		{
 			FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			return text != null ? (string)text.GetValue(form) : form.Text;
