@@ -641,7 +641,7 @@ namespace TelbeLia.TemplateMaker
                             // The new sample name is saved into the template before the file is
                             // copied.
                             bgImage = Path.Combine(tDir, file.BgElement.SampleFilename = Path.GetFileName(samplePath));
-                            file.SaveTemplate(templatePath, _commonConfigData.ClipartFolder);
+                            file.SaveTemplate();
 
                             File.Copy(samplePath, bgImage, true);
                             File.SetAttributes(bgImage, FileAttributes.Normal);

@@ -85,6 +85,8 @@ namespace TemplateMaker.Tests
 					App.Click(form, "fileSaveAsMnu_Click");
 				}
 				Assert.True(File.Exists(path));
+				// the saved template (and its sample) leave nothing to save
+				Assert.False((bool)App.Call(form, "TemplateIsChanged"));
 				IDbConnection db = App.Get<DBDatabase>(form, "_database").Handle;
 				// saved twice: one template row, sub-segment and special type, and two output sets of its size
 				Assert.Equal("1|1|3", Sql(db, "SELECT (SELECT COUNT(*) FROM Templates) || '|' || (SELECT COUNT(*) FROM SubSegments) || '|' || (SELECT COUNT(*) FROM SpecialTypes)"));

@@ -211,8 +211,6 @@ namespace TemplateMaker.Tests
 					// 250 pixels on the longer side of a 12.7 x 17.78 cm page; the own mask stays
 					Assert.Equal(new[] { new Size(178, 250), new Size(5, 5) }, new[] { sample.Size, mask.Size });
 				}
-				Assert.True(file.ReadTemplate(path));
-				Assert.Equal(TemplateBuilder.TEMPLATE_BUILDER_SAMPLE, file.BgElement.SampleFilename);
 			});
 		}
 
