@@ -69,7 +69,8 @@ namespace TemplateMaker.Tests
 				{
 					failure = e;
 				}
-				failure = failure ?? _failures.FirstOrDefault();
+				// a failed answer first: the test's own failure may only follow from it
+				failure = _failures.FirstOrDefault() ?? failure;
 				// Dialogs first: Mono's finalizer of a dialog whose owner is gone crashes the
 				// process at exit. A window a failed test left open goes too.
 				_shown.Concat(Application.OpenForms.Cast<Form>().ToArray()).ToList().ForEach(f => f.Dispose());
