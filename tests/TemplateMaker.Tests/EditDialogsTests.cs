@@ -318,10 +318,9 @@ namespace TemplateMaker.Tests
 					Assert.True(Ctl<Panel>(d, "panelBorder").Visible && !Ctl<Panel>(d, "panelFrameMethod").Visible);
 					Ctl<NumericUpDown>(d, "numBorderWidth").Value = 0.3m;
 					Ctl<CheckBox>(d, "chkBorderAutoTrim").Checked = true;
-					Ctl<Button>(d, "btnMask").PerformClick();
+					Ctl<TextBox>(d, "txtMask").Text = mask;
 					PressOK(d);
 				});
-				Ui.AnswerFile(mask);
 				Assert.True((bool)App.Call(form, "CreateNewComposite"));
 				TemplateFile file = Template(form);
 				Assert.Equal(TemplateSingleTypes.COMPOSITE, file.TemplateType);
