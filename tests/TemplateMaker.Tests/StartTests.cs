@@ -15,6 +15,14 @@ namespace TemplateMaker.Tests
 	/// </summary>
 	public class StartTests
 	{
+		/// <summary>
+		/// Runs the program's own start with these flags; it returns once its window has ended.
+		/// </summary>
+		static void RunProgram(params string[] args)
+		{
+			typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+		}
+
 		static string Frames
 		{
 			get { return Path.Combine(Application.StartupPath, "Data", "Frames"); }
@@ -90,7 +98,7 @@ namespace TemplateMaker.Tests
 					box.DialogResult = DialogResult.OK;
 				});
 				// Main returns once the window has ended; the harness cancels one that stays open.
-				typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+				RunProgram(args);
 				Assert.Equal(new[] { Global.Text(939) }, Ui.Messages);
 				Assert.Equal(DialogResult.Abort, shown.DialogResult);
 				Assert.Empty(Ui.Unexpected);
@@ -122,7 +130,7 @@ namespace TemplateMaker.Tests
 				});
 				// the picture background became a multiple one: not saved
 				Ui.AnswerMessage(DialogResult.No);
-				typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "-type:SPREADALBUMPAGE", "-name:" + page, "-nodb" } });
+				RunProgram("-type:SPREADALBUMPAGE", "-name:" + page, "-nodb");
 				Assert.Equal(new object[] { page, BgFileElement.BgType.MULTIPLE, "sky.jpg", 20.0 }, opened);
 				Assert.Empty(Ui.Unexpected);
 			});
