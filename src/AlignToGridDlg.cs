@@ -288,8 +288,10 @@ namespace TelbeLia.TemplateMaker
 			int borderSize = SystemInformation.BorderSize.Width;
 			// A dark line above a light one draws an etched separator along the top of the button
 			// panel.
-			e.Graphics.DrawLine(new Pen(dark, borderSize),0,borderSize,panelBottons.Width,borderSize);
-			e.Graphics.DrawLine(new Pen(light, borderSize),0,2*borderSize,panelBottons.Width,2 * borderSize);
+			using (Pen pen = new Pen(dark, borderSize))
+				e.Graphics.DrawLine(pen,0,borderSize,panelBottons.Width,borderSize);
+			using (Pen pen = new Pen(light, borderSize))
+				e.Graphics.DrawLine(pen,0,2*borderSize,panelBottons.Width,2 * borderSize);
 		}
 		/// <summary>
 		/// Changing either count repaints the preview so the markers follow the new grid.

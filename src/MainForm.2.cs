@@ -563,7 +563,7 @@ namespace TelbeLia.TemplateMaker
             this.fileExitMnu.Index = 8;
             this.fileExitMnu.SelectBackColor = System.Drawing.SystemColors.Highlight;
             this.fileExitMnu.SelectForeColor = System.Drawing.SystemColors.HighlightText;
-            this.fileExitMnu.Shortcut = System.Windows.Forms.Shortcut.CtrlX;
+            this.fileExitMnu.Shortcut = System.Windows.Forms.Shortcut.AltF4;
             this.fileExitMnu.Text = "Exit";
             this.fileExitMnu.UseSystemFont = true;
             this.fileExitMnu.Click += new System.EventHandler(this.fileExitMnu_Click);

@@ -450,7 +450,7 @@ namespace TelbeLia.TemplateMaker
 
                 File.Delete(path_name);
 
-                path_name = Path.Combine(base_folder, without_extention ? Path.GetFileName(path_name) : Path.GetFileNameWithoutExtension(path_name));
+                path_name = Path.Combine(base_folder, without_extention ? Path.GetFileNameWithoutExtension(path_name) : Path.GetFileName(path_name));
             } while (is_file ? File.Exists(path_name) : Directory.Exists(path_name));
 
             return path_name;
@@ -530,6 +530,7 @@ namespace TelbeLia.TemplateMaker
         public void GetTemplatesList(System.Collections.ArrayList templates, bool onlyMissingSamples)
         {
             templates.Clear();
+            if (string.IsNullOrEmpty(m_baseFolder)) return;
 
             String[] templateFolders = Directory.GetDirectories(m_baseFolder);
             if (templateFolders.Length == 0) return;

@@ -29,7 +29,9 @@ namespace TelbeLia.TemplateMaker
 					
 				e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
 				this.GetRealDpi();
+                this.text_brush.Dispose();
                 this.text_brush = new SolidBrush(CompositeInstance.ForeColor);
+                this.text_bg_brush.Dispose();
                 this.text_bg_brush = new SolidBrush(CompositeInstance.BackColor);
 				bool showSelection;
 				TmplFileElement el = null;
@@ -53,13 +55,15 @@ namespace TelbeLia.TemplateMaker
                             mo = e.Graphics.Transform;
                             Matrix m = new System.Drawing.Drawing2D.Matrix();
                             m.RotateAt(iel.Rotate, new PointF(iel.Left + iel.Width / 2, iel.Top + iel.Height / 2), MatrixOrder.Prepend);
-                            e.Graphics.Transform = m.Clone();
+                            e.Graphics.Transform = m;
+                            m.Dispose();
 						}
 
                         ElementPaint.DrawSelBorder(e.Graphics, iel, showSelection);
 						if(iel.Rotate != 0)
 						{
                             e.Graphics.Transform = mo;
+                            mo.Dispose();
 						}
 					}
 				}
@@ -206,9 +210,10 @@ namespace TelbeLia.TemplateMaker
 				string pck_path = Path.Combine(pck_folder, 
 					template_name + ".pck");
 
-				// GetTempFileName creates an empty .tmp file. The .jpg path is deleted first so
-				// the File.Exists check below only passes for a file the builder wrote.
+				// GetTempFileName creates an empty .tmp file, which is deleted. The .jpg path is
+				// deleted first so the File.Exists check below only passes for a file the builder wrote.
 				string tmp = Path.ChangeExtension(Path.GetTempFileName(), ".jpg");
+				File.Delete(Path.ChangeExtension(tmp, ".tmp"));
 				File.Delete(tmp);
 				
 				string template_path = Path.Combine(System.Windows.Forms.Application.StartupPath, TemplateBuilder.TEMPLATE_BUILDER_SAMPLE);
@@ -314,8 +319,8 @@ namespace TelbeLia.TemplateMaker
 				element.Height = this.PreviewPicture.Height;
 			}
 			// Real coordinates are derived only from the final pixel values.
-			element.HeightReal = this.m_visualEditor.ToRealW(element.Height);
-			element.TopReal = this.m_visualEditor.ToRealW(element.Top);
+			element.HeightReal = this.m_visualEditor.ToRealH(element.Height);
+			element.TopReal = this.m_visualEditor.ToRealH(element.Top);
 			element.WidthReal = this.m_visualEditor.ToRealW(element.Width);
 			element.LeftReal = this.m_visualEditor.ToRealW(element.Left);
 		}

@@ -118,8 +118,7 @@ namespace TelbeLia.TemplateMaker
             // the template is saved or rendered.
             pi.HeightReal = this.m_visualEditor.ToRealH(pi.Height);
             pi.WidthReal = this.m_visualEditor.ToRealW(pi.Width);
-            // Top and left are converted with the width conversion, not the height one.
-            pi.TopReal = this.m_visualEditor.ToRealW(pi.Top);
+            pi.TopReal = this.m_visualEditor.ToRealH(pi.Top);
             pi.LeftReal = this.m_visualEditor.ToRealW(pi.Left);
 
             pi.Order = 0;
@@ -433,12 +432,13 @@ namespace TelbeLia.TemplateMaker
                     this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                     try
                     {
-                        // The stream is closed after loading, so the temp file is not kept open.
-                        // If loading throws, the stream is not closed here.
-                        FileStream fs = new FileStream(bg, FileMode.Open, FileAccess.Read);
-                        _template_file.BgElement.Image = Image.FromStream(fs);
+                        // The stream is closed after loading, or when loading throws, so the temp
+                        // file is not kept open.
+                        using (FileStream fs = new FileStream(bg, FileMode.Open, FileAccess.Read))
+                        {
+                            _template_file.BgElement.Image = Image.FromStream(fs);
+                        }
 
-                        fs.Close();
                         GC.Collect();
                     }
                     catch
@@ -528,7 +528,8 @@ namespace TelbeLia.TemplateMaker
                 e.Cancel = true;
             }
 
-            if (!e.Cancel)
+            // A close on an error (Abort) asks nothing: the editor may hold a half-read template.
+            if (!e.Cancel && DialogResult != DialogResult.Abort)
             {
                 // A JOB opened with save-as-template asks about the album page, other types ask
                 // about the template. When closing is allowed, the form state is reset so it can

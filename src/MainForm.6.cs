@@ -290,7 +290,7 @@ namespace TelbeLia.TemplateMaker
             if( _template_path != String.Empty )
             {
                 TemplateFileSingle t2 = new TemplateFileSingle();
-                if( ( bRes = t2.ReadTemplate( _template_path ) ) != false )
+                if( t2.ReadTemplate( _template_path ) )
                 {
                     // Templates with the old element ordering are reordered first so that ordering
                     // alone does not count as a change.
@@ -525,9 +525,8 @@ namespace TelbeLia.TemplateMaker
 
         private bool CheckShrinkValue()
         {
-            // The control holds the value in the current unit, while element sizes are compared in
-            // centimetres.
-            double x = CurrentUnitToCm( ( double )shrinkCtl.Value );
+            // The control and the element sizes both hold the current unit.
+            double x = ( double )shrinkCtl.Value;
             for( int i = 0; i < m_visualEditor.m_elements.Count; i++ )
             {
                 TmplFileElement element = ( TmplFileElement )m_visualEditor.m_elements[ i ];
@@ -652,6 +651,7 @@ namespace TelbeLia.TemplateMaker
                 catch( Exception e )
                 {
                     TelbeLia.Utilities.TemplateVisualEditor.OnException( e );
+                    bRes = false;
                 }
             }
             return bRes;

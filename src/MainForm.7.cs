@@ -130,8 +130,8 @@ namespace TelbeLia.TemplateMaker
 							if (Path.IsPathRooted(bmpInst.Path))
 							{
 								// A rooted path that differs from the clipart match, ignoring
-								// case, is copied under a suffixed name. For example,
-								// C:\pics\logo.png becomes "logo (1).png"; i is always 1 here.
+								// case, is copied under the first suffixed name not yet in the folder.
+								// For example, C:\pics\logo.png becomes "logo (1).png".
 								if (needCopying = !(string.Compare(bmpInst.Path, name, true, CultureInfo.InvariantCulture) == 0))
 								{
 									// the image was found but its path was rooted and was not of a .pln file (which is the only form of file exept the usual .bmp, .jpg file, which qualifies as clipart)
@@ -139,7 +139,10 @@ namespace TelbeLia.TemplateMaker
 									int i = 1; // the new name of our file
 									string fileName = Path.GetFileNameWithoutExtension(bmpInst.Path); // the file name
 									string extName = Path.GetExtension(bmpInst.Path); // the extension name
-									newDir = Path.Combine(tempDir, string.Format("{0} ({1}){2}", fileName, i++, extName));
+									do
+									{
+										newDir = Path.Combine(tempDir, string.Format("{0} ({1}){2}", fileName, i++, extName));
+									} while (File.Exists(newDir));
 								}
 							}
 						}
@@ -787,6 +790,7 @@ namespace TelbeLia.TemplateMaker
 				m_visualEditor.Concatenate(TemplateVisualEditor.ConcatenateDirection.ConcatenateH, dlg.Space);
 				UpdateDisplayedTemplate();
 			}
+			dlg.Dispose();
 		}
 
 		private void menuItemVConcatenate0_Click(object sender, EventArgs e)
@@ -827,6 +831,7 @@ namespace TelbeLia.TemplateMaker
 				m_visualEditor.Concatenate(TemplateVisualEditor.ConcatenateDirection.ConcatenateV, dlg.Space);
 				UpdateDisplayedTemplate();
 			}
+			dlg.Dispose();
 		}
 
 		private void menuItemVCenter_Click(object sender, EventArgs e)

@@ -162,6 +162,7 @@ namespace TelbeLia.TemplateMaker
                 UpdateDisplayedTemplate();
 			}
 
+			ac_dlg.Dispose();
 			return (res);
 		}
 		#endregion			
@@ -187,6 +188,7 @@ namespace TelbeLia.TemplateMaker
             dlg.TextFont = _template_file.CompositeTextFont;
             dlg.TextForeColor = _template_file.CompositeTextForeColor;
             dlg.TextBackColor = _template_file.CompositeTextBackColor;
+            dlg.FrameTrasparentColor = _template_file.TransparentColor;
             dlg.StudentTextTemplate = _template_file.CompositeStudentTextTemplate;
             dlg.TeacherTextTemplate = _template_file.CompositeTeacherTextTemplate;
             dlg.PrincipalTextTemplate = _template_file.CompositePrincipalTextTemplate;
@@ -217,7 +219,7 @@ namespace TelbeLia.TemplateMaker
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                _template_file.TransparentColor = dlg.FrameBorderColor;
+                _template_file.TransparentColor = dlg.FrameTrasparentColor;
 
                 _template_file.CompositeTextFont = CompositeInstance.Font = dlg.TextFont;
                 _template_file.CompositeTextForeColor = CompositeInstance.ForeColor = dlg.TextForeColor;
@@ -472,8 +474,9 @@ namespace TelbeLia.TemplateMaker
                             RectangleF student_bounds = new RectangleF();
 
                             // The large element is sized from one_large_elemen_cf times the
-                            // template paper size and is placed at the top-left corner.
-                            CompositeInstance.CalculateCompositeItemRealLayout(new RectangleF(0, 0, one_large_elemen_cf * (float)_template_file.SizeX, one_large_elemen_cf * (float)_template_file.SizeY),
+                            // template paper size, in the current unit, and is placed at the
+                            // top-left corner.
+                            CompositeInstance.CalculateCompositeItemRealLayout(new RectangleF(0, 0, one_large_elemen_cf * (float)m_visualEditor.CmToCurrentUnit(_template_file.SizeX), one_large_elemen_cf * (float)m_visualEditor.CmToCurrentUnit(_template_file.SizeY)),
                                                                               ref container, ref student, ref student_bounds);
 
                             _one_large_element = new LargeInstance();

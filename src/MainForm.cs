@@ -78,10 +78,11 @@ namespace TelbeLia.TemplateMaker
 		Pen border_pen = new Pen(Brushes.Black, 1);
 		/// <summary>
 		/// Brushes.* are shared stock brushes; they must never be disposed through these fields.
+		/// The two text brushes are the form's own and are replaced on each paint.
 		/// </summary>
 		Brush bg_brush = Brushes.LightGray;
-		Brush text_brush = Brushes.Black;
-		Brush text_bg_brush = Brushes.Transparent;
+		Brush text_brush = new SolidBrush(Color.Black);
+		Brush text_bg_brush = new SolidBrush(Color.Transparent);
 		Pen _black_pen;
 
 		Pen _comp_item_def_pen = new Pen(Color.Gray, 2.0f);
@@ -463,6 +464,11 @@ namespace TelbeLia.TemplateMaker
 				if (components != null) 
 				{
 					components.Dispose();
+				}
+				foreach (IDisposable graphics in new IDisposable[] { border_pen, text_brush, text_bg_brush, _black_pen, _comp_item_def_pen,
+					_comp_item_def_brush, _comp_item_principal_brush, _comp_item_teacher_brush, _pen })
+				{
+					graphics?.Dispose();
 				}
 			}
 			base.Dispose( disposing );

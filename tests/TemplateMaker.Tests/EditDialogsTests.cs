@@ -319,6 +319,7 @@ namespace TemplateMaker.Tests
 					Ctl<NumericUpDown>(d, "numBorderWidth").Value = 0.3m;
 					Ctl<CheckBox>(d, "chkBorderAutoTrim").Checked = true;
 					Ctl<TextBox>(d, "txtMask").Text = mask;
+					d.FrameTrasparentColor = Color.Red;
 					PressOK(d);
 				});
 				Assert.True((bool)App.Call(form, "CreateNewComposite"));
@@ -355,7 +356,7 @@ namespace TemplateMaker.Tests
 					PressOK(d);
 				});
 				App.Click(form, "templatePropMnu_Click");
-				Assert.Equal(new object[] { "Gold", FrameMethod.Shadow, string.Empty }, new object[] { file.CompositeFrame, file.CompositeFrameMethod, file.CompositeMask });
+				Assert.Equal(new object[] { "Gold", FrameMethod.Shadow, string.Empty, Color.Red.ToArgb() }, new object[] { file.CompositeFrame, file.CompositeFrameMethod, file.CompositeMask, file.TransparentColor.ToArgb() });
 				Assert.Equal(pictureWidth, CompositeInstance.PictureWidthReal);
 				Assert.Equal(pictureHeight, CompositeInstance.PictureHeightReal);
 				Assert.Empty(Ui.Unexpected);

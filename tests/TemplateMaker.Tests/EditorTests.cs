@@ -443,6 +443,9 @@ namespace TemplateMaker.Tests
 				s.Editor.TemplateFromCm();
 				Near(3, pic.WidthReal);
 				Near(0.5, pic.FrameBorder);
+				// a 1.4 in shrink off both sides leaves the 3 in picture 0.2 in
+				App.Get<NumericUpDown>(s.Form, "shrinkCtl").Value = 1.4m;
+				Assert.True((bool)App.Call(s.Form, "DataIsRady"));
 				s.End();
 			}, UnitTypes.Inch);
 		}

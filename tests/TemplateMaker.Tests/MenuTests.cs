@@ -97,16 +97,16 @@ namespace TemplateMaker.Tests
 		{
 			Ui.Run(() =>
 			{
-				MainForm form = App.Start(f => f.ReadConfiguration = false);
+				MainForm form = App.Start(f => { f.ReadConfiguration = false; f.Unit = UnitTypes.Inch; });
 				App.Call(form, "TemplateTypeChanged", TemplateSingleTypes.COMPOSITE);
-				App.Call(form, "CaluclateLayout", 3, 3, 12.7, 17.78, 3.0, 4.0, 1.0, 0.5);
+				App.Call(form, "CaluclateLayout", 3, 3, 5.0, 7.0, 1.2, 1.6, 0.4, 0.2);
 				CheckBox oneLarge = App.Get<CheckBox>(form, "chkOneLarge");
 				Assert.True(oneLarge.Visible);
 				oneLarge.Checked = true;
 				LargeInstance large = Editor(form).m_elements.OfType<LargeInstance>().Single();
-				// A 3 by 5.5 cell scaled into a fifth of the 12.7 by 17.78 paper
-				Assert.Equal(0.2 * 17.78, large.HeightReal, 4);
-				Assert.Equal(0.2 * 17.78 * 3 / 5.5, large.WidthReal, 4);
+				// A 1.2 by 2.2 in cell scaled into a fifth of the 5 by 7 in paper
+				Assert.Equal(0.2 * 7, large.HeightReal, 4);
+				Assert.Equal(0.2 * 7 * 1.2 / 2.2, large.WidthReal, 4);
 				large.LeftReal = 5;
 				oneLarge.Checked = false;
 				Assert.Empty(Editor(form).m_elements.OfType<LargeInstance>());

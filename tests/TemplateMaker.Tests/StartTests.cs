@@ -74,6 +74,14 @@ namespace TemplateMaker.Tests
 				Assert.Equal(Global.Text(8515) + " - [Flags]", form.Text);
 				Assert.Single(App.Get<TelbeLia.Utilities.TemplateVisualEditor>(form, "m_visualEditor").m_elements);
 				Assert.NotNull(App.Get<Image>(form, "m_realModeImage"));
+				// a frame whose picture is gone ends the program on its error without asking to save
+				File.Delete(Path.Combine(Frames, "Flags", "frame.png"));
+				Ui.AnswerMessage(DialogResult.OK);
+				Ui.AnswerMessage(DialogResult.No);
+				// left for a question to save, which would show in the messages
+				Ui.AnswerMessage(DialogResult.No);
+				RunProgram("-type:FRAME", "-name:Flags", "-nodb");
+				Assert.Equal(new[] { Global.Text(8040), Global.Text(8044) + "(frame.png)", Global.Text(8040) }, Ui.Messages);
 				Assert.Empty(Ui.Unexpected);
 			});
 		}
@@ -160,6 +168,9 @@ namespace TemplateMaker.Tests
 			Ui.Run(() =>
 			{
 				MainForm form = App.Start(f => f.ReadConfiguration = false);
+				// Ctrl+X in a box of the window is the box's cut, not Exit
+				typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(App.Get<TextBox>(form, "txtExternalMask"), new object[] { new Message(), Keys.Control | Keys.X });
+				Assert.False(form.IsDisposed);
 				App.Call(form, "CreateCentralPicture");
 				Ui.AnswerMessage(DialogResult.Cancel);
 				form.Close();
@@ -219,6 +230,13 @@ namespace TemplateMaker.Tests
 					// 250 pixels on the longer side of a 12.7 x 17.78 cm page; the own mask stays
 					Assert.Equal(new[] { new Size(178, 250), new Size(5, 5) }, new[] { sample.Size, mask.Size });
 				}
+				// an album page has no template folder to make samples in
+				form = Program.CreateMainForm(new[] { "-type:SPREADALBUMPAGE", "-nodb" });
+				form.Show();
+				Ui.AnswerMessage(DialogResult.OK);
+				Ui.AnswerMessage(DialogResult.OK);
+				App.Click(form, "fileCreateSamplesMnu_Click");
+				Assert.Empty(Ui.Unexpected);
 			});
 		}
 

@@ -67,6 +67,9 @@ namespace TemplateMaker.Tests
 
 				((TmplFileElement)Editor(form).m_elements[0]).LeftReal += 1;
 				Assert.True((bool)App.Call(form, "TemplateIsChanged"));
+				// with its file gone the edits are still unsaved
+				System.IO.File.Delete(App.Get<string>(form, "_template_path"));
+				Assert.True((bool)App.Call(form, "TemplateIsChanged"));
 			});
 		}
 
