@@ -550,7 +550,7 @@ namespace TelbeLia.TemplateMaker
             _template_file.Shrink = CurrentUnitToCm( ( double )shrinkCtl.Value );
 
             // The stored trim type is the id of the selected item, not its index.
-            _template_file.AutoTrim = ( AutoTrimTypes )( int )( ( NameIDData )autoTrimCtl.Items[ autoTrimCtl.SelectedIndex ] ).m_id;
+            _template_file.AutoTrim = ( AutoTrimTypes )( ( NameIDData )autoTrimCtl.Items[ autoTrimCtl.SelectedIndex ] ).m_id;
             // The background colour is read back only while its control is enabled.
             if( this.bgColorCtl.Enabled )
                 _template_file.BgElement.BgColor = this.bgColorCtl.BackColor;

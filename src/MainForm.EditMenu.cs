@@ -57,7 +57,7 @@ namespace TelbeLia.TemplateMaker
 		{
 			bool ret_code=false;
 
-			int[] se=(int[])this.m_visualEditor.GetSelectedUnlockedElementIndices();
+			int[] se=this.m_visualEditor.GetSelectedUnlockedElementIndices();
 			TmplFileElement el;
 			bool bret;
 			for(int x=0;x<se.Length;x++)
@@ -80,7 +80,7 @@ namespace TelbeLia.TemplateMaker
 		{
 			bool ret_code=false;
 			
-			int[] se=(int[])this.m_visualEditor.GetSelectedElementIndices();
+			int[] se=this.m_visualEditor.GetSelectedElementIndices();
 			// Properties apply to exactly one element, and never to View or Stamp.
 			if(ret_code=se.Length==1)
 			{
@@ -100,7 +100,7 @@ namespace TelbeLia.TemplateMaker
 		{
 			bool ret_code=false;
 
-			int[] se=(int[])this.m_visualEditor.GetSelectedUnlockedElementIndices();
+			int[] se=this.m_visualEditor.GetSelectedUnlockedElementIndices();
 			TmplFileElement el;
 	
 			for(int x=0;x<se.Length;x++)
@@ -121,17 +121,17 @@ namespace TelbeLia.TemplateMaker
 
 		private bool EnableElementRotate()
 		{
-			return (bool)(this.m_visualEditor.GetSelectedUnlockedElementIndices().Length>0);
+			return this.m_visualEditor.GetSelectedUnlockedElementIndices().Length>0;
 		}
 		private bool EnableElementMoveOperation()
 		{
-			return (bool)(this.m_visualEditor.GetSelectedElementIndices().Length>1);
+			return this.m_visualEditor.GetSelectedElementIndices().Length>1;
 		}
 
 		private bool EnableCenterInPageOperation()
 		{
-			int[] se=(int[]) this.m_visualEditor.GetSelectedUnlockedElementIndices();			
-			return (bool)(se.Length>0);
+			int[] se=this.m_visualEditor.GetSelectedUnlockedElementIndices();			
+			return se.Length>0;
 		}
 
 		/// <summary>
@@ -139,7 +139,7 @@ namespace TelbeLia.TemplateMaker
 		/// </summary>
 		private bool EnableMakeSameSizegeOperation()
 		{
-			int[] se=(int[]) this.m_visualEditor.GetSelectedUnlockedElementIndices();			
+			int[] se=this.m_visualEditor.GetSelectedUnlockedElementIndices();			
 			bool b;
 			if(b=se.Length>1)
 			{
@@ -200,7 +200,7 @@ namespace TelbeLia.TemplateMaker
 				{
 					this.mnuElLockFixedSize.Visible=true;
 					TmplFileElement el=null;
-					int[] se=(int[])this.m_visualEditor.GetSelectedElementIndices();
+					int[] se=this.m_visualEditor.GetSelectedElementIndices();
 					for(int x=0;x<se.Length;x++)
 					{
 						el =(TmplFileElement)this.m_visualEditor.m_elements[se[x]];
@@ -232,32 +232,32 @@ namespace TelbeLia.TemplateMaker
 				&& this._template_type==TemplateSingleTypes.AlbumPage)
 			{
 				if(this.mnuItemBackgrounLock.Visible=
-					((TemplateFile)this._template_file).BgElement.Type==BgFileElement.BgType.Multiple)
+					this._template_file.BgElement.Type==BgFileElement.BgType.Multiple)
 				{
-					if(((TemplateFile)this._template_file).BgElement.Layout==
+					if(this._template_file.BgElement.Layout==
 						BgFileElement.MultipleBgLayout.OverAlbumBg)
 					{
-						if(this.mnuItemBackgrounLock.Visible=((TemplateFile)this._template_file).BgElement.Center.Template!=null
-								&& ((TemplateFile)this._template_file).BgElement.Center.Template is PicInstance)
+						if(this.mnuItemBackgrounLock.Visible=this._template_file.BgElement.Center.Template!=null
+								&& this._template_file.BgElement.Center.Template is PicInstance)
 						{							
 							// The handler reads BgElement.Center.Template when the item is
 							// clicked, not when the menu is built.
 							MenuItem mnuLock=new MenuItem(ApplicationTexts.Global.Text(13068),																			
 								(sender,e)=> {
-									((TemplateFile)this._template_file).BgElement.Center.Template.EditType=
+									this._template_file.BgElement.Center.Template.EditType=
 													EditTypes.Locked;									
 								});
 
 							MenuItem mnuFixedSize=new MenuItem(ApplicationTexts.Global.Text(13069),																
 								(sender,e)=> {
-									((TemplateFile)this._template_file).BgElement.Center.Template.EditType=
+									this._template_file.BgElement.Center.Template.EditType=
 													EditTypes.FixedSize;
 								});
 							
 							// A ReadOnly background shows as Fixed size. Choosing Fixed size then
 							// stores FixedSize. Every other edit type shows as Lock.
-							if(((TemplateFile)this._template_file).BgElement.Center.Template.EditType==EditTypes.FixedSize
-									|| ((TemplateFile)this._template_file).BgElement.Center.Template.EditType==EditTypes.ReadOnly)
+							if(this._template_file.BgElement.Center.Template.EditType==EditTypes.FixedSize
+									|| this._template_file.BgElement.Center.Template.EditType==EditTypes.ReadOnly)
 							{
 								mnuFixedSize.Checked=true;
 							}
@@ -270,14 +270,14 @@ namespace TelbeLia.TemplateMaker
 							this.mnuItemBackgrounLock.MenuItems.Add(mnuFixedSize);
 						}
 					}
-					else if(((TemplateFile)this._template_file).BgElement.Layout==
+					else if(this._template_file.BgElement.Layout==
 						BgFileElement.MultipleBgLayout.Double)
 					{
 
-						bool bLeftBg=((TemplateFile)this._template_file).BgElement.Left.Template!=null
-								&& ((TemplateFile)this._template_file).BgElement.Left.Template is PicInstance;
-						bool bRightBg=((TemplateFile)this._template_file).BgElement.Right.Template!=null
-							&& ((TemplateFile)this._template_file).BgElement.Right.Template is PicInstance;
+						bool bLeftBg=this._template_file.BgElement.Left.Template!=null
+								&& this._template_file.BgElement.Left.Template is PicInstance;
+						bool bRightBg=this._template_file.BgElement.Right.Template!=null
+							&& this._template_file.BgElement.Right.Template is PicInstance;
 					
 
 						if(this.mnuItemBackgrounLock.Visible= bLeftBg|| bRightBg)
@@ -290,19 +290,19 @@ namespace TelbeLia.TemplateMaker
 							{							
 								MenuItem mnuLock=new MenuItem(ApplicationTexts.Global.Text(13068),																			
 									(sender,e)=> {
-										((TemplateFile)this._template_file).BgElement.Left.Template.EditType=
+										this._template_file.BgElement.Left.Template.EditType=
 											EditTypes.Locked;																				
 									});
 
 								MenuItem mnuFixedSize=new MenuItem(ApplicationTexts.Global.Text(13069),																	
 									(sender,e)=> {
-										((TemplateFile)this._template_file).BgElement.Left.Template.EditType=
+										this._template_file.BgElement.Left.Template.EditType=
 											EditTypes.FixedSize;
 										
  									});
 														
-								if(((TemplateFile)this._template_file).BgElement.Left.Template.EditType==EditTypes.FixedSize
-									|| ((TemplateFile)this._template_file).BgElement.Left.Template.EditType==EditTypes.ReadOnly)
+								if(this._template_file.BgElement.Left.Template.EditType==EditTypes.FixedSize
+									|| this._template_file.BgElement.Left.Template.EditType==EditTypes.ReadOnly)
 								{
 									mnuFixedSize.Checked=true;
 								}
@@ -320,18 +320,18 @@ namespace TelbeLia.TemplateMaker
 							{							
 								MenuItem mnuLock=new MenuItem(ApplicationTexts.Global.Text(13068),																	
 									(sender,e)=> {
-										((TemplateFile)this._template_file).BgElement.Right.Template.EditType=
+										this._template_file.BgElement.Right.Template.EditType=
 											EditTypes.Locked;										
 									});
 
 								MenuItem mnuFixedSize=new MenuItem(ApplicationTexts.Global.Text(13069),															
 									(sender,e)=> {
-										((TemplateFile)this._template_file).BgElement.Right.Template.EditType=
+										this._template_file.BgElement.Right.Template.EditType=
 											EditTypes.FixedSize;										
 									});
 							
-								if(((TemplateFile)this._template_file).BgElement.Right.Template.EditType==EditTypes.FixedSize
-									|| ((TemplateFile)this._template_file).BgElement.Right.Template.EditType==EditTypes.ReadOnly)
+								if(this._template_file.BgElement.Right.Template.EditType==EditTypes.FixedSize
+									|| this._template_file.BgElement.Right.Template.EditType==EditTypes.ReadOnly)
 								{
 									mnuFixedSize.Checked=true;
 								}
@@ -434,7 +434,7 @@ namespace TelbeLia.TemplateMaker
 		private void SetElementOpaqueBegin()
 		{
 			this._arSelectedIndices=null;
-			int[] sel_idx=(int[])this.m_visualEditor.GetSelectedElementIndices();
+			int[] sel_idx=this.m_visualEditor.GetSelectedElementIndices();
 
 			if(sel_idx.Length>0)
 			{
@@ -454,7 +454,7 @@ namespace TelbeLia.TemplateMaker
 					}
 					else if(el.Type==TmplFileElement.ElTypes.BG)
 					{
-						if(!(bValInOptions=((TemplateFile)this._template_file).BgElement.Type!=BgFileElement.BgType.Color))
+						if(!(bValInOptions=this._template_file.BgElement.Type!=BgFileElement.BgType.Color))
 						{
 							continue;
 						}
@@ -479,9 +479,9 @@ namespace TelbeLia.TemplateMaker
 				{
 					// The dialog is seeded from the element that ended the loop.
 					this._element_opaque_dlg.BgOpacity=
-						((FileElement)el).Opacity;
+						el.Opacity;
 					this._element_opaque_dlg.BgBackColor=
-						((FileElement)el).BackColor;
+						el.BackColor;
 					// The dialog is modeless, so the selection is snapshotted here. Later
 					// selection changes do not alter which elements SetElementOpaque edits.
 					this._arSelectedIndices=sel_idx;						
@@ -506,15 +506,15 @@ namespace TelbeLia.TemplateMaker
 					el=(TmplFileElement)this.m_visualEditor.m_elements[this._arSelectedIndices[x]];
 					if(el.Type==TmplFileElement.ElTypes.Static||el.Type==TmplFileElement.ElTypes.OLEContainer)
 					{
-						((FileElement)el).Opacity=opacity;
-						((FileElement)el).BackColor=back_color;
+						el.Opacity=opacity;
+						el.BackColor=back_color;
 					}					
 					else if(el.Type==TmplFileElement.ElTypes.BG)
 					{
-						if(((TemplateFile)this._template_file).BgElement.Type!=BgFileElement.BgType.Color)
+						if(this._template_file.BgElement.Type!=BgFileElement.BgType.Color)
 						{
-							((FileElement)el).Opacity=opacity;
-							((FileElement)el).BackColor=back_color;
+							el.Opacity=opacity;
+							el.BackColor=back_color;
 						}
 					}
 					else if(el.Type==TmplFileElement.ElTypes.Pic ||
@@ -523,8 +523,8 @@ namespace TelbeLia.TemplateMaker
 						if(el.EditType!=EditTypes.FixedSize 
 							&& el.EditType!=EditTypes.ReadOnly)
 						{
-							((FileElement)el).Opacity=opacity;
-							((FileElement)el).BackColor=back_color;
+							el.Opacity=opacity;
+							el.BackColor=back_color;
 						}
 					}					
 				}		
@@ -548,7 +548,7 @@ namespace TelbeLia.TemplateMaker
 			// Contact sheets never allow opacity edits.
 			if(this._template_file.TemplateType!=TemplateSingleTypes.ContactSheet)
 			{
-				int[] sel_idx=(int[])this.m_visualEditor.GetSelectedElementIndices();
+				int[] sel_idx=this.m_visualEditor.GetSelectedElementIndices();
 				if(bRet=sel_idx.Length>0)
 				{				
 					TmplFileElement el=null;					
@@ -569,7 +569,7 @@ namespace TelbeLia.TemplateMaker
 						}
 						else if(el.Type==TmplFileElement.ElTypes.BG)
 						{
-							bRet=!(((TemplateFile)this._template_file).BgElement.Type==BgFileElement.BgType.Color);							
+							bRet=!(this._template_file.BgElement.Type==BgFileElement.BgType.Color);							
 						}
 					}
 				}
@@ -598,7 +598,7 @@ namespace TelbeLia.TemplateMaker
 			foreach (MenuItem mi in this.mnuItEdit.MenuItems)
 			{
 				// Fresh clones are made on every popup because the context menu is cleared above.
-				this.contextMenu.MenuItems.Add((MenuItem)mi.CloneMenu());
+				this.contextMenu.MenuItems.Add(mi.CloneMenu());
 			}
 		}
 		#endregion
@@ -607,18 +607,18 @@ namespace TelbeLia.TemplateMaker
 			#region "Opaque" mnu item
 			// Opacity needs a Single background, or a Multiple background with a template on the
 			// side its layout uses. Colour backgrounds and other layouts disable it.
-			if(((TemplateFile)this._template_file).BgElement.Type==BgFileElement.BgType.Multiple)
+			if(this._template_file.BgElement.Type==BgFileElement.BgType.Multiple)
 			{
-				if(((TemplateFile)this._template_file).BgElement.Layout==
+				if(this._template_file.BgElement.Layout==
 					BgFileElement.MultipleBgLayout.OverAlbumBg)
 				{
-					this.mnuOpaque.Enabled=((TemplateFile)this._template_file).BgElement.Center.Template!=null;
+					this.mnuOpaque.Enabled=this._template_file.BgElement.Center.Template!=null;
 				}
-				else if(((TemplateFile)this._template_file).BgElement.Layout==
+				else if(this._template_file.BgElement.Layout==
 					BgFileElement.MultipleBgLayout.Double)
 				{
-					this.mnuOpaque.Enabled=((TemplateFile)this._template_file).BgElement.Right.Template!=null
-						||((TemplateFile)this._template_file).BgElement.Left.Template!=null;
+					this.mnuOpaque.Enabled=this._template_file.BgElement.Right.Template!=null
+						||this._template_file.BgElement.Left.Template!=null;
 				}
 				else 
 				{
@@ -627,7 +627,7 @@ namespace TelbeLia.TemplateMaker
 			}
 			else
 			{
-				this.mnuOpaque.Enabled=(((TemplateFile)this._template_file).BgElement.Type
+				this.mnuOpaque.Enabled=(this._template_file.BgElement.Type
 											==BgFileElement.BgType.Single);
 			}
 			#endregion
@@ -727,7 +727,7 @@ namespace TelbeLia.TemplateMaker
 					// mask has a target. The mask always goes to element 0.
 					if(this.m_visualEditor.m_elements.Count==0)
 					{
-						((TmplFileElement) this.CreateCentralPicture(true)).Selected=true;
+						this.CreateCentralPicture(true).Selected=true;
 					}
 					((TmplFileElement)this.m_visualEditor.m_elements[0]).Mask
 								= this.txtMask.Text = dlg.Mask;

@@ -564,7 +564,7 @@ namespace TelbeLia.TemplateMaker
 				// An empty template gets a selected central picture once a background is set.
 				if(m_visualEditor.m_elements.Count == 0)
                 {
-					((TmplFileElement) this.CreateCentralPicture(true)).Selected = true;
+					this.CreateCentralPicture(true).Selected = true;
 				}
 				this.UpdateDisplayedTemplate();
 			}

@@ -39,7 +39,7 @@ namespace TelbeLia.TemplateMaker
             m_visualEditor.m_listElements = this.listPictures;
             m_visualEditor.m_previewPicture = this.PreviewPicture;
             m_visualEditor.m_backPreviewPicture = this.backPreviewPicture;
-            m_visualEditor.m_elements = ((TemplateFile)_template_file).Elements;
+            m_visualEditor.m_elements = _template_file.Elements;
             m_visualEditor.m_outputSetsCtl = this.outputSetsCtl;
 
             m_visualEditor.m_paperWCtl = this.paperWCtl;
@@ -237,14 +237,14 @@ namespace TelbeLia.TemplateMaker
         {
             if (_template_type != TelbeLia.Objects.TemplateSingleTypes.SAMPLE)
             {
-                ((MenuItem)this.fileNewCtl).Visible = ((MenuItem)this.fileOpenMnu).Visible =
-                    ((MenuItem)this.menuItemEditorOptions).Visible = this.mnuItEdSep2.Visible = ((MenuItem)this.mnuHelp).Visible = _allow_change_template_type;
+                this.fileNewCtl.Visible = this.fileOpenMnu.Visible =
+                    this.menuItemEditorOptions.Visible = this.mnuItEdSep2.Visible = this.mnuHelp.Visible = _allow_change_template_type;
             }
             else
             {
-                ((MenuItem)this.fileNewCtl).Visible =((MenuItem)this.fileOpenMnu).Visible = ((MenuItem)this.templatePropMnu).Visible =
-                    ((MenuItem)this.fileSaveAsMnu).Visible = ((MenuItem)this.menuItemSep3).Visible = ((MenuItem)this.fileCreateSamplesMnu).Visible =
-                    ((MenuItem)this.menuItemEditorOptions).Visible = this.mnuItEdSep2.Visible = ((MenuItem)this.mnuHelp).Visible
+                this.fileNewCtl.Visible =this.fileOpenMnu.Visible = this.templatePropMnu.Visible =
+                    this.fileSaveAsMnu.Visible = this.menuItemSep3.Visible = this.fileCreateSamplesMnu.Visible =
+                    this.menuItemEditorOptions.Visible = this.mnuItEdSep2.Visible = this.mnuHelp.Visible
                     = false;
 
                 // Forced off so the branch below opens or creates the template given at start
@@ -289,7 +289,7 @@ namespace TelbeLia.TemplateMaker
                     if (_order_number != String.Empty)
                     {
                         ReadOrderAndClass(_order_number, _class_name);
-                        ((MenuItem)this.fileSaveAsMnu).Enabled = false;
+                        this.fileSaveAsMnu.Enabled = false;
                     }
 
                     // An empty template name means a new template of the start type.
