@@ -368,12 +368,10 @@ namespace TelbeLia.TemplateMaker
         {
             bool bRes = false;
             Utilities.SaveRealAlbumPageDlg dlg = new TelbeLia.Utilities.SaveRealAlbumPageDlg();
-            DialogResult dr = DialogResult.None;
-            DialogResult drr = dlg.ShowDialog();
-            dr = drr;
+            DialogResult dr = dlg.ShowDialog();
             // OK saves and records the dialog's "save as template set" choice only if that save
             // succeeded; any other result returns true only for No.
-            if( ( bRes = ( drr == DialogResult.OK ) ) == true )
+            if( ( bRes = ( dr == DialogResult.OK ) ) == true )
             {
                 if( bRes = SaveTemplate( _template_path, false, null ) )
                 {
@@ -590,13 +588,11 @@ namespace TelbeLia.TemplateMaker
             }
             else
             {
-                string sFullPath = string.Empty;
-                string newFullName = Path.Combine( folder, fileName );
-                sFullPath = newFullName;
+                string sFullPath = Path.Combine( folder, fileName );
                 // A relative name is tried directly under the folder first, then one level down in
                 // each immediate subfolder, stopping at the first match; deeper levels are never
                 // searched.
-                if( ( bRes = File.Exists( newFullName ) ) != true )
+                if( ( bRes = File.Exists( sFullPath ) ) != true )
                 {
                     string[] dirs = Directory.GetDirectories( folder );
                     foreach( string dir in dirs )

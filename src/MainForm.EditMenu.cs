@@ -59,16 +59,14 @@ namespace TelbeLia.TemplateMaker
 
 			int[] se=this.m_visualEditor.GetSelectedUnlockedElementIndices();
 			TmplFileElement el;
-			bool bret;
 			for(int x=0;x<se.Length;x++)
 			{
 				el =(TmplFileElement)this.m_visualEditor.m_elements[se[x]];
-				bret=el.Type==TmplFileElement.ElTypes.BG ||
+				ret_code=el.Type==TmplFileElement.ElTypes.BG ||
 					el.Type==TmplFileElement.ElTypes.Pic ||
 					el.Type==TmplFileElement.ElTypes.Bmp ||
 					el.Type==TmplFileElement.ElTypes.Text;
-				ret_code=bret;
-				if(bret)
+				if(ret_code)
 				{
 					break;
 				}
@@ -106,11 +104,10 @@ namespace TelbeLia.TemplateMaker
 			for(int x=0;x<se.Length;x++)
 			{
 				el =(TmplFileElement)this.m_visualEditor.m_elements[se[x]];
-				bool bret=el.Type !=TmplFileElement.ElTypes.View &&
+				ret_code=el.Type !=TmplFileElement.ElTypes.View &&
 					el.Type !=TmplFileElement.ElTypes.Stamp &&
 					el.Type !=TmplFileElement.ElTypes.Static;				
-				ret_code=bret;
-				if(!bret)
+				if(!ret_code)
 				{
 					break;
 				}				
@@ -147,10 +144,9 @@ namespace TelbeLia.TemplateMaker
 				for(int x=0;x<se.Length;x++)
 				{
 					el =(TmplFileElement)this.m_visualEditor.m_elements[se[x]];
-					bool b1=el.Type !=TmplFileElement.ElTypes.View &&
+					b=el.Type !=TmplFileElement.ElTypes.View &&
 						el.Type !=TmplFileElement.ElTypes.Stamp;
-					b=b1;
-					if(!b1)
+					if(!b)
 					{
 						break;
 					}				
@@ -446,9 +442,8 @@ namespace TelbeLia.TemplateMaker
 				for(int x=0;x<sel_idx.Length;x++)
 				{
 					el=(TmplFileElement)this.m_visualEditor.m_elements[sel_idx[x]];
-					bool b=el.Type==TmplFileElement.ElTypes.Static||el.Type==TmplFileElement.ElTypes.OLEContainer;
-					bValInOptions=b;
-					if(b)
+					bValInOptions=el.Type==TmplFileElement.ElTypes.Static||el.Type==TmplFileElement.ElTypes.OLEContainer;
+					if(bValInOptions)
 					{
 						break;
 					}
@@ -466,10 +461,9 @@ namespace TelbeLia.TemplateMaker
 					else if(el.Type==TmplFileElement.ElTypes.Pic ||
 						el.Type==TmplFileElement.ElTypes.Bmp)
 					{
-						b=el.EditType!=EditTypes.FixedSize 
+						bValInOptions=el.EditType!=EditTypes.FixedSize 
 							&& el.EditType!=EditTypes.ReadOnly;
-						bValInOptions=b;
-						if(b)
+						if(bValInOptions)
 						{
 							break;
 						}
@@ -558,12 +552,11 @@ namespace TelbeLia.TemplateMaker
 					for(int x=0;x<sel_idx.Length;x++)
 					{
 						el=(TmplFileElement)this.m_visualEditor.m_elements[sel_idx[x]];
-						bool b=el.Type==TmplFileElement.ElTypes.Static ||
+						bRet=el.Type==TmplFileElement.ElTypes.Static ||
 							el.Type==TmplFileElement.ElTypes.Pic ||
 							el.Type==TmplFileElement.ElTypes.Bmp||
 							el.Type==TmplFileElement.ElTypes.OLEContainer;
-						bRet=b;					
-						if(b)
+						if(bRet)
 						{
 							break;
 						}

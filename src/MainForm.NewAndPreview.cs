@@ -802,11 +802,9 @@ namespace TelbeLia.TemplateMaker
         }
         string CreateSegmentOrderTmpFile()
         {
-            string res = string.Empty;
-            string orderTmpFile = System.IO.Path.Combine(_commonConfigData.TempFolder, "Order.tmp");
-            res = orderTmpFile;
+            string res = System.IO.Path.Combine(_commonConfigData.TempFolder, "Order.tmp");
             // An empty return value means the order file could not be written.
-            if (!SegmentOrderFileWriter.WriteSegmentOrderFile(orderTmpFile, _segmentOrderData != null ? _segmentOrderData : CreateSampleSegmentOrder()))
+            if (!SegmentOrderFileWriter.WriteSegmentOrderFile(res, _segmentOrderData != null ? _segmentOrderData : CreateSampleSegmentOrder()))
             {
                 res = string.Empty;
             }

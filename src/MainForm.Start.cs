@@ -776,9 +776,7 @@ namespace TelbeLia.TemplateMaker
         private int GetRealDpi()
         {
             double H = MeasureUnit.CmToInch(CurrentUnitToCm((double)paperHCtl.Value));//in inches
-            int res = (int)(PreviewPicture.Height / H);
-
-            return res;
+            return (int)(PreviewPicture.Height / H);
         }
 
         /// <summary>

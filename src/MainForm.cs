@@ -386,8 +386,6 @@ namespace TelbeLia.TemplateMaker
 			autoTrimCtl.SelectedIndex = 0;
 			#endregion
 
-			Type type = this.GetType();
-
 			_opaque_dlg = new OpaqueModlessDlg();
 			_opaque_dlg.BgOpacityChanged += new OpaqueModlessDlg.OnBgOpacityChanged(opaque_dlg_OpacityChanged);
 			_opaque_dlg.Closing += new CancelEventHandler(_opaque_dlg_Closing);
