@@ -416,9 +416,9 @@ namespace TelbeLia.TemplateMaker
 
             m_visualEditor.ReadOutputSets();
 
-            // The trim index is set to 0 before the paper controls change, and then to 1 before
-            // the controls are read back. The grid spacing is the user's, kept in the ini file.
-            autoTrimCtl.SelectedIndex = 0;
+            // The trim is set to none before the paper controls change, and then to even distribution
+            // before the controls are read back. The grid spacing is the user's, kept in the ini file.
+            autoTrimCtl.SelectedIndex = ( int )AutoTrimTypes.none;
             // The first output set supplies the default paper size; without one, the built-in
             // defaults are used.
             if( m_visualEditor.m_outputSets.Count > 0 )
@@ -435,7 +435,7 @@ namespace TelbeLia.TemplateMaker
 
             bgColorCtl.BackColor = Color.White;
 
-            autoTrimCtl.SelectedIndex = 1;
+            autoTrimCtl.SelectedIndex = ( int )AutoTrimTypes.perBoarder;
 
             GetDataFromControls();
 

@@ -251,7 +251,7 @@ namespace TelbeLia.TemplateMaker
                 // instead of a blank package or frame.
                 _allow_change_template_type = false;
 
-                autoTrimCtl.SelectedIndex = 1;
+                autoTrimCtl.SelectedIndex = (int)AutoTrimTypes.perBoarder;
                 this.autoTrimCtl.Enabled = this.paperHCtl.Enabled = this.paperWCtl.Enabled = this.lblPaperSize.Enabled = this.outputSetsCtl.Enabled = false;
             }
 
@@ -538,8 +538,8 @@ namespace TelbeLia.TemplateMaker
             this.Cursor = Cursors.WaitCursor;
             for (int j = 0; j < templateFolders.Length; j++)
             {
-                // The _WHITE_BORDER folder is never listed, whatever its case.
-                if (String.Compare(Path.GetFileName(templateFolders[j]), "_WHITE_BORDER", true, CultureInfo.InvariantCulture) == 0)
+                // The border frame's folder is never listed, whatever its case.
+                if (String.Compare(Path.GetFileName(templateFolders[j]), FrameData.BORDER_FRAME_NAME, true, CultureInfo.InvariantCulture) == 0)
                     continue;
 
                 try

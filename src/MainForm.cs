@@ -380,10 +380,10 @@ namespace TelbeLia.TemplateMaker
 			#region Auto trim it
 			// The IDs 0 and 1 match the item positions, so SelectedIndex and the NameIDData ID
 			// name the same trim type; keep them in step when adding entries.
-			autoTrimCtl.Items.Add(new NameIDData(0, TelbeLia.Utilities.AutoTrimTypesNameConvertor.ToString(AutoTrimTypes.none)));
-			autoTrimCtl.Items.Add(new NameIDData(1, TelbeLia.Utilities.AutoTrimTypesNameConvertor.ToString(AutoTrimTypes.perBoarder)));
+			autoTrimCtl.Items.Add(new NameIDData((int)AutoTrimTypes.none, TelbeLia.Utilities.AutoTrimTypesNameConvertor.ToString(AutoTrimTypes.none)));
+			autoTrimCtl.Items.Add(new NameIDData((int)AutoTrimTypes.perBoarder, TelbeLia.Utilities.AutoTrimTypesNameConvertor.ToString(AutoTrimTypes.perBoarder)));
 			// Index 0 is the "none" entry, so no auto trim is the default.
-			autoTrimCtl.SelectedIndex = 0;
+			autoTrimCtl.SelectedIndex = (int)AutoTrimTypes.none;
 			#endregion
 
 			_opaque_dlg = new OpaqueModlessDlg();
