@@ -305,23 +305,23 @@ namespace TelbeLia.TemplateMaker
 		{
 			m_visualEditor.m_previewPicture.Refresh() ;
 		}
-		private void DrawGridMarker(Graphics graphichs,PointF point)
+		private void DrawGridMarker(Graphics graphics,PointF point)
 		{
-			DrawGridMarker(graphichs, new Point(m_visualEditor.ToPixelW(point.X), m_visualEditor.ToPixelH(point.Y)));
+			DrawGridMarker(graphics, new Point(m_visualEditor.ToPixelW(point.X), m_visualEditor.ToPixelH(point.Y)));
 		}
-		private void DrawGridMarker(Graphics graphichs,Point point)
+		private void DrawGridMarker(Graphics graphics,Point point)
 		{
 			// This is half the width difference. With widths 4 and 2 it is 1, so the black stroke
 			// runs 1 pixel past each magenta arm end. The black strokes are drawn first so magenta
 			// lies on top.
 			float delt = (_cross_border_pen.Width - _cross_pen.Width) / 2.0f;
-			graphichs.DrawLine(_cross_border_pen, point.X - _cross_len - delt, point.Y, point.X + _cross_len + delt, point.Y);
-			graphichs.DrawLine(_cross_border_pen, point.X, point.Y - _cross_len - delt , point.X, point.Y + _cross_len + delt);
-			graphichs.DrawLine(_cross_pen, point.X - _cross_len, point.Y, point.X + _cross_len , point.Y);
-			graphichs.DrawLine(_cross_pen, point.X, point.Y - _cross_len, point.X, point.Y + _cross_len);
+			graphics.DrawLine(_cross_border_pen, point.X - _cross_len - delt, point.Y, point.X + _cross_len + delt, point.Y);
+			graphics.DrawLine(_cross_border_pen, point.X, point.Y - _cross_len - delt , point.X, point.Y + _cross_len + delt);
+			graphics.DrawLine(_cross_pen, point.X - _cross_len, point.Y, point.X + _cross_len , point.Y);
+			graphics.DrawLine(_cross_pen, point.X, point.Y - _cross_len, point.X, point.Y + _cross_len);
 		}
 
-		private void DrawGrig(Graphics graphichs)
+		private void DrawGrid(Graphics graphics)
 		{
 			PointF startPos = new PointF(),endPos = new PointF();
 			ArrayList points = null;
@@ -332,14 +332,14 @@ namespace TelbeLia.TemplateMaker
 			{
 				for(int i = 0; i < points.Count;i ++)
 				{
-					DrawGridMarker(graphichs, (PointF) points[i]);
+					DrawGridMarker(graphics, (PointF) points[i]);
 				}
 			}
 		}
 
 		private void m_previewPicture_Paint(object sender, PaintEventArgs e)
 		{
-			DrawGrig(e.Graphics);
+			DrawGrid(e.Graphics);
 		}
 	}
 }

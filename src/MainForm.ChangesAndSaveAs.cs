@@ -153,7 +153,7 @@ namespace TelbeLia.TemplateMaker
                 TelbeLia.Files.BgFileElement.MultipleBgItem[] bgItems = null;
                 TelbeLia.Files.BgFileElement.MultipleBgItemType mbit = BgFileElement.MultipleBgItemType.Center;
                 //If we allow changing composite zone as well, ask for what they want to change
-                if( m_allowCompoundBackgorund )
+                if( m_allowCompoundBackground )
                 {
                     TelbeLia.Utilities.SelectMultipleBgItemDlg dlg = new TelbeLia.Utilities.SelectMultipleBgItemDlg( _template_file.BgElement );
                     if( dlg.ShowDialog() == DialogResult.OK )
@@ -458,7 +458,7 @@ namespace TelbeLia.TemplateMaker
             SaveTemplate( _template_path, false, null );
         }
 
-        private bool DataIsRady()
+        private bool DataIsReady()
         {
             bool bRes = false;
 
@@ -501,7 +501,7 @@ namespace TelbeLia.TemplateMaker
         private bool SaveTemplateAs()
         {
             bool bRes = false;
-            if( ( bRes = DataIsRady() ) != false )
+            if( ( bRes = DataIsReady() ) != false )
             {
                 // The current directory is reset to the program folder before the dialog opens, so
                 // relative paths used while saving resolve from there.
@@ -570,7 +570,7 @@ namespace TelbeLia.TemplateMaker
             imageToFrameCtl.Value = ( int )_template_file.BgElement.ImageToFrame;
         }
 
-        private bool FindFirstFileFile( string folder, ref string fileName )
+        private bool FindFirstFile( string folder, ref string fileName )
         {
             bool bRes = false;
             if( Path.IsPathRooted( fileName ) )
@@ -614,14 +614,14 @@ namespace TelbeLia.TemplateMaker
             return bRes;
         }
 
-        private bool IsStandartClipart( string fileName )
+        private bool IsStandardClipart( string fileName )
         {
-            return FindFirstFileFile( _commonConfigData.ClipartFolder, ref fileName );
+            return FindFirstFile( _commonConfigData.ClipartFolder, ref fileName );
         }
 
-        private bool IsStandartBackground( string fileName )
+        private bool IsStandardBackground( string fileName )
         {
-            return FindFirstFileFile( _commonConfigData.BackgroundFolder, ref fileName );
+            return FindFirstFile( _commonConfigData.BackgroundFolder, ref fileName );
         }
 
         private bool CopyRoutine( string srcFile, string dstFile )

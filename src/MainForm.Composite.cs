@@ -82,7 +82,7 @@ namespace TelbeLia.TemplateMaker
                 _segmentOrderData = null;
                 _segmentOrderClassData = null;
 
-                CaluclateLayout(ac_dlg.ColumnsCount, ac_dlg.RowsCount,
+                CalculateLayout(ac_dlg.ColumnsCount, ac_dlg.RowsCount,
                                 ac_dlg.PaperWidthReal, ac_dlg.PaperHeightReal,
 								ac_dlg.PictureWidthReal, ac_dlg.PictureHeightReal,
 								ac_dlg.TextAreaHeightReal, ac_dlg.TextYOffsetReal);
@@ -91,7 +91,7 @@ namespace TelbeLia.TemplateMaker
 				_template_file.CompositeTextForeColor = CompositeInstance.ForeColor = ac_dlg.TextForeColor;
 				_template_file.CompositeTextBackColor = CompositeInstance.BackColor = ac_dlg.TextBackColor;
 				
-                // These conversions read the sizes that CaluclateLayout wrote, so they must come
+                // These conversions read the sizes that CalculateLayout wrote, so they must come
                 // after it.
                 _template_file.CompositePictureHeight = m_visualEditor.CurrentUnitToCm(CompositeInstance.PictureHeightReal);
                 _template_file.CompositePictureWidth = m_visualEditor.CurrentUnitToCm(CompositeInstance.PictureWidthReal);
@@ -304,14 +304,14 @@ namespace TelbeLia.TemplateMaker
 		}
 		#endregion			
 
-		#region CaluclateLayout()
+		#region CalculateLayout()
 		/// <summary>
 		/// Lays out a rows_num by cols_num grid of composite cells on the paper, working in the
 		/// editor's current unit. Each cell is first bounded by 90% of the paper split evenly, then
 		/// fitted by CalculateCompositeItemLayout. cols_num and rows_num must be at least 1; with
 		/// zero, the float division gives an infinite bound rather than an exception.
 		/// </summary>
-		private void CaluclateLayout(int cols_num, int rows_num, double width_real, double height_real, 
+		private void CalculateLayout(int cols_num, int rows_num, double width_real, double height_real, 
 									 double pic_width_real, double pic_height_real,
 									 double text_area_height_real, double text_y_offset_real)
 		{
@@ -449,13 +449,13 @@ namespace TelbeLia.TemplateMaker
 		}
 		#endregion
 		
-        #region InsertOneLarageElemen()
+        #region InsertOneLargeElement()
         /// <summary>
         /// Only acts on composite templates. The created element is kept in _one_large_element, so
         /// turning it off and on again restores its previous size and position instead of
         /// recomputing them.
         /// </summary>
-        protected void InsertOneLarageElement(bool insert)
+        protected void InsertOneLargeElement(bool insert)
         { 
             if (_template_file.TemplateType == TemplateSingleTypes.Composite)
             {
@@ -473,10 +473,10 @@ namespace TelbeLia.TemplateMaker
                             RectangleF student = new RectangleF();
                             RectangleF student_bounds = new RectangleF();
 
-                            // The large element is sized from one_large_elemen_cf times the
+                            // The large element is sized from one_large_element_cf times the
                             // template paper size, in the current unit, and is placed at the
                             // top-left corner.
-                            CompositeInstance.CalculateCompositeItemRealLayout(new RectangleF(0, 0, one_large_elemen_cf * (float)m_visualEditor.CmToCurrentUnit(_template_file.SizeX), one_large_elemen_cf * (float)m_visualEditor.CmToCurrentUnit(_template_file.SizeY)),
+                            CompositeInstance.CalculateCompositeItemRealLayout(new RectangleF(0, 0, one_large_element_cf * (float)m_visualEditor.CmToCurrentUnit(_template_file.SizeX), one_large_element_cf * (float)m_visualEditor.CmToCurrentUnit(_template_file.SizeY)),
                                                                               ref container, ref student, ref student_bounds);
 
                             _one_large_element = new LargeInstance();
@@ -526,7 +526,7 @@ namespace TelbeLia.TemplateMaker
 
         private void chkOneLarge_CheckedChanged(object sender, EventArgs e)
         {
-            InsertOneLarageElement(chkOneLarge.Checked);
+            InsertOneLargeElement(chkOneLarge.Checked);
             UpdateDisplayedTemplate();
         }
 
@@ -594,30 +594,31 @@ namespace TelbeLia.TemplateMaker
         /// </summary>
         private void Rotate()
         {
-            int[] _indecies = m_visualEditor.GetSelectedEditabelElementIndices();
+            int[] _indices = m_visualEditor.GetSelectedEditabelElementIndices();
 
-            if (_indecies.Length > 0)
+            if (_indices.Length > 0)
             {
                 SetRotationDlg _rotationDlg = new SetRotationDlg();
                 _rotationDlg.Icon = this.Icon;
 
-                bool _rel = _indecies.Length == 1;
-                int _r = ((TmplFileElement)m_visualEditor.m_elements[_indecies[0]]).Rotate;
+                bool _sameRotation = _indices.Length == 1;
+                int _rotation = ((TmplFileElement)m_visualEditor.m_elements[_indices[0]]).Rotate;
 
-                // The loop stops at the first element whose rotation differs, leaving _rel false.
-                for (int i = 1; i < _indecies.Length; i++)
+                // The loop stops at the first element whose rotation differs, leaving _sameRotation
+                // false.
+                for (int i = 1; i < _indices.Length; i++)
                 {
-                    if (!(_rel = (((TmplFileElement)m_visualEditor.m_elements[_indecies[i]]).Rotate == _r)))
+                    if (!(_sameRotation = (((TmplFileElement)m_visualEditor.m_elements[_indices[i]]).Rotate == _rotation)))
                     {
                         break;
                     }
                 }
 
-                _rotationDlg.Relative = !_rel;
+                _rotationDlg.Relative = !_sameRotation;
 
                 if (!_rotationDlg.Relative)
                 {
-                    _rotationDlg.Rotation = _r;
+                    _rotationDlg.Rotation = _rotation;
                 }
 
                 if (_rotationDlg.ShowDialog() == DialogResult.OK)

@@ -1004,7 +1004,7 @@ namespace TelbeLia.TemplateMaker
             this.menuItem28.SelectForeColor = System.Drawing.SystemColors.HighlightText;
             this.menuItem28.Text = "Other...";
             this.menuItem28.UseSystemFont = true;
-            this.menuItem28.Click += new System.EventHandler(this.menuItemHConcatenateOhter_Click);
+            this.menuItem28.Click += new System.EventHandler(this.menuItemHConcatenateOther_Click);
             // 
             // menuItem39
             // 
@@ -1162,7 +1162,7 @@ namespace TelbeLia.TemplateMaker
             this.menuItem36.SelectForeColor = System.Drawing.SystemColors.HighlightText;
             this.menuItem36.Text = "Other...";
             this.menuItem36.UseSystemFont = true;
-            this.menuItem36.Click += new System.EventHandler(this.menuItemVConcatenateOhter_Click);
+            this.menuItem36.Click += new System.EventHandler(this.menuItemVConcatenateOther_Click);
             // 
             // menuItemCenter
             // 

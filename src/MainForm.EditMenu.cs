@@ -53,7 +53,7 @@ namespace TelbeLia.TemplateMaker
 		/// True when any selected unlocked element is BG, Pic, Bmp or Text. An empty selection
 		/// gives false.
 		/// </summary>
-		private bool EnableMnuSwichOrientationItem()
+		private bool EnableMnuSwitchOrientationItem()
 		{
 			bool ret_code=false;
 
@@ -134,7 +134,7 @@ namespace TelbeLia.TemplateMaker
 		/// <summary>
 		/// Needs at least two unlocked elements, none of them View or Stamp.
 		/// </summary>
-		private bool EnableMakeSameSizegeOperation()
+		private bool EnableMakeSameSizeOperation()
 		{
 			int[] se=this.m_visualEditor.GetSelectedUnlockedElementIndices();			
 			bool b;
@@ -157,21 +157,21 @@ namespace TelbeLia.TemplateMaker
 
 		private void mnuItEdit_Popup(object sender, System.EventArgs e)
 		{
-			this.OnMnuIdEditPopup();
+			this.OnMnuItEditPopup();
 		}
 
-		private void OnMnuIdEditPopup()
+		private void OnMnuItEditPopup()
 		{		
 			this.mnuProperties.Enabled=this.EnableMnuElementPropertiesItem();
-			this.mnuSwitchOrientation.Enabled=this.EnableMnuSwichOrientationItem();
+			this.mnuSwitchOrientation.Enabled=this.EnableMnuSwitchOrientationItem();
 
 			this.menuItemRotate.Enabled=this.EnableElementRotate();			
-			// This replaces the value set by EnableMnuSwichOrientationItem above, so the item's
+			// This replaces the value set by EnableMnuSwitchOrientationItem above, so the item's
 			// final state follows this rule.
 			this.mnuSwitchOrientation.Enabled=this.EnableElementSwitchOrientation();
 			this.menuItemAlign.Enabled=this.menuItemSpace.Enabled=this.EnableElementMoveOperation();
 			this.menuItemCenter.Enabled=this.EnableCenterInPageOperation();
-			this.menuItemMakeSize.Enabled=this.EnableMakeSameSizegeOperation();
+			this.menuItemMakeSize.Enabled=this.EnableMakeSameSizeOperation();
 
 			this.mnuItemHCenterInSpread.Visible=this.TemplateType==TemplateSingleTypes.AlbumPage &&
 					this.IsSpreadAlbumPage;
@@ -215,7 +215,7 @@ namespace TelbeLia.TemplateMaker
 					}
 					else
 					{
-						this.UnheckLockMnuItem();						
+						this.UncheckLockMnuItem();						
 					}					
 				}
 			}
@@ -587,7 +587,7 @@ namespace TelbeLia.TemplateMaker
 			this.contextMenu.MenuItems.Clear();
 			// Edit menu state is refreshed first so the clones copy current Enabled, Checked and
 			// Visible values.
-			this.OnMnuIdEditPopup();
+			this.OnMnuItEditPopup();
 			foreach (MenuItem mi in this.mnuItEdit.MenuItems)
 			{
 				// Fresh clones are made on every popup because the context menu is cleared above.
@@ -798,7 +798,7 @@ namespace TelbeLia.TemplateMaker
 
 		#region mnuLock Inits
 
-		private void UnheckLockMnuItem()
+		private void UncheckLockMnuItem()
 		{
 			this.numElLockUnlock.Checked=false;
 			this.mnuElLockFixedSize.Checked=false;
@@ -828,7 +828,7 @@ namespace TelbeLia.TemplateMaker
 			}
 		}
 
-		private void SetLockForSelectedElemets(EditTypes eLock)
+		private void SetLockForSelectedElements(EditTypes eLock)
 		{
 			// Check marks are updated before the lock is applied and the template redrawn.
 			this.CheckLockMnuItem(eLock);
@@ -841,33 +841,33 @@ namespace TelbeLia.TemplateMaker
 		#region mnuLock Event Handlers
 		private void mnuItmUnlocked_Click(object sender, System.EventArgs e)
 		{
-			this.SetLockForSelectedElemets(EditTypes.Locked);			
+			this.SetLockForSelectedElements(EditTypes.Locked);			
 		}
 
 		private void mnuItmLockFixedSize_Click(object sender, System.EventArgs e)
 		{
-			this.SetLockForSelectedElemets(EditTypes.FixedSize);
+			this.SetLockForSelectedElements(EditTypes.FixedSize);
 		}
 
-		private void mnuItmLockReadOny_Click(object sender, System.EventArgs e)
+		private void mnuItmLockReadOnly_Click(object sender, System.EventArgs e)
 		{
-			this.SetLockForSelectedElemets(EditTypes.ReadOnly);
+			this.SetLockForSelectedElements(EditTypes.ReadOnly);
 		}
 		#endregion
 		#region mnuLock Event Handlers2
 		private void numElLockUnlock_Click(object sender, System.EventArgs e)
 		{
-			this.SetLockForSelectedElemets(EditTypes.Locked);
+			this.SetLockForSelectedElements(EditTypes.Locked);
 		}
 
 		private void mnuElLockFixedSize_Click(object sender, System.EventArgs e)
 		{
-			this.SetLockForSelectedElemets(EditTypes.FixedSize);
+			this.SetLockForSelectedElements(EditTypes.FixedSize);
 		}
 
 		private void mnuElLockReadOnly_Click(object sender, System.EventArgs e)
 		{
-			this.SetLockForSelectedElemets(EditTypes.ReadOnly);
+			this.SetLockForSelectedElements(EditTypes.ReadOnly);
 		}
 
 		#endregion

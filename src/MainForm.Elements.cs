@@ -82,16 +82,16 @@ namespace TelbeLia.TemplateMaker
 			{
 				// Any painting error closes the form with a message instead of letting it repeat
 				// on every repaint.
-				this.CloseWithoutHandeClosingEvent(ApplicationTexts.Global.Text(8041));
+				this.CloseWithoutHandlingClosingEvent(ApplicationTexts.Global.Text(8041));
 				return;
 			}
 		}
 
-		private string AskUserPictureName(bool jpg_as_defalut)
+		private string AskUserPictureName(bool jpg_as_default)
 		{
 			this.OpenBgDlg.RestoreDirectory = true;
 			this.OpenBgDlg.InitialDirectory = this._commonConfigData.BackgroundFolder;
-			if (jpg_as_defalut)
+			if (jpg_as_default)
 			{
 				this.OpenBgDlg.Filter = ApplicationTexts.Global.Text(931) + "|*.jpg; *.jpeg|" + ApplicationTexts.Global.Text(933) + "| *.*";
 			}
@@ -197,15 +197,15 @@ namespace TelbeLia.TemplateMaker
 					return -1;
 				}
 			}
-			this.SetTmplateElementLoc(x,y , template_instance);
+			this.SetTemplateElementLoc(x,y , template_instance);
 			return this.AddElement(template_instance, false, true);
 		}
 
-		private Image BuildTemplateSampleImage(string template_name, TemplateSingleTypes tempalte_type)
+		private Image BuildTemplateSampleImage(string template_name, TemplateSingleTypes template_type)
 		{
 			
 			Image bmp_instance_image = null;
-				string pck_folder = Path.Combine(GetBaseFolder(tempalte_type), 
+				string pck_folder = Path.Combine(GetBaseFolder(template_type), 
 					template_name);
 				string pck_path = Path.Combine(pck_folder, 
 					template_name + ".pck");
@@ -225,7 +225,7 @@ namespace TelbeLia.TemplateMaker
 				ArrayList person_list = this.GetPersonList();
 
                 // The DPI is rounded to the nearest whole number, e.g. 299.7 gives 300.
-                if (this.m_builder.CreateTemplate(tempalte_type, template_path, pck_path, tmp, (int)(this.m_visualEditor.m_dpi + 0.5),
+                if (this.m_builder.CreateTemplate(template_type, template_path, pck_path, tmp, (int)(this.m_visualEditor.m_dpi + 0.5),
                     0, false, this._commonConfigData.FrameFolder, this._commonConfigData.PackageFolder,
                     this._commonConfigData.SpecialFolder, this._commonConfigData.CompositeFolder,
                     this._commonConfigData.EffectFolder, this._commonConfigData.MaskFolder,
@@ -255,7 +255,7 @@ namespace TelbeLia.TemplateMaker
 			return this.BuildTemplateSampleImage(template_instance.Name, template_instance.TemplateType);
 		}
 
-		protected void SetTmplateElementLoc(int x, int y, TmplFileElement element)
+		protected void SetTemplateElementLoc(int x, int y, TmplFileElement element)
 		{								
 			int width = element.Width;
 			int height = element.Height;
@@ -525,7 +525,7 @@ namespace TelbeLia.TemplateMaker
 					// The assignment in the condition hides both radios when compound backgrounds
 					// are allowed. Only when they stay visible does the Center template decide
 					// between colour and picture.
-					if(this.radBgColor.Visible = this.radBgPicture.Visible = !this.m_allowCompoundBackgorund)
+					if(this.radBgColor.Visible = this.radBgPicture.Visible = !this.m_allowCompoundBackground)
 					{
 						this.radBgColor.Checked = this.bgColorCtl.Enabled= this.bgColorCtl2.Enabled = (this._template_file.BgElement.Center.Template == null);
 						this.bgFileCtl.Enabled = this.radBgPicture.Checked = !this.radBgColor.Checked;
@@ -543,14 +543,14 @@ namespace TelbeLia.TemplateMaker
 					}
 				}
 		
-				bool persons_impotant = false;
+				bool persons_important = false;
 				// Default text is used only for spread album pages whose name starts with the
 				// template set folder (case-insensitive prefix).
-				if(persons_impotant = (this._template_type == TemplateSingleTypes.SPREADALBUMPAGE))
+				if(persons_important = (this._template_type == TemplateSingleTypes.SPREADALBUMPAGE))
 				{
-					persons_impotant = string.Compare(this.TemplateName, 0, this._commonConfigData.TemplateSetFolder, 0, this._commonConfigData.TemplateSetFolder.Length, true, CultureInfo.InvariantCulture)==0;
+					persons_important = string.Compare(this.TemplateName, 0, this._commonConfigData.TemplateSetFolder, 0, this._commonConfigData.TemplateSetFolder.Length, true, CultureInfo.InvariantCulture)==0;
 				}
-				this.m_visualEditor.m_defText = persons_impotant ? ApplicationTexts.Global.Text(963) : string.Empty;
+				this.m_visualEditor.m_defText = persons_important ? ApplicationTexts.Global.Text(963) : string.Empty;
 				this.UpdateDisplayedTemplate();
 			}
 		}
@@ -572,27 +572,27 @@ namespace TelbeLia.TemplateMaker
 		
 		private void frameSampleFileBtn_Click(object sender, System.EventArgs e)
 		{
-			string sz1;
-			if ((sz1 = this.AskUserPictureName()) == "")
+			string samplePath;
+			if ((samplePath = this.AskUserPictureName()) == "")
 			{
 				return ;
 			}
-			this._template_file.BgElement.SampleFilename = Path.GetFileName(sz1);
-			string str1 = Path.Combine(this._commonConfigData.TempFolder, this._template_file.BgElement.SampleFilename);
-			if (File.Exists(str1))
+			this._template_file.BgElement.SampleFilename = Path.GetFileName(samplePath);
+			string tempSamplePath = Path.Combine(this._commonConfigData.TempFolder, this._template_file.BgElement.SampleFilename);
+			if (File.Exists(tempSamplePath))
 			{
 				// File.Copy cannot overwrite a read-only file, so the attribute is cleared first.
 				// The copy is skipped when the chosen file already is that temp file.
-				File.SetAttributes(str1, FileAttributes.Normal);
+				File.SetAttributes(tempSamplePath, FileAttributes.Normal);
 			}
-			if (string.Compare(sz1, str1, true, CultureInfo.InvariantCulture) != 0)
+			if (string.Compare(samplePath, tempSamplePath, true, CultureInfo.InvariantCulture) != 0)
 			{
-				File.Copy(sz1, str1, true);
+				File.Copy(samplePath, tempSamplePath, true);
 			}
 			this.UpdateDisplayedTemplate();
 		}
 
-		private bool SelectStandartBackgroundImage(ref string imagePath)
+		private bool SelectStandardBackgroundImage(ref string imagePath)
 		{
 			bool askUser = false;
 			try
@@ -607,7 +607,7 @@ namespace TelbeLia.TemplateMaker
 					{							
 						// Setting Cancel keeps the dialog open. Only standard backgrounds outside
 						// the low-res subfolder are accepted.
-						if(!(e.Cancel = !IsStandartBackground(dlg.FileName)))
+						if(!(e.Cancel = !IsStandardBackground(dlg.FileName)))
 						{
 							e.Cancel = string.Compare(Path.GetDirectoryName(dlg.FileName), 
 								Path.Combine(this._commonConfigData.BackgroundFolder, CommonConfigData.BG_LOWRES_FOLDER), 
@@ -659,7 +659,7 @@ namespace TelbeLia.TemplateMaker
 				BgFileElement.MultipleBgItemType selected_item_type = BgFileElement.MultipleBgItemType.CENTER;
 				// With compound backgrounds the user picks the part, and cancelling aborts.
 				// Otherwise the center part is always used.
-				if(this.m_allowCompoundBackgorund)
+				if(this.m_allowCompoundBackground)
 				{
 					SelectMultipleBgItemDlg dlg = new SelectMultipleBgItemDlg(this._template_file.BgElement);
 					if(dlg.ShowDialog() == DialogResult.OK)
@@ -677,7 +677,7 @@ namespace TelbeLia.TemplateMaker
 				}
 
 				string image_path = string.Empty;
-				if(SelectStandartBackgroundImage(ref image_path))
+				if(SelectStandardBackgroundImage(ref image_path))
 				{
 					// The center part uses the center layout, while left and right parts switch to
 					// the left-right layout.
@@ -764,7 +764,7 @@ namespace TelbeLia.TemplateMaker
 			return askUser;
 		}
 
-		private bool SetSpecialProperies()
+		private bool SetSpecialProperties()
 		{
 			bool has_dyn = false;
 			for(int i = 0; i < this.m_visualEditor.m_elements.Count; i ++)
@@ -787,7 +787,7 @@ namespace TelbeLia.TemplateMaker
 			// Only special and composite templates have a properties dialog here.
 			if(this._template_file.TemplateType == TemplateSingleTypes.SPECIAL)
 			{
-				this.SetSpecialProperies();
+				this.SetSpecialProperties();
 			}
 			else if(this._template_file.TemplateType == TemplateSingleTypes.COMPOSITE)
 			{

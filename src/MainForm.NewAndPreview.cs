@@ -32,7 +32,7 @@ namespace TelbeLia.TemplateMaker
                 {
                     string filename = string.Empty;
                     // ask for changing background picture
-                    if (SelectStandartBackgroundImage(ref filename))
+                    if (SelectStandardBackgroundImage(ref filename))
                     {
                         // Let's change background picture for center element
                         TemplateVisualEditor.SetMultipleBgImage(new BgFileElement.MultipleBgItem[] { _template_file.BgElement.Center }, _template_file, filename);
@@ -178,7 +178,7 @@ namespace TelbeLia.TemplateMaker
 
             // TemplateTypeChanged creates a fresh template file, so segment, sub-segment and
             // special type set in the dialog are copied out first and written back afterwards.
-            if (SetSpecialProperies())
+            if (SetSpecialProperties())
             {
                 seg = _template_file.Segment;
                 subseq = _template_file.SubSegment;
@@ -709,7 +709,7 @@ namespace TelbeLia.TemplateMaker
             // DPI is rounded to the nearest whole number: 299.6 becomes 300. A null result means
             // the render failed.
             this.m_realModeImage = m_builder.CreateTemplate3(_template_file.TemplateType, sampleFile, tempFile,
-                _endconder.GetBytes(tfiletmp.SaveTemplate()), (int)(m_visualEditor.m_dpi + 0.5), 0, !m_useExternalMask, this._commonConfigData.FrameFolder,
+                _encoder.GetBytes(tfiletmp.SaveTemplate()), (int)(m_visualEditor.m_dpi + 0.5), 0, !m_useExternalMask, this._commonConfigData.FrameFolder,
                 this._commonConfigData.PackageFolder, this._commonConfigData.SpecialFolder,
                 this._commonConfigData.CompositeFolder, this._commonConfigData.EffectFolder,
                 this._commonConfigData.MaskFolder, this._commonConfigData.ClipartFolder, lowresBgFolder, this.AlbumImageFolder, GetPersonList());

@@ -119,7 +119,7 @@ namespace TelbeLia.TemplateMaker
 						bool needCopying = false;
 						// needCopying is true when the image is not found in the clipart folder;
 						// it is then copied under its own file name.
-						if (needCopying = !(FindFirstFileFile(_commonConfigData.ClipartFolder, ref name)))
+						if (needCopying = !(FindFirstFile(_commonConfigData.ClipartFolder, ref name)))
 						{
 							newDir = Path.Combine(tempDir, Path.GetFileName(bmpInst.Path)); // copy to the template folder
 						}
@@ -356,7 +356,7 @@ namespace TelbeLia.TemplateMaker
 			CompositeInstance.BackColor = _template_file.CompositeTextBackColor;
 		}
 
-		private void CloseWithoutHandeClosingEvent(string error_message)
+		private void CloseWithoutHandlingClosingEvent(string error_message)
 		{
 			// The form is disabled while the error box is shown; an empty message closes without
 			// it.
@@ -390,9 +390,9 @@ namespace TelbeLia.TemplateMaker
 			}
 			try
 			{
-				DirectoryInfo tempLateDir = new DirectoryInfo(fullDir);
+				DirectoryInfo templateDir = new DirectoryInfo(fullDir);
 				// Only top-level files are copied; subfolders of the template folder are not.
-				foreach (FileInfo fi in tempLateDir.GetFiles())
+				foreach (FileInfo fi in templateDir.GetFiles())
 				{
 					dest = Path.Combine(_commonConfigData.TempFolder, fi.Name);
 					if (File.Exists(dest))
@@ -443,9 +443,9 @@ namespace TelbeLia.TemplateMaker
 			if (_template_file.BgElement.Type == BgFileElement.BgType.StandardBackground)
 			{
 				// A missing background file is accepted only if it is a standard background.
-				if (!File.Exists(Path.Combine(tempDir, _template_file.BgElement.BgPicture)) && !IsStandartBackground(_template_file.BgElement.BgPicture))
+				if (!File.Exists(Path.Combine(tempDir, _template_file.BgElement.BgPicture)) && !IsStandardBackground(_template_file.BgElement.BgPicture))
 				{
-					CloseWithoutHandeClosingEvent(string.Format(ApplicationTexts.Global.Text(8044) + "({0})", _template_file.BgElement.BgPicture));
+					CloseWithoutHandlingClosingEvent(string.Format(ApplicationTexts.Global.Text(8044) + "({0})", _template_file.BgElement.BgPicture));
 					return false;
 				}
 			}
@@ -453,12 +453,12 @@ namespace TelbeLia.TemplateMaker
 			{
 				if (!File.Exists(Path.Combine(tempDir, _template_file.BgElement.FrameFilename)))
 				{
-					CloseWithoutHandeClosingEvent(string.Format(ApplicationTexts.Global.Text(8044) + "({0})", _template_file.BgElement.FrameFilename));
+					CloseWithoutHandlingClosingEvent(string.Format(ApplicationTexts.Global.Text(8044) + "({0})", _template_file.BgElement.FrameFilename));
 					return false;
 				}
 				else if (!_template_file.BgElement.SupportEditor && !File.Exists(Path.Combine(tempDir, _template_file.BgElement.MaskFilename)))
 				{
-					CloseWithoutHandeClosingEvent(string.Format(ApplicationTexts.Global.Text(8044) + "({0})", _template_file.BgElement.MaskFilename));
+					CloseWithoutHandlingClosingEvent(string.Format(ApplicationTexts.Global.Text(8044) + "({0})", _template_file.BgElement.MaskFilename));
 					return false;
 				}
 
@@ -526,7 +526,7 @@ namespace TelbeLia.TemplateMaker
 						}
 						else
 						{
-							CloseWithoutHandeClosingEvent(string.Format(ApplicationTexts.Global.Text(8044) + "({0})", tp.Name));
+							CloseWithoutHandlingClosingEvent(string.Format(ApplicationTexts.Global.Text(8044) + "({0})", tp.Name));
 							return false;
 						}
 					}
@@ -781,7 +781,7 @@ namespace TelbeLia.TemplateMaker
 			UpdateDisplayedTemplate();
 		}
 
-		private void menuItemHConcatenateOhter_Click(object sender, EventArgs e)
+		private void menuItemHConcatenateOther_Click(object sender, EventArgs e)
 		{
 			SpaceDlg dlg = new SpaceDlg(m_visualEditor, true);
 			dlg.Icon = this.Icon;
@@ -823,7 +823,7 @@ namespace TelbeLia.TemplateMaker
 			UpdateDisplayedTemplate();
 		}
 
-		private void menuItemVConcatenateOhter_Click(object sender, EventArgs e)
+		private void menuItemVConcatenateOther_Click(object sender, EventArgs e)
 		{
 			SpaceDlg dlg = new SpaceDlg(m_visualEditor, false);
 			if (dlg.ShowDialog() == DialogResult.OK)

@@ -25,7 +25,7 @@ namespace TelbeLia.TemplateMaker
         public TelbeLia.Objects.Composite_Content CompositeContent { get { return _composite_content; } set { _composite_content = value; } }
         public string SampleImage { get { return m_sampleName; } set { m_sampleName = value; } }
         public bool AllowChangeTemplateType { get { return _allow_change_template_type; } set { _allow_change_template_type = value; } }
-        public bool AllowCompoundBackgorund { get { return m_allowCompoundBackgorund; } set {m_allowCompoundBackgorund = value; } }
+        public bool AllowCompoundBackground { get { return m_allowCompoundBackground; } set {m_allowCompoundBackground = value; } }
 
         void InitializeVisualEditor()
         {
@@ -72,7 +72,7 @@ namespace TelbeLia.TemplateMaker
                 _listPicturesDefHeight = listPictures.Height;
 
                 bool need_close_form = false;
-                string cloce_message = String.Empty;
+                string close_message = String.Empty;
 
                 //---- read common configuration from database
                 if (ReadConfiguration)
@@ -80,19 +80,19 @@ namespace TelbeLia.TemplateMaker
                     // Each branch stores its failure in need_close_form and picks the matching
                     // message. The sample file is checked only when the configuration was read, so
                     // a database failure is reported ahead of a missing sample.
-                    if (need_close_form = !ReadConfig()) cloce_message = ApplicationTexts.Global.Text(904);// Cannot read configuration from database
-                    else if (need_close_form = !File.Exists(_sample_path)) cloce_message = ApplicationTexts.Global.Text(8003) + " (" + _sample_path + ").";
-                    else cloce_message = String.Empty;
+                    if (need_close_form = !ReadConfig()) close_message = ApplicationTexts.Global.Text(904);// Cannot read configuration from database
+                    else if (need_close_form = !File.Exists(_sample_path)) close_message = ApplicationTexts.Global.Text(8003) + " (" + _sample_path + ").";
+                    else close_message = String.Empty;
                 }
                 else// Set default properties
                 {
-                    if (need_close_form = !SetDefConfig()) cloce_message = ApplicationTexts.Global.Text(904);// Cannot read configuration from database
+                    if (need_close_form = !SetDefConfig()) close_message = ApplicationTexts.Global.Text(904);// Cannot read configuration from database
                 }
 
 
                 if (need_close_form)
                 {
-                    CloseWithoutHandeClosingEvent(cloce_message);
+                    CloseWithoutHandlingClosingEvent(close_message);
                     return;
                 }
                 else
@@ -282,7 +282,7 @@ namespace TelbeLia.TemplateMaker
                 }
 
                 if (need_close){
-                    CloseWithoutHandeClosingEvent(ApplicationTexts.Global.Text(939));
+                    CloseWithoutHandlingClosingEvent(ApplicationTexts.Global.Text(939));
                 }
                 else
                 {
@@ -317,7 +317,7 @@ namespace TelbeLia.TemplateMaker
                             _template_file.CompositeContent = _composite_content;
 
                             if (!CreateNewComposite())
-                                CloseWithoutHandeClosingEvent(string.Empty);
+                                CloseWithoutHandlingClosingEvent(string.Empty);
                         }
 
                     }
@@ -332,7 +332,7 @@ namespace TelbeLia.TemplateMaker
                             if (UpdateCompositeItemNumber())
                                 BuildPersonList(_persons);
                             else 
-                                CloseWithoutHandeClosingEvent(string.Empty);
+                                CloseWithoutHandlingClosingEvent(string.Empty);
                         }
                     }
                 }
@@ -441,7 +441,7 @@ namespace TelbeLia.TemplateMaker
         /// file. It repeats until no file, or no directory when is_file is false, of that name
         /// exists in base_folder.
         /// </summary>
-        private String GetUniqueName(String base_folder, bool is_file, bool without_extention)
+        private String GetUniqueName(String base_folder, bool is_file, bool without_extension)
         {
             String path_name = String.Empty;
             do
@@ -450,7 +450,7 @@ namespace TelbeLia.TemplateMaker
 
                 File.Delete(path_name);
 
-                path_name = Path.Combine(base_folder, without_extention ? Path.GetFileNameWithoutExtension(path_name) : Path.GetFileName(path_name));
+                path_name = Path.Combine(base_folder, without_extension ? Path.GetFileNameWithoutExtension(path_name) : Path.GetFileName(path_name));
             } while (is_file ? File.Exists(path_name) : Directory.Exists(path_name));
 
             return path_name;
@@ -876,7 +876,7 @@ namespace TelbeLia.TemplateMaker
         /// <summary>
         /// Empty when no person exists at the index.
         /// </summary>
-        private string GetCompositeItemCommentBrush(int index)
+        private string GetCompositeItemComment(int index)
         {
             if (index >= _persons.Count)
                 return string.Empty;

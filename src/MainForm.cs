@@ -71,7 +71,7 @@ namespace TelbeLia.TemplateMaker
 		
 		protected Image m_realModeImage = null;
 
-		UnicodeEncoding _endconder = new UnicodeEncoding();
+		UnicodeEncoding _encoder = new UnicodeEncoding();
 
 		Composite_Content _composite_content;
 
@@ -113,7 +113,7 @@ namespace TelbeLia.TemplateMaker
 		private Pen _pen = new Pen(new SolidBrush(Color.FromArgb(100, 100, 100)), 4);
 		public string AlbumImageFolder = string.Empty;
 		public bool ReadConfiguration = true;
-		private bool m_allowCompoundBackgorund = true;
+		private bool m_allowCompoundBackground = true;
 		BgFileElement.MultipleBgItem[] m_items;
 		ColorSelectionDlg m_selectColorDlg = new ColorSelectionDlg();
 		bool m_templateIsReady = true; 
@@ -121,7 +121,7 @@ namespace TelbeLia.TemplateMaker
 		OpaqueModlessDlg _opaque_dlg;
 		OpaqueModlessDlg _element_opaque_dlg;
 
-		protected float one_large_elemen_cf = 0.2f;
+		protected float one_large_element_cf = 0.2f;
 
 		#endregion
 		#region Controls

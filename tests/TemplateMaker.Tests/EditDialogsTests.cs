@@ -87,7 +87,7 @@ namespace TemplateMaker.Tests
 					Ctl<NumericUpDown>(d, "numSpace").Value = 25;
 					PressOK(d);
 				});
-				App.Click(form, "menuItemHConcatenateOhter_Click");
+				App.Click(form, "menuItemHConcatenateOther_Click");
 				Assert.Equal(3 + Editor(form).ToRealW(25), b.LeftReal, 6);
 				Assert.Equal(1, a.LeftReal);
 				Assert.Empty(Ui.Unexpected);

@@ -445,7 +445,7 @@ namespace TemplateMaker.Tests
 				Near(0.5, pic.FrameBorder);
 				// a 1.4 in shrink off both sides leaves the 3 in picture 0.2 in
 				App.Get<NumericUpDown>(s.Form, "shrinkCtl").Value = 1.4m;
-				Assert.True((bool)App.Call(s.Form, "DataIsRady"));
+				Assert.True((bool)App.Call(s.Form, "DataIsReady"));
 				s.End();
 			}, UnitTypes.Inch);
 		}

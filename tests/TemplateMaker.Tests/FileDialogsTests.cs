@@ -125,7 +125,7 @@ namespace TemplateMaker.Tests
 					Click(d, "OKBtn");
 				});
 				Ui.AnswerMessage(DialogResult.OK);
-				Assert.True((bool)App.Call(form, "SetSpecialProperies"));
+				Assert.True((bool)App.Call(form, "SetSpecialProperties"));
 				Assert.Equal(new[] { Global.Text(21001) }, Ui.Messages);
 				Assert.Equal("School,Sports|Soccer|Class Composite,School Composite", segments + "|" + subSegments + "|" + types);
 				Assert.Equal("Sports|Soccer|Team Photo", file.Segment + "|" + file.SubSegment + "|" + file.SpecialType);
@@ -135,7 +135,7 @@ namespace TemplateMaker.Tests
 					Ctl<ComboBox>(d, "cmbSegment").Text = SegmentData.SCHOOL_SEGMENT_STR;
 					Click(d, "CancelBtn");
 				});
-				Assert.False((bool)App.Call(form, "SetSpecialProperies"));
+				Assert.False((bool)App.Call(form, "SetSpecialProperties"));
 				Assert.Equal("Sports", file.Segment);
 				Assert.Empty(Ui.Unexpected);
 
@@ -149,7 +149,7 @@ namespace TemplateMaker.Tests
 					Ctl<ComboBox>(d, "cmbSubSegment").Text = "Church";
 					Click(d, "OKBtn");
 				});
-				Assert.True((bool)App.Call(form, "SetSpecialProperies"));
+				Assert.True((bool)App.Call(form, "SetSpecialProperties"));
 				Assert.Equal("School,Sports", segments);
 				Assert.Equal("Wedding|Church|", file.Segment + "|" + file.SubSegment + "|" + file.SpecialType);
 				Assert.Empty(Ui.Unexpected);

@@ -99,7 +99,7 @@ namespace TemplateMaker.Tests
 			{
 				MainForm form = App.Start(f => { f.ReadConfiguration = false; f.Unit = UnitTypes.Inch; });
 				App.Call(form, "TemplateTypeChanged", TemplateSingleTypes.COMPOSITE);
-				App.Call(form, "CaluclateLayout", 3, 3, 5.0, 7.0, 1.2, 1.6, 0.4, 0.2);
+				App.Call(form, "CalculateLayout", 3, 3, 5.0, 7.0, 1.2, 1.6, 0.4, 0.2);
 				CheckBox oneLarge = App.Get<CheckBox>(form, "chkOneLarge");
 				Assert.True(oneLarge.Visible);
 				oneLarge.Checked = true;

@@ -41,7 +41,7 @@ namespace TemplateMaker.Tests
 			{
 				MainForm form = App.Start(f => f.ReadConfiguration = false);
 				App.Call(form, "TemplateTypeChanged", TemplateSingleTypes.COMPOSITE);
-				App.Call(form, "CaluclateLayout", 2, 1, 12.7, 17.78, 3.0, 4.0, 1.0, 0.5);
+				App.Call(form, "CalculateLayout", 2, 1, 12.7, 17.78, 3.0, 4.0, 1.0, 0.5);
 				TemplateFileSingle file = File(form);
 				file.CompositeStudents = false;
 				file.CompositeStudentTextTemplate = "{Person.FirstName}";
@@ -99,7 +99,7 @@ namespace TemplateMaker.Tests
 				App.Call(form, "TemplateTypeChanged", TemplateSingleTypes.COMPOSITE);
 				// Bound 0.9 * 20 / 4 = 4.5 by 0.9 * 10 / 2 = 4.5; the cell 3 by 4 + 0.5 + 1 is scaled
 				// by 4.5 / 5.5 to 2.4545 by 4.5, leaving gaps of (20 - 4 * 2.4545) / 5 and 1/3 of 1.
-				App.Call(form, "CaluclateLayout", 4, 2, 20.0, 10.0, 3.0, 4.0, 1.0, 0.5);
+				App.Call(form, "CalculateLayout", 4, 2, 20.0, 10.0, 3.0, 4.0, 1.0, 0.5);
 				double scale = 4.5 / 5.5, width = 3 * scale, gap = (20 - 4 * width) / 5;
 				Assert.Equal(new[] { 4 * scale, 3 * scale, scale, 0.5 * scale },
 					new[] { CompositeInstance.PictureHeightReal, CompositeInstance.PictureWidthReal, CompositeInstance.TextAreaHeightReal, CompositeInstance.TextYOffsetReal }, new Tolerance());
