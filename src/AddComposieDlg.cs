@@ -91,7 +91,7 @@ namespace TelbeLia.TemplateMaker
 		public Color TextForeColor = Color.Black;
 		public Color TextBackColor = Color.Transparent;
 		public Color FrameBorderColor = Color.White;
-		public Color FrameTrasparentColor = Color.White;
+		public Color FrameTransparentColor = Color.White;
 
 		/// <summary>
 		/// Paper size and grid can be set only for a new composite, the content only when
@@ -1225,7 +1225,7 @@ namespace TelbeLia.TemplateMaker
 
 		private void btnTransparentColor_Click(object sender, System.EventArgs e)
 		{
-			if (ColorSelectionDlg.Choose(this, ref FrameTrasparentColor, false))
+			if (ColorSelectionDlg.Choose(this, ref FrameTransparentColor, false))
 			{
 				panelTransparentColor.Invalidate();
 			}
@@ -1262,7 +1262,7 @@ namespace TelbeLia.TemplateMaker
 
 		private void panelTransparentColor_Paint(object sender, PaintEventArgs e)
 		{
-			ColorSelectionDlg.PaintColor(e, panelTransparentColor, FrameTrasparentColor);
+			ColorSelectionDlg.PaintColor(e, panelTransparentColor, FrameTransparentColor);
 		}
 
 		/// <summary>

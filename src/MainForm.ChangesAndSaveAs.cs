@@ -294,7 +294,7 @@ namespace TelbeLia.TemplateMaker
                 {
                     // Templates with the old element ordering are reordered first so that ordering
                     // alone does not count as a change.
-                    if( m_visualEditor.IsOldElementOrderStyleTempalate( t2.Elements ) )
+                    if( m_visualEditor.IsOldElementOrderStyleTemplate( t2.Elements ) )
                     {
                         m_visualEditor.SetElementOrder( t2.Elements );
                     }

@@ -54,7 +54,7 @@ namespace TelbeLia.TemplateMaker
             ac_dlg.Content = _composite_content;
 			ac_dlg.TextForeColor = CompositeInstance.ForeColor;
 			ac_dlg.TextBackColor = CompositeInstance.BackColor;
-			ac_dlg.FrameTrasparentColor = _template_file.TransparentColor;
+			ac_dlg.FrameTransparentColor = _template_file.TransparentColor;
 			
             if ((res = (ac_dlg.ShowDialog() == DialogResult.OK)))
 			{
@@ -63,7 +63,7 @@ namespace TelbeLia.TemplateMaker
                 m_visualEditor.m_segment = _template_file.Segment = ac_dlg.Segment;
                 m_visualEditor.m_allowSegmentClassDynamicText = ac_dlg.Content == Composite_Content.Class;
                 m_visualEditor.m_allowSegmentPersonDynamicText = false;
-                _template_file.TransparentColor = ac_dlg.FrameTrasparentColor;
+                _template_file.TransparentColor = ac_dlg.FrameTransparentColor;
                 _template_file.SubSegment = ac_dlg.SubSegment;
 				
                 // Assigning a value outside the control's Minimum to Maximum range throws. The
@@ -119,7 +119,7 @@ namespace TelbeLia.TemplateMaker
 
 					else
 					{
-					    _template_file.TransparentColor = ac_dlg.FrameTrasparentColor;
+					    _template_file.TransparentColor = ac_dlg.FrameTransparentColor;
 						_template_file.CompositeFrameMethod = ac_dlg.FrameMethod;
 					}
 				}
@@ -188,7 +188,7 @@ namespace TelbeLia.TemplateMaker
             dlg.TextFont = _template_file.CompositeTextFont;
             dlg.TextForeColor = _template_file.CompositeTextForeColor;
             dlg.TextBackColor = _template_file.CompositeTextBackColor;
-            dlg.FrameTrasparentColor = _template_file.TransparentColor;
+            dlg.FrameTransparentColor = _template_file.TransparentColor;
             dlg.StudentTextTemplate = _template_file.CompositeStudentTextTemplate;
             dlg.TeacherTextTemplate = _template_file.CompositeTeacherTextTemplate;
             dlg.PrincipalTextTemplate = _template_file.CompositePrincipalTextTemplate;
@@ -209,7 +209,7 @@ namespace TelbeLia.TemplateMaker
 
 				else
 				{
-				    dlg.FrameTrasparentColor = _template_file.TransparentColor;
+				    dlg.FrameTransparentColor = _template_file.TransparentColor;
 					dlg.FrameMethod = _template_file.CompositeFrameMethod;
 				}
 			}
@@ -219,7 +219,7 @@ namespace TelbeLia.TemplateMaker
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                _template_file.TransparentColor = dlg.FrameTrasparentColor;
+                _template_file.TransparentColor = dlg.FrameTransparentColor;
 
                 _template_file.CompositeTextFont = CompositeInstance.Font = dlg.TextFont;
                 _template_file.CompositeTextForeColor = CompositeInstance.ForeColor = dlg.TextForeColor;
@@ -240,14 +240,14 @@ namespace TelbeLia.TemplateMaker
                 }
 
                 // Elements are resized only when one of the four dimensions differs. The stored cm
-                // values are updated only if ResizeCompositElements reports success, so the file
+                // values are updated only if ResizeCompositeElements reports success, so the file
                 // keeps the old sizes otherwise.
                 if (dlg.PictureHeightReal != CompositeInstance.PictureHeightReal ||
                     dlg.PictureWidthReal != CompositeInstance.PictureWidthReal ||
                     dlg.TextYOffsetReal != CompositeInstance.TextYOffsetReal ||
                     dlg.TextAreaHeightReal != CompositeInstance.TextAreaHeightReal)
                 {
-                    if (m_visualEditor.ResizeCompositElements(dlg.PictureWidthReal, dlg.PictureHeightReal, 
+                    if (m_visualEditor.ResizeCompositeElements(dlg.PictureWidthReal, dlg.PictureHeightReal, 
                                                               dlg.TextAreaHeightReal, dlg.TextYOffsetReal))
                     {
 
@@ -269,7 +269,7 @@ namespace TelbeLia.TemplateMaker
 
                     else
                     {
-                        _template_file.TransparentColor = dlg.FrameTrasparentColor;
+                        _template_file.TransparentColor = dlg.FrameTransparentColor;
                         _template_file.CompositeFrameMethod = dlg.FrameMethod;
                     }
                 }
@@ -594,7 +594,7 @@ namespace TelbeLia.TemplateMaker
         /// </summary>
         private void Rotate()
         {
-            int[] _indices = m_visualEditor.GetSelectedEditabelElementIndices();
+            int[] _indices = m_visualEditor.GetSelectedEditableElementIndices();
 
             if (_indices.Length > 0)
             {

@@ -125,7 +125,7 @@ namespace TelbeLia.TemplateMaker
 		{
 			TemplateSingleDataDlg dlg = new TemplateSingleDataDlg();
 			dlg.AllowSelectEmptyItem = false;
-			dlg.AllowMutliselect = false;
+			dlg.AllowMultiselect = false;
 			dlg.Exclude = null;
 			if(template_el_type == TemplateVisualEditor.TemplateElementType.Special)
 			{
@@ -430,7 +430,7 @@ namespace TelbeLia.TemplateMaker
 			
 			TemplateSingleDataDlg dlg = new TemplateSingleDataDlg();
 			dlg.AllowSelectEmptyItem = false;
-			dlg.AllowMutliselect = false;
+			dlg.AllowMultiselect = false;
 			dlg.Exclude = null;
 			dlg.TemplateType = templateType;
 			dlg.Text = ApplicationTexts.Global.Text(8510);
@@ -475,7 +475,7 @@ namespace TelbeLia.TemplateMaker
 				this.m_visualEditor.m_templateType = this._template_file.TemplateType = templateType;
 				if(this._template_file.TemplateType == TemplateSingleTypes.SPREADALBUMPAGE)
 				{
-					TemplateVisualEditor.VerifyTemplateBackgrond(this._template_file);
+					TemplateVisualEditor.VerifyTemplateBackground(this._template_file);
 				}
 				this.m_visualEditor.m_segment = this._template_file.Segment;
 				if(this._template_file.TemplateType == TemplateSingleTypes.COMPOSITE)

@@ -429,7 +429,7 @@ namespace TelbeLia.TemplateMaker
 
 			// Templates saved with the older element order are reordered before their elements are
 			// used.
-			if (m_visualEditor.IsOldElementOrderStyleTempalate(_template_file.Elements))
+			if (m_visualEditor.IsOldElementOrderStyleTemplate(_template_file.Elements))
 			{
 				m_visualEditor.SetElementOrder(_template_file.Elements);
 			}

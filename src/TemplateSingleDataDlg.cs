@@ -27,7 +27,7 @@ namespace TelbeLia.TemplateMaker
 		/// <summary>
 		/// Lets several templates be chosen; TemplateData is then the first of them.
 		/// </summary>
-		public bool AllowMutliselect;
+		public bool AllowMultiselect;
 		/// <summary>
 		/// Names of templates left out of the list, or null.
 		/// </summary>
@@ -103,7 +103,7 @@ namespace TelbeLia.TemplateMaker
 
 		private void TemplateSingleDataDlg_Load(object sender, System.EventArgs e)
 		{
-			lstTemplates.SelectionMode = AllowMutliselect ? SelectionMode.MultiExtended : SelectionMode.One;
+			lstTemplates.SelectionMode = AllowMultiselect ? SelectionMode.MultiExtended : SelectionMode.One;
 			if (AllowSelectEmptyItem)
 			{
 				TemplateSingleData empty = new TemplateSingleData();

@@ -103,12 +103,12 @@ namespace TelbeLia.Files
 			string compositeFolder, string effectFolder, string maskFolder, string clipartFolder,
 			string backgroundFolder, string albumImageFolder, ArrayList persons)
 		{
-			string text = Path.GetTempFileName();
+			string tempPath = Path.GetTempFileName();
 			try
 			{
-				File.WriteAllText(text, Encoding.Unicode.GetString(template), Encoding.Unicode);
+				File.WriteAllText(tempPath, Encoding.Unicode.GetString(template), Encoding.Unicode);
 				TemplateFileSingle file = new TemplateFileSingle();
-				if (!file.ReadTemplate(text))
+				if (!file.ReadTemplate(tempPath))
 				{
 					return null;
 				}
@@ -117,7 +117,7 @@ namespace TelbeLia.Files
 			}
 			finally
 			{
-				File.Delete(text);
+				File.Delete(tempPath);
 			}
 		}
 

@@ -23,7 +23,7 @@ namespace TelbeLia.Utilities
 		/// Gives a spread album page a multiple background: its colour, and its single picture
 		/// if it has one, become the centre item.
 		/// </summary>
-		public static void VerifyTemplateBackgrond(TemplateFile file)
+		public static void VerifyTemplateBackground(TemplateFile file)
 		{
 			BgFileElement bg = file.BgElement;
 			if (bg.Type != BgFileElement.BgType.MULTIPLE)

@@ -47,7 +47,7 @@ namespace TelbeLia.Utilities
 		public void Align(AlignDirection direction)
 		{
 			TmplFileElement first = m_firstSel;
-			Change(GetSelectedEditabelElementIndices(), el =>
+			Change(GetSelectedEditableElementIndices(), el =>
 			{
 				switch (direction)
 				{
@@ -68,7 +68,7 @@ namespace TelbeLia.Utilities
 		public void Concatenate(ConcatenateDirection direction, int space)
 		{
 			bool across = direction == ConcatenateDirection.ConcatenateH;
-			TmplFileElement[] els = (TmplFileElement[])ElementsAt(GetSelectedEditabelElementIndices()).ToArray(typeof(TmplFileElement));
+			TmplFileElement[] els = (TmplFileElement[])ElementsAt(GetSelectedEditableElementIndices()).ToArray(typeof(TmplFileElement));
 			Array.Sort(els, (a, b) => across ? a.LeftReal.CompareTo(b.LeftReal) : a.TopReal.CompareTo(b.TopReal));
 			for (int i = 1; i < els.Length; i++)
 			{
@@ -86,12 +86,12 @@ namespace TelbeLia.Utilities
 
 		public void HCenterPage()
 		{
-			Change(GetSelectedEditabelElementIndices(), el => el.LeftReal = (PaperW - el.WidthReal) / 2);
+			Change(GetSelectedEditableElementIndices(), el => el.LeftReal = (PaperW - el.WidthReal) / 2);
 		}
 
 		public void VCenterPage()
 		{
-			Change(GetSelectedEditabelElementIndices(), el => el.TopReal = (PaperH - el.HeightReal) / 2);
+			Change(GetSelectedEditableElementIndices(), el => el.TopReal = (PaperH - el.HeightReal) / 2);
 		}
 
 		/// <summary>
@@ -100,7 +100,7 @@ namespace TelbeLia.Utilities
 		public void HCenterCurrentSpread()
 		{
 			double half = PaperW / 2;
-			Change(GetSelectedEditabelElementIndices(), el =>
+			Change(GetSelectedEditableElementIndices(), el =>
 				el.LeftReal = (el.LeftReal + el.WidthReal / 2 < half ? 0 : half) + (half - el.WidthReal) / 2);
 		}
 
@@ -129,7 +129,7 @@ namespace TelbeLia.Utilities
 		/// </summary>
 		public void RotateSelectedElements(int rotate, bool relative)
 		{
-			Change(GetSelectedEditabelElementIndices(), el => el.Rotate = ((relative ? el.Rotate + rotate : rotate) % 360 + 360) % 360);
+			Change(GetSelectedEditableElementIndices(), el => el.Rotate = ((relative ? el.Rotate + rotate : rotate) % 360 + 360) % 360);
 		}
 
 		/// <summary>
@@ -451,7 +451,7 @@ namespace TelbeLia.Utilities
 		/// Gives every composite cell the new picture, text offset and text area sizes (real
 		/// units) about its centre; false (and says so) when a cell would leave the paper.
 		/// </summary>
-		public bool ResizeCompositElements(double pictureWidth, double pictureHeight, double textAreaHeight, double textYOffset)
+		public bool ResizeCompositeElements(double pictureWidth, double pictureHeight, double textAreaHeight, double textYOffset)
 		{
 			double width = pictureWidth, height = pictureHeight + textYOffset + textAreaHeight;
 			List<CompositeInstance> items = CompositeItems();

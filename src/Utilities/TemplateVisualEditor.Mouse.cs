@@ -239,7 +239,7 @@ namespace TelbeLia.Utilities
 				{
 					SelectOnly(index);
 				}
-				BeginDrag(e.Location, MOVE, GetSelectedEditabelElementIndices());
+				BeginDrag(e.Location, MOVE, GetSelectedEditableElementIndices());
 			}
 		}
 
@@ -411,7 +411,7 @@ namespace TelbeLia.Utilities
 		/// </summary>
 		void MoveSelectedElements(int dx, int dy)
 		{
-			foreach (int index in GetSelectedEditabelElementIndices())
+			foreach (int index in GetSelectedEditableElementIndices())
 			{
 				TmplFileElement el = El(index);
 				Rectangle from = Bounds(el);

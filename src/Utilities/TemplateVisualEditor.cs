@@ -362,7 +362,7 @@ namespace TelbeLia.Utilities
 		bool DeleteSelectedElements()
 		{
 			int count = m_elements.Count;
-			int[] indices = GetSelectedEditabelElementIndices();
+			int[] indices = GetSelectedEditableElementIndices();
 			for (int i = indices.Length - 1; i >= 0; i--)
 			{
 				DeleteElement(indices[i]);
@@ -462,7 +462,7 @@ namespace TelbeLia.Utilities
 		/// <summary>
 		/// True for a template written before elements had an order: all share one Order.
 		/// </summary>
-		public bool IsOldElementOrderStyleTempalate(ArrayList elements)
+		public bool IsOldElementOrderStyleTemplate(ArrayList elements)
 		{
 			foreach (TmplFileElement el in elements)
 			{
@@ -576,7 +576,7 @@ namespace TelbeLia.Utilities
 		/// <summary>
 		/// The selected elements that are not read only.
 		/// </summary>
-		public int[] GetSelectedEditabelElementIndices()
+		public int[] GetSelectedEditableElementIndices()
 		{
 			return SelectedWhere(delegate(TmplFileElement el) { return el.EditType != EditTypes.ReadOnly; });
 		}

@@ -319,7 +319,7 @@ namespace TemplateMaker.Tests
 					Ctl<NumericUpDown>(d, "numBorderWidth").Value = 0.3m;
 					Ctl<CheckBox>(d, "chkBorderAutoTrim").Checked = true;
 					Ctl<TextBox>(d, "txtMask").Text = mask;
-					d.FrameTrasparentColor = Color.Red;
+					d.FrameTransparentColor = Color.Red;
 					PressOK(d);
 				});
 				Assert.True((bool)App.Call(form, "CreateNewComposite"));

@@ -388,10 +388,10 @@ namespace TemplateMaker.Tests
 
 				// A template of before the paint order numbers its elements in list order.
 				ArrayList old = new ArrayList { new PicInstance(), new PicInstance(), new PicInstance() };
-				Assert.True(s.Editor.IsOldElementOrderStyleTempalate(old));
+				Assert.True(s.Editor.IsOldElementOrderStyleTemplate(old));
 				s.Editor.SetElementOrder(old);
 				Assert.Equal(new[] { 0, 1, 2 }, old.Cast<TmplFileElement>().Select(e => e.Order));
-				Assert.False(s.Editor.IsOldElementOrderStyleTempalate(old));
+				Assert.False(s.Editor.IsOldElementOrderStyleTemplate(old));
 				s.End();
 			});
 		}
@@ -493,13 +493,13 @@ namespace TemplateMaker.Tests
 			{
 				CompositeInstance a = s.Add(new CompositeInstance(), 1, 1, 2, 3);
 				CompositeInstance b = s.Add(new CompositeInstance(), 5, 5, 2, 3);
-				Assert.True(s.Editor.ResizeCompositElements(1, 2, 0.5, 0.5));
+				Assert.True(s.Editor.ResizeCompositeElements(1, 2, 0.5, 0.5));
 				Assert.Equal(new[] { 1.5, 1.0, 1.0, 3.0 }, new[] { a.LeftReal, a.TopReal, a.WidthReal, a.HeightReal });
 				Assert.Equal(2, CompositeInstance.PictureHeightReal);
 				Assert.Equal(s.Editor.ToPixelW(5.5), b.Left);
 
 				Ui.AnswerMessage(DialogResult.OK);
-				Assert.False(s.Editor.ResizeCompositElements(5, 2, 0.5, 0.5));
+				Assert.False(s.Editor.ResizeCompositeElements(5, 2, 0.5, 0.5));
 				Assert.Equal(1, a.WidthReal);
 				Assert.Single(Ui.Messages);
 
