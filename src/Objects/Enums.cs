@@ -1,8 +1,8 @@
 namespace TelbeLia.Objects
 {
 	/// <summary>
-	/// The kinds of template. The first commit's files name one kind under several names; each
-	/// alias stands for the same value.
+	/// The kinds of template. Some kinds go under several names; each alias stands for the same
+	/// value.
 	/// </summary>
 	public enum TemplateSingleTypes
 	{
