@@ -14,7 +14,7 @@ namespace TelbeLia.TemplateMaker
 		private System.Windows.Forms.Button OKBtn;
 		private System.Windows.Forms.Button CancelBtn;
 		private System.Windows.Forms.Panel panelMain;
-		private System.Windows.Forms.Panel panelBottons;
+		private System.Windows.Forms.Panel panelButtons;
 		private System.Windows.Forms.Panel panelCntl;
 		private System.Windows.Forms.Label label12;
 		private System.Windows.Forms.NumericUpDown numColumns;
@@ -86,12 +86,12 @@ namespace TelbeLia.TemplateMaker
 			this.label12 = new System.Windows.Forms.Label();
 			this.numColumns = new System.Windows.Forms.NumericUpDown();
 			this.chkOrderByDistance = new System.Windows.Forms.CheckBox();
-			this.panelBottons = new System.Windows.Forms.Panel();
+			this.panelButtons = new System.Windows.Forms.Panel();
 			this.panelMain.SuspendLayout();
 			this.panelCntl.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numRows)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numColumns)).BeginInit();
-			this.panelBottons.SuspendLayout();
+			this.panelButtons.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// OKBtn
@@ -114,7 +114,7 @@ namespace TelbeLia.TemplateMaker
 			// 
 			this.panelMain.Controls.AddRange(new System.Windows.Forms.Control[] {
 																					this.panelCntl,
-																					this.panelBottons});
+																					this.panelButtons});
 			this.panelMain.Location = new System.Drawing.Point(0, 0);
 			this.panelMain.Name = "panelMain";
 			this.panelMain.Size = new System.Drawing.Size(362, 121);
@@ -199,16 +199,16 @@ namespace TelbeLia.TemplateMaker
 			this.chkOrderByDistance.TabIndex = 2;
 			this.chkOrderByDistance.Text = "Order by distance";
 			// 
-			// panelBottons
+			// panelButtons
 			// 
-			this.panelBottons.Controls.AddRange(new System.Windows.Forms.Control[] {
+			this.panelButtons.Controls.AddRange(new System.Windows.Forms.Control[] {
 																					   this.OKBtn,
 																					   this.CancelBtn});
-			this.panelBottons.Location = new System.Drawing.Point(0, 79);
-			this.panelBottons.Name = "panelBottons";
-			this.panelBottons.Size = new System.Drawing.Size(362, 42);
-			this.panelBottons.TabIndex = 0;
-			this.panelBottons.Paint += new System.Windows.Forms.PaintEventHandler(this.panelBottons_Paint);
+			this.panelButtons.Location = new System.Drawing.Point(0, 79);
+			this.panelButtons.Name = "panelButtons";
+			this.panelButtons.Size = new System.Drawing.Size(362, 42);
+			this.panelButtons.TabIndex = 0;
+			this.panelButtons.Paint += new System.Windows.Forms.PaintEventHandler(this.panelButtons_Paint);
 			// 
 			// AlignToGridDlg
 			// 
@@ -231,7 +231,7 @@ namespace TelbeLia.TemplateMaker
 			this.panelCntl.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.numRows)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numColumns)).EndInit();
-			this.panelBottons.ResumeLayout(false);
+			this.panelButtons.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
@@ -281,7 +281,7 @@ namespace TelbeLia.TemplateMaker
 				this.Close();
 			}
 		}
-		private void panelBottons_Paint(object sender, PaintEventArgs e)
+		private void panelButtons_Paint(object sender, PaintEventArgs e)
 		{
 			Color light = ControlPaint.Light(SystemColors.Control);
 			Color dark = ControlPaint.DarkDark(SystemColors.Control);
@@ -289,9 +289,9 @@ namespace TelbeLia.TemplateMaker
 			// A dark line above a light one draws an etched separator along the top of the button
 			// panel.
 			using (Pen pen = new Pen(dark, borderSize))
-				e.Graphics.DrawLine(pen,0,borderSize,panelBottons.Width,borderSize);
+				e.Graphics.DrawLine(pen,0,borderSize,panelButtons.Width,borderSize);
 			using (Pen pen = new Pen(light, borderSize))
-				e.Graphics.DrawLine(pen,0,2*borderSize,panelBottons.Width,2 * borderSize);
+				e.Graphics.DrawLine(pen,0,2*borderSize,panelButtons.Width,2 * borderSize);
 		}
 		/// <summary>
 		/// Changing either count repaints the preview so the markers follow the new grid.

@@ -832,13 +832,13 @@ namespace TelbeLia.TemplateMaker
             this.Activate();
         }
 
-        private void mnuMakeSameWhidth_Click(object sender, EventArgs e)
+        private void mnuMakeSameWidth_Click(object sender, EventArgs e)
         {
             m_visualEditor.MakeSameSize(TemplateVisualEditor.Side.Width, false);
             UpdateDisplayedTemplate();
         }
 
-        private void numMakeSameHeight_Click(object sender, EventArgs e)
+        private void mnuMakeSameHeight_Click(object sender, EventArgs e)
         {
             m_visualEditor.MakeSameSize(TemplateVisualEditor.Side.Height, false);
             UpdateDisplayedTemplate();
@@ -859,7 +859,7 @@ namespace TelbeLia.TemplateMaker
             UpdateDisplayedTemplate();
         }
 
-        private void numConSameHeight_Click(object sender, EventArgs e)
+        private void mnuConSameHeight_Click(object sender, EventArgs e)
         {
             m_visualEditor.MakeSameSize(TemplateVisualEditor.Side.Height, false);
             UpdateDisplayedTemplate();

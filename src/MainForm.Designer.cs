@@ -61,7 +61,7 @@ namespace TelbeLia.TemplateMaker
             this.menuItem48 = new System.Windows.Forms.MenuItem();
             this.menuItemAlignTop = new TelbeLia.Controls.MenuItemEx();
             this.menuItemMiddle = new TelbeLia.Controls.MenuItemEx();
-            this.menuItemAllingBottom = new TelbeLia.Controls.MenuItemEx();
+            this.menuItemAlignBottom = new TelbeLia.Controls.MenuItemEx();
             this.menuItem49 = new System.Windows.Forms.MenuItem();
             this.menuItemAlignToGrid = new System.Windows.Forms.MenuItem();
             this.menuItemSpace = new TelbeLia.Controls.MenuItemEx();
@@ -90,8 +90,8 @@ namespace TelbeLia.TemplateMaker
             this.menuItem40 = new TelbeLia.Controls.MenuItemEx();
             this.menuItemVCenter = new TelbeLia.Controls.MenuItemEx();
             this.menuItemMakeSize = new System.Windows.Forms.MenuItem();
-            this.mnuMakeSameWhidth = new System.Windows.Forms.MenuItem();
-            this.numMakeSameHeight = new System.Windows.Forms.MenuItem();
+            this.mnuMakeSameWidth = new System.Windows.Forms.MenuItem();
+            this.mnuMakeSameHeight = new System.Windows.Forms.MenuItem();
             this.mnuMakeSameSize = new System.Windows.Forms.MenuItem();
             this.mnuItmOrder = new System.Windows.Forms.MenuItem();
             this.mnuItmSendToBack = new System.Windows.Forms.MenuItem();
@@ -102,11 +102,11 @@ namespace TelbeLia.TemplateMaker
             this.mnuProperties = new System.Windows.Forms.MenuItem();
             this.mnuElementOpaque = new System.Windows.Forms.MenuItem();
             this.mnuElementLock = new System.Windows.Forms.MenuItem();
-            this.numElLockUnlock = new System.Windows.Forms.MenuItem();
+            this.mnuElLockUnlock = new System.Windows.Forms.MenuItem();
             this.mnuElLockFixedSize = new System.Windows.Forms.MenuItem();
             this.mnuElLockReadOnly = new System.Windows.Forms.MenuItem();
             this.mnuItEdSep1 = new TelbeLia.Controls.MenuItemEx();
-            this.mnuItemBackgrounLock = new System.Windows.Forms.MenuItem();
+            this.mnuItemBackgroundLock = new System.Windows.Forms.MenuItem();
             this.mnuItEdSep2 = new System.Windows.Forms.MenuItem();
             this.menuItemEditorOptions = new TelbeLia.Controls.MenuItemEx();
             this.mnuTools = new System.Windows.Forms.MenuItem();
@@ -174,7 +174,7 @@ namespace TelbeLia.TemplateMaker
             this.lblFrameMethod = new System.Windows.Forms.Label();
             this.grpMaskBuild = new System.Windows.Forms.GroupBox();
             this.radBuildMask = new System.Windows.Forms.RadioButton();
-            this.radExtenalMask = new System.Windows.Forms.RadioButton();
+            this.radExternalMask = new System.Windows.Forms.RadioButton();
             this.grpFading = new System.Windows.Forms.GroupBox();
             this.label4 = new System.Windows.Forms.Label();
             this.imageToFrameCtl = new System.Windows.Forms.HScrollBar();
@@ -193,7 +193,7 @@ namespace TelbeLia.TemplateMaker
             this.radBackBackground = new System.Windows.Forms.RadioButton();
             this.grpBackground = new System.Windows.Forms.GroupBox();
             this.grpMaskExtern = new System.Windows.Forms.GroupBox();
-            this.btnBrawseMaskFile = new System.Windows.Forms.Button();
+            this.btnBrowseMaskFile = new System.Windows.Forms.Button();
             this.txtExternalMask = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.contextMenuTemplate = new System.Windows.Forms.ContextMenu();
@@ -592,7 +592,7 @@ namespace TelbeLia.TemplateMaker
             this.mnuElementOpaque,
             this.mnuElementLock,
             this.mnuItEdSep1,
-            this.mnuItemBackgrounLock,
+            this.mnuItemBackgroundLock,
             this.mnuItEdSep2,
             this.menuItemEditorOptions});
             this.mnuItEdit.SelectBackColor = System.Drawing.SystemColors.Highlight;
@@ -722,7 +722,7 @@ namespace TelbeLia.TemplateMaker
             this.menuItem48,
             this.menuItemAlignTop,
             this.menuItemMiddle,
-            this.menuItemAllingBottom,
+            this.menuItemAlignBottom,
             this.menuItem49,
             this.menuItemAlignToGrid});
             this.menuItemAlign.SelectBackColor = System.Drawing.SystemColors.Highlight;
@@ -817,21 +817,21 @@ namespace TelbeLia.TemplateMaker
             this.menuItemMiddle.UseSystemFont = true;
             this.menuItemMiddle.Click += new System.EventHandler(this.menuItemMiddle_Click);
             // 
-            // menuItemAllingBottom
+            // menuItemAlignBottom
             // 
-            this.menuItemAllingBottom.BackColor = System.Drawing.SystemColors.Menu;
-            this.menuItemAllingBottom.CheckAreaColor = System.Drawing.SystemColors.Menu;
-            this.menuItemAllingBottom.DrawImage = true;
-            this.menuItemAllingBottom.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
-            this.menuItemAllingBottom.ForeColor = System.Drawing.SystemColors.MenuText;
-            this.menuItemAllingBottom.Image = ((System.Drawing.Image)(resources.GetObject("menuItemAllingBottom.Image")));
-            this.menuItemAllingBottom.Index = 6;
-            this.menuItemAllingBottom.OwnerDraw = true;
-            this.menuItemAllingBottom.SelectBackColor = System.Drawing.SystemColors.Highlight;
-            this.menuItemAllingBottom.SelectForeColor = System.Drawing.SystemColors.HighlightText;
-            this.menuItemAllingBottom.Text = "Bottom";
-            this.menuItemAllingBottom.UseSystemFont = true;
-            this.menuItemAllingBottom.Click += new System.EventHandler(this.menuItemAllingBottom_Click);
+            this.menuItemAlignBottom.BackColor = System.Drawing.SystemColors.Menu;
+            this.menuItemAlignBottom.CheckAreaColor = System.Drawing.SystemColors.Menu;
+            this.menuItemAlignBottom.DrawImage = true;
+            this.menuItemAlignBottom.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
+            this.menuItemAlignBottom.ForeColor = System.Drawing.SystemColors.MenuText;
+            this.menuItemAlignBottom.Image = ((System.Drawing.Image)(resources.GetObject("menuItemAlignBottom.Image")));
+            this.menuItemAlignBottom.Index = 6;
+            this.menuItemAlignBottom.OwnerDraw = true;
+            this.menuItemAlignBottom.SelectBackColor = System.Drawing.SystemColors.Highlight;
+            this.menuItemAlignBottom.SelectForeColor = System.Drawing.SystemColors.HighlightText;
+            this.menuItemAlignBottom.Text = "Bottom";
+            this.menuItemAlignBottom.UseSystemFont = true;
+            this.menuItemAlignBottom.Click += new System.EventHandler(this.menuItemAlignBottom_Click);
             // 
             // menuItem49
             // 
@@ -1239,22 +1239,22 @@ namespace TelbeLia.TemplateMaker
             // 
             this.menuItemMakeSize.Index = 7;
             this.menuItemMakeSize.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.mnuMakeSameWhidth,
-            this.numMakeSameHeight,
+            this.mnuMakeSameWidth,
+            this.mnuMakeSameHeight,
             this.mnuMakeSameSize});
             this.menuItemMakeSize.Text = "Make same size";
             // 
-            // mnuMakeSameWhidth
+            // mnuMakeSameWidth
             // 
-            this.mnuMakeSameWhidth.Index = 0;
-            this.mnuMakeSameWhidth.Text = "Width";
-            this.mnuMakeSameWhidth.Click += new System.EventHandler(this.mnuMakeSameWhidth_Click);
+            this.mnuMakeSameWidth.Index = 0;
+            this.mnuMakeSameWidth.Text = "Width";
+            this.mnuMakeSameWidth.Click += new System.EventHandler(this.mnuMakeSameWidth_Click);
             // 
-            // numMakeSameHeight
+            // mnuMakeSameHeight
             // 
-            this.numMakeSameHeight.Index = 1;
-            this.numMakeSameHeight.Text = "Height";
-            this.numMakeSameHeight.Click += new System.EventHandler(this.numMakeSameHeight_Click);
+            this.mnuMakeSameHeight.Index = 1;
+            this.mnuMakeSameHeight.Text = "Height";
+            this.mnuMakeSameHeight.Click += new System.EventHandler(this.mnuMakeSameHeight_Click);
             // 
             // mnuMakeSameSize
             // 
@@ -1317,16 +1317,16 @@ namespace TelbeLia.TemplateMaker
             // 
             this.mnuElementLock.Index = 12;
             this.mnuElementLock.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.numElLockUnlock,
+            this.mnuElLockUnlock,
             this.mnuElLockFixedSize,
             this.mnuElLockReadOnly});
             this.mnuElementLock.Text = "Element lock";
             // 
-            // numElLockUnlock
+            // mnuElLockUnlock
             // 
-            this.numElLockUnlock.Index = 0;
-            this.numElLockUnlock.Text = "Unlocked element";
-            this.numElLockUnlock.Click += new System.EventHandler(this.numElLockUnlock_Click);
+            this.mnuElLockUnlock.Index = 0;
+            this.mnuElLockUnlock.Text = "Unlocked element";
+            this.mnuElLockUnlock.Click += new System.EventHandler(this.mnuElLockUnlock_Click);
             // 
             // mnuElLockFixedSize
             // 
@@ -1354,10 +1354,10 @@ namespace TelbeLia.TemplateMaker
             this.mnuItEdSep1.Text = "-";
             this.mnuItEdSep1.UseSystemFont = true;
             // 
-            // mnuItemBackgrounLock
+            // mnuItemBackgroundLock
             // 
-            this.mnuItemBackgrounLock.Index = 14;
-            this.mnuItemBackgrounLock.Text = "Background lock";
+            this.mnuItemBackgroundLock.Index = 14;
+            this.mnuItemBackgroundLock.Text = "Background lock";
             // 
             // mnuItEdSep2
             // 
@@ -2029,7 +2029,7 @@ namespace TelbeLia.TemplateMaker
             // grpMaskBuild
             // 
             this.grpMaskBuild.Controls.Add(this.radBuildMask);
-            this.grpMaskBuild.Controls.Add(this.radExtenalMask);
+            this.grpMaskBuild.Controls.Add(this.radExternalMask);
             this.grpMaskBuild.Location = new System.Drawing.Point(8, 96);
             this.grpMaskBuild.Name = "grpMaskBuild";
             this.grpMaskBuild.Size = new System.Drawing.Size(232, 40);
@@ -2046,14 +2046,14 @@ namespace TelbeLia.TemplateMaker
             this.radBuildMask.Text = "Build mask";
             this.radBuildMask.CheckedChanged += new System.EventHandler(this.radBuildMask_CheckedChanged);
             // 
-            // radExtenalMask
+            // radExternalMask
             // 
-            this.radExtenalMask.Location = new System.Drawing.Point(120, 14);
-            this.radExtenalMask.Name = "radExtenalMask";
-            this.radExtenalMask.Size = new System.Drawing.Size(104, 20);
-            this.radExtenalMask.TabIndex = 1;
-            this.radExtenalMask.Text = "External mask";
-            this.radExtenalMask.CheckedChanged += new System.EventHandler(this.radExtenalMask_CheckedChanged);
+            this.radExternalMask.Location = new System.Drawing.Point(120, 14);
+            this.radExternalMask.Name = "radExternalMask";
+            this.radExternalMask.Size = new System.Drawing.Size(104, 20);
+            this.radExternalMask.TabIndex = 1;
+            this.radExternalMask.Text = "External mask";
+            this.radExternalMask.CheckedChanged += new System.EventHandler(this.radExternalMask_CheckedChanged);
             // 
             // grpFading
             // 
@@ -2237,7 +2237,7 @@ namespace TelbeLia.TemplateMaker
             // 
             // grpMaskExtern
             // 
-            this.grpMaskExtern.Controls.Add(this.btnBrawseMaskFile);
+            this.grpMaskExtern.Controls.Add(this.btnBrowseMaskFile);
             this.grpMaskExtern.Controls.Add(this.txtExternalMask);
             this.grpMaskExtern.Controls.Add(this.label1);
             this.grpMaskExtern.Location = new System.Drawing.Point(528, 576);
@@ -2248,14 +2248,14 @@ namespace TelbeLia.TemplateMaker
             this.grpMaskExtern.Text = "External mask";
             this.grpMaskExtern.Visible = false;
             // 
-            // btnBrawseMaskFile
+            // btnBrowseMaskFile
             // 
-            this.btnBrawseMaskFile.Image = ((System.Drawing.Image)(resources.GetObject("btnBrawseMaskFile.Image")));
-            this.btnBrawseMaskFile.Location = new System.Drawing.Point(204, 39);
-            this.btnBrawseMaskFile.Name = "btnBrawseMaskFile";
-            this.btnBrawseMaskFile.Size = new System.Drawing.Size(20, 20);
-            this.btnBrawseMaskFile.TabIndex = 1;
-            this.btnBrawseMaskFile.Click += new System.EventHandler(this.btnBrawseMaskFile_Click);
+            this.btnBrowseMaskFile.Image = ((System.Drawing.Image)(resources.GetObject("btnBrowseMaskFile.Image")));
+            this.btnBrowseMaskFile.Location = new System.Drawing.Point(204, 39);
+            this.btnBrowseMaskFile.Name = "btnBrowseMaskFile";
+            this.btnBrowseMaskFile.Size = new System.Drawing.Size(20, 20);
+            this.btnBrowseMaskFile.TabIndex = 1;
+            this.btnBrowseMaskFile.Click += new System.EventHandler(this.btnBrowseMaskFile_Click);
             // 
             // txtExternalMask
             // 

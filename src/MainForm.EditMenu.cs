@@ -223,17 +223,17 @@ namespace TelbeLia.TemplateMaker
 			// The submenu is cleared and rebuilt on every popup, so its handlers never pile up.
 			// Each Visible assignment below is replaced by the next nested check, so the deepest
 			// check reached decides visibility.
-			this.mnuItemBackgrounLock.MenuItems.Clear();
-			if(this.mnuItemBackgrounLock.Visible=this.ReadConfiguration
+			this.mnuItemBackgroundLock.MenuItems.Clear();
+			if(this.mnuItemBackgroundLock.Visible=this.ReadConfiguration
 				&& this._template_type==TemplateSingleTypes.AlbumPage)
 			{
-				if(this.mnuItemBackgrounLock.Visible=
+				if(this.mnuItemBackgroundLock.Visible=
 					this._template_file.BgElement.Type==BgFileElement.BgType.Multiple)
 				{
 					if(this._template_file.BgElement.Layout==
 						BgFileElement.MultipleBgLayout.OverAlbumBg)
 					{
-						if(this.mnuItemBackgrounLock.Visible=this._template_file.BgElement.Center.Template!=null
+						if(this.mnuItemBackgroundLock.Visible=this._template_file.BgElement.Center.Template!=null
 								&& this._template_file.BgElement.Center.Template is PicInstance)
 						{							
 							// The handler reads BgElement.Center.Template when the item is
@@ -262,8 +262,8 @@ namespace TelbeLia.TemplateMaker
 								mnuLock.Checked=true;
 							}                    
 
-							this.mnuItemBackgrounLock.MenuItems.Add(mnuLock);                    
-							this.mnuItemBackgrounLock.MenuItems.Add(mnuFixedSize);
+							this.mnuItemBackgroundLock.MenuItems.Add(mnuLock);                    
+							this.mnuItemBackgroundLock.MenuItems.Add(mnuFixedSize);
 						}
 					}
 					else if(this._template_file.BgElement.Layout==
@@ -276,7 +276,7 @@ namespace TelbeLia.TemplateMaker
 							&& this._template_file.BgElement.Right.Template is PicInstance;
 					
 
-						if(this.mnuItemBackgrounLock.Visible= bLeftBg|| bRightBg)
+						if(this.mnuItemBackgroundLock.Visible= bLeftBg|| bRightBg)
 						{
 							MenuItem mnuItLeftBg=new MenuItem(ApplicationTexts.Global.Text(10906));
 							MenuItem mnuItRightBg=new MenuItem(ApplicationTexts.Global.Text(10907));
@@ -339,19 +339,19 @@ namespace TelbeLia.TemplateMaker
                     			mnuItRightBg.MenuItems.Add(mnuLock);                    
 								mnuItRightBg.MenuItems.Add(mnuFixedSize);
 							}
-							this.mnuItemBackgrounLock.MenuItems.Add(mnuItLeftBg);
-							this.mnuItemBackgrounLock.MenuItems.Add(mnuItRightBg);
+							this.mnuItemBackgroundLock.MenuItems.Add(mnuItLeftBg);
+							this.mnuItemBackgroundLock.MenuItems.Add(mnuItRightBg);
 						}
 					}
 					else
 					{
-						this.mnuItemBackgrounLock.Visible=false;
+						this.mnuItemBackgroundLock.Visible=false;
 					}
 				}
 			}
 
 			// The separator is shown only together with the background lock item.
-			this.mnuItEdSep1.Visible=mnuItemBackgrounLock.Visible;
+			this.mnuItEdSep1.Visible=mnuItemBackgroundLock.Visible;
 			
 			this.mnuElementOpaque.Enabled=this.EnableEditOpaque();
 		}
@@ -800,7 +800,7 @@ namespace TelbeLia.TemplateMaker
 
 		private void UncheckLockMnuItem()
 		{
-			this.numElLockUnlock.Checked=false;
+			this.mnuElLockUnlock.Checked=false;
 			this.mnuElLockFixedSize.Checked=false;
 			this.mnuElLockReadOnly.Checked=false;
 		}
@@ -811,17 +811,17 @@ namespace TelbeLia.TemplateMaker
 			switch(eLock)
 			{
 				case EditTypes.Locked:
-					this.numElLockUnlock.Checked=true;
+					this.mnuElLockUnlock.Checked=true;
 					this.mnuElLockFixedSize.Checked=false;
 					this.mnuElLockReadOnly.Checked=false;
 					break;
 				case EditTypes.FixedSize:					
-					this.numElLockUnlock.Checked=false;
+					this.mnuElLockUnlock.Checked=false;
 					this.mnuElLockFixedSize.Checked=true;
 					this.mnuElLockReadOnly.Checked=false;
 					break;
 				case EditTypes.ReadOnly:
-					this.numElLockUnlock.Checked=false;
+					this.mnuElLockUnlock.Checked=false;
 					this.mnuElLockFixedSize.Checked=false;
 					this.mnuElLockReadOnly.Checked=true;
 					break;
@@ -855,7 +855,7 @@ namespace TelbeLia.TemplateMaker
 		}
 		#endregion
 		#region mnuLock Event Handlers2
-		private void numElLockUnlock_Click(object sender, System.EventArgs e)
+		private void mnuElLockUnlock_Click(object sender, System.EventArgs e)
 		{
 			this.SetLockForSelectedElements(EditTypes.Locked);
 		}

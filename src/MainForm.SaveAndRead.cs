@@ -592,7 +592,7 @@ namespace TelbeLia.TemplateMaker
 
 		private void SetRadMaskCheck(bool build_mask)
 		{
-			(build_mask ? radBuildMask : radExtenalMask).Checked = true;
+			(build_mask ? radBuildMask : radExternalMask).Checked = true;
 		}
 
 		private void radBuildMask_CheckedChanged(object sender, EventArgs e)
@@ -605,14 +605,14 @@ namespace TelbeLia.TemplateMaker
 			}
 		}
 
-		private void radExtenalMask_CheckedChanged(object sender, EventArgs e)
+		private void radExternalMask_CheckedChanged(object sender, EventArgs e)
 		{
 			// m_useExternalMask follows this radio button; SaveTemplate reads it to decide whether
 			// the mask can be edited.
-			grpMaskExtern.Visible = radExtenalMask.Checked = m_useExternalMask = radExtenalMask.Checked;
+			grpMaskExtern.Visible = radExternalMask.Checked = m_useExternalMask = radExternalMask.Checked;
 
 			if (_template_file.BgElement.Type == BgFileElement.BgType.BackAndMask
-				&& radExtenalMask.Checked)
+				&& radExternalMask.Checked)
 			{
 				// With no existing mask file the user is asked for one. Cancelling switches back
 				// to the built mask.
@@ -663,7 +663,7 @@ namespace TelbeLia.TemplateMaker
 			return res;
 		}
 
-		private void btnBrawseMaskFile_Click(object sender, EventArgs e)
+		private void btnBrowseMaskFile_Click(object sender, EventArgs e)
 		{
 			string externalMaskFile = ExternalMaskFile;
 			if (SelectExternalMaskFile(ref externalMaskFile))
@@ -739,7 +739,7 @@ namespace TelbeLia.TemplateMaker
 			UpdateDisplayedTemplate();
 		}
 
-		private void menuItemAllingBottom_Click(object sender, EventArgs e)
+		private void menuItemAlignBottom_Click(object sender, EventArgs e)
 		{
 			m_visualEditor.Align(TemplateVisualEditor.AlignDirection.Bottom);
 			UpdateDisplayedTemplate();

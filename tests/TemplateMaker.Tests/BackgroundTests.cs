@@ -65,7 +65,7 @@ namespace TemplateMaker.Tests
 				method.SelectedItem = Global.Text(480);
 				App.Call(form, "cmbFrameMethod_SelectionChangeCommitted", method, EventArgs.Empty);
 				Ui.AnswerFile(Picture(mine, "outline.png", Color.Black));
-				App.Get<RadioButton>(form, "radExtenalMask").Checked = true;
+				App.Get<RadioButton>(form, "radExternalMask").Checked = true;
 
 				App.Call(form, "SetTemplatePath", Path.Combine(Application.StartupPath, "Data", "Frames", "Gold", "Gold.pck"));
 				App.Click(form, "fileSaveMnu_Click");
@@ -76,7 +76,7 @@ namespace TemplateMaker.Tests
 				App.Call(form, "OpenTemplate", TemplateSingleTypes.FRAME, "Gold");
 				Assert.Equal(new object[] { "gold.jpg", "face.jpg", "outline.png", false, FrameMethod.BorderMat },
 					new object[] { File(form).BgElement.FrameFilename, File(form).BgElement.SampleFilename, File(form).BgElement.MaskFilename, File(form).BgElement.SupportEditor, File(form).FrameMethod });
-				Assert.True(App.Get<RadioButton>(form, "radExtenalMask").Checked);
+				Assert.True(App.Get<RadioButton>(form, "radExternalMask").Checked);
 				Assert.Equal(Global.Text(480), method.Text);
 				Assert.Empty(Ui.Unexpected);
 			});

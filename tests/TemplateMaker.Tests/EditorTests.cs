@@ -249,7 +249,7 @@ namespace TemplateMaker.Tests
 				App.Click(s.Form, "mnuElLockReadOnly_Click");
 				s.Key(Keys.Delete);
 				Assert.Single(s.Editor.m_elements);
-				App.Click(s.Form, "numElLockUnlock_Click");
+				App.Click(s.Form, "mnuElLockUnlock_Click");
 				s.Key(Keys.Delete);
 				Assert.Empty(s.Editor.m_elements);
 				Assert.Empty(s.Editor.m_listElements.Items);

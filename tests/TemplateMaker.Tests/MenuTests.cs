@@ -83,7 +83,7 @@ namespace TemplateMaker.Tests
 				TemplateVisualEditor.SetMultipleBgCenterLayout(file);
 				TemplateVisualEditor.SetMultipleBgImage(new[] { file.BgElement.Center }, file, "field.jpg");
 				App.Call(form, "mnuItEdit_Popup", null, EventArgs.Empty);
-				MenuItem locks = App.Get<MenuItem>(form, "mnuItemBackgrounLock");
+				MenuItem locks = App.Get<MenuItem>(form, "mnuItemBackgroundLock");
 				Assert.True(locks.Visible);
 				Assert.Equal(new[] { Global.Text(13068), Global.Text(13069) }, locks.MenuItems.Cast<MenuItem>().Select(m => m.Text));
 				Assert.True(locks.MenuItems[0].Checked);
