@@ -53,9 +53,8 @@ namespace TelbeLia.TemplateMaker
                 {
                     _template_file.BgElement.Type = BgFileElement.BgType.COLOR;
 
-                    // Both operands compare against the same colour, so this is one test: a colour
-                    // background with no colour chosen yet opens the colour picker at once.
-                    if (_template_file.BgElement.BgColor == System.Drawing.Color.Transparent || _template_file.BgElement.BgColor == Color.Transparent)
+                    // A colour background with no colour chosen yet opens the colour picker at once.
+                    if (_template_file.BgElement.BgColor == Color.Transparent)
                     {
                         // The handler is called directly with null sender and args, so it must not
                         // depend on either.

@@ -345,8 +345,6 @@ namespace TelbeLia.TemplateMaker
 
 			CompositeInstance.TextYOffsetReal = m_visualEditor.CmToCurrentUnit(_template_file.CompositeTextOffset);
 			CompositeInstance.TextYOffset = m_visualEditor.ToPixelH(CompositeInstance.TextYOffsetReal);
-			CompositeInstance.TextYOffsetReal = m_visualEditor.CmToCurrentUnit(_template_file.CompositeTextOffset);
-			CompositeInstance.TextYOffset = m_visualEditor.ToPixelH(CompositeInstance.TextYOffsetReal);
 
 			CompositeInstance.TextAreaHeightReal = m_visualEditor.CmToCurrentUnit(_template_file.CompositeTextAreaHeight);
 			CompositeInstance.TextAreaHeight = m_visualEditor.ToPixelH(CompositeInstance.TextAreaHeightReal);
