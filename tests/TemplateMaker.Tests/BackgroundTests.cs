@@ -38,7 +38,7 @@ namespace TemplateMaker.Tests
 		/// </summary>
 		static int Middle(MainForm form)
 		{
-			Bitmap preview = (Bitmap)App.Get<Image>(form, "m_realModeImage");
+			Bitmap preview = App.Get<Bitmap>(form, "m_realModeImage");
 			return preview.GetPixel(preview.Width / 2, preview.Height / 2).ToArgb();
 		}
 
@@ -53,18 +53,18 @@ namespace TemplateMaker.Tests
 			Ui.Run(() =>
 			{
 				MainForm form = App.Start(f => f.ReadConfiguration = false);
-				string mine = Path.Combine(Path.GetTempPath(), "frame-test");
-				Ui.AnswerFile(Picture(mine, "gold.jpg", Color.Gold));
+				string pictures = Path.Combine(Path.GetTempPath(), "frame-test");
+				Ui.AnswerFile(Picture(pictures, "gold.jpg", Color.Gold));
 				App.Click(form, "frameFileBtn_Click");
 				Assert.Single(App.Get<TemplateVisualEditor>(form, "m_visualEditor").m_elements);
 				Assert.Equal(Color.Gold.ToArgb(), Middle(form), new ColorNear());
 
-				Ui.AnswerFile(Picture(mine, "face.jpg", Color.Tan));
+				Ui.AnswerFile(Picture(pictures, "face.jpg", Color.Tan));
 				App.Click(form, "frameSampleFileBtn_Click");
 				ComboBox method = App.Get<ComboBox>(form, "cmbFrameMethod");
 				method.SelectedItem = Global.Text(480);
 				App.Call(form, "cmbFrameMethod_SelectionChangeCommitted", method, EventArgs.Empty);
-				Ui.AnswerFile(Picture(mine, "outline.png", Color.Black));
+				Ui.AnswerFile(Picture(pictures, "outline.png", Color.Black));
 				App.Get<RadioButton>(form, "radExternalMask").Checked = true;
 
 				App.Call(form, "SetTemplatePath", Path.Combine(Application.StartupPath, "Data", "Frames", "Gold", "Gold.pck"));

@@ -16,7 +16,7 @@ namespace TemplateMaker.Tests
 {
 	/// <summary>
 	/// The dialogs MainForm opens while a template is edited: spacing, rotation, colours,
-	/// opacity, background parts and composites (jobs 12, 15 and 17).
+	/// opacity, background parts and composites.
 	/// </summary>
 	public class EditDialogsTests
 	{

@@ -15,7 +15,7 @@ using Xunit;
 namespace TemplateMaker.Tests
 {
 	/// <summary>
-	/// The visual editor behind the preview: jobs 11 to 14 and 17.
+	/// The visual editor behind the preview.
 	/// </summary>
 	public class EditorTests
 	{

@@ -13,7 +13,7 @@ using Global = TelbeLia.Utilities.ApplicationTexts.Global;
 namespace TemplateMaker.Tests
 {
 	/// <summary>
-	/// Menu jobs: New, the SAMPLE start, the context menu, the background lock, one large element.
+	/// Menu commands: New, the SAMPLE start, the context menu, the background lock, one large element.
 	/// </summary>
 	public class MenuTests
 	{
