@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TelbeLia.Utilities;
 using TelbeLia.Utilities.Win32Api;
-using LocalizedString = System.String;
 
 namespace TelbeLia.TemplateMaker
 {

@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using TelbeLia.Utilities;
 using TelbeLia.Utilities.Win32Api;
 using TelbeLia.Objects;
-using LocalizedString = System.String;
 
 namespace TelbeLia.TemplateMaker
 {
