@@ -289,18 +289,18 @@ namespace TelbeLia.TemplateMaker
 
             if( _template_path != String.Empty )
             {
-                TemplateFileSingle t2 = new TemplateFileSingle();
-                if( t2.ReadTemplate( _template_path ) )
+                TemplateFileSingle saved = new TemplateFileSingle();
+                if( saved.ReadTemplate( _template_path ) )
                 {
                     // Templates with the old element ordering are reordered first so that ordering
                     // alone does not count as a change.
-                    if( m_visualEditor.IsOldElementOrderStyleTemplate( t2.Elements ) )
+                    if( m_visualEditor.IsOldElementOrderStyleTemplate( saved.Elements ) )
                     {
-                        m_visualEditor.SetElementOrder( t2.Elements );
+                        m_visualEditor.SetElementOrder( saved.Elements );
                     }
                     // The type is copied from the live template so that a type difference never
                     // counts as an unsaved change.
-                    t2.TemplateType = _template_file.TemplateType;
+                    saved.TemplateType = _template_file.TemplateType;
                     ArrayList list = _template_file.Elements;
                     // The editor works in the current unit while the file stores centimetres, so
                     // elements are converted to cm before comparing and converted back afterwards;
@@ -317,7 +317,7 @@ namespace TelbeLia.TemplateMaker
                     }
                     // CompareTo reports equality, so the result is inverted: true here means the
                     // edited template differs from the copy on disk.
-                    bRes = !_template_file.CompareTo( t2 );
+                    bRes = !_template_file.CompareTo( saved );
                     m_visualEditor.TemplateFromCm();
                     _template_file.Elements = list;
                 }
